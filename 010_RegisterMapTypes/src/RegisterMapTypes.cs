@@ -17,7 +17,6 @@ namespace RegisterMapTypes
         string[] BitNames { get; }
     }
 
-    public enum RegMapFileType { PDP, Yoda }
 
     public enum WriteAccessRestriction { Unknown, Dynamic, Static, Restricted }
 }
