@@ -10,12 +10,12 @@ namespace AUDINT4Interface
         private System.Windows.Forms.StatusStrip ssStatus;
         private System.Windows.Forms.ToolStripProgressBar prgProgress;
         private System.Windows.Forms.ToolStripStatusLabel slStatus;
-        private LookAndFeel.RALDARENButton btnBrowseFile;
+        private LookAndFeel.ADIButton btnBrowseFile;
         private System.Windows.Forms.TextBox txtHexPath;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.RichTextBox txtOutput;
-        private LookAndFeel.RALDARENButton btnProgram;
-        private LookAndFeel.RALDARENButton btnEnterExit;
+        private LookAndFeel.ADIButton btnProgram;
+        private LookAndFeel.ADIButton btnEnterExit;
 
         /// <summary>
         /// Clean up any resources being used.
@@ -42,12 +42,12 @@ namespace AUDINT4Interface
             this.ssStatus = new System.Windows.Forms.StatusStrip();
             this.prgProgress = new System.Windows.Forms.ToolStripProgressBar();
             this.slStatus = new System.Windows.Forms.ToolStripStatusLabel();
-            this.btnBrowseFile = new LookAndFeel.RALDARENButton();
+            this.btnBrowseFile = new LookAndFeel.ADIButton();
             this.txtHexPath = new System.Windows.Forms.TextBox();
             this.label1 = new System.Windows.Forms.Label();
             this.txtOutput = new System.Windows.Forms.RichTextBox();
-            this.btnProgram = new LookAndFeel.RALDARENButton();
-            this.btnEnterExit = new LookAndFeel.RALDARENButton();
+            this.btnProgram = new LookAndFeel.ADIButton();
+            this.btnEnterExit = new LookAndFeel.ADIButton();
             this.ssStatus.SuspendLayout();
             this.SuspendLayout();
             // 

@@ -28,11 +28,11 @@ namespace EVKitGUILibrary
         /// </summary>
         private void InitializeComponent()
         {
-            this.RALDARENCheckBoxMCLK = new LookAndFeel.RALDARENCheckBox();
-            this.RALDARENGroupBox1 = new LookAndFeel.RALDARENGroupBox();
-            this.RALDARENCheckBoxDOUT = new LookAndFeel.RALDARENCheckBox();
-            this.RALDARENCheckBoxBLRCLK = new LookAndFeel.RALDARENCheckBox();
-            this.RALDARENToggleButtonEN = new LookAndFeel.RALDARENToggleButton();
+            this.RALDARENCheckBoxMCLK = new LookAndFeel.ADICheckBox();
+            this.RALDARENGroupBox1 = new LookAndFeel.ADIGroupBox();
+            this.RALDARENCheckBoxDOUT = new LookAndFeel.ADICheckBox();
+            this.RALDARENCheckBoxBLRCLK = new LookAndFeel.ADICheckBox();
+            this.RALDARENToggleButtonEN = new LookAndFeel.ADIToggleButton();
             this.RALDARENGroupBox1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -131,10 +131,10 @@ namespace EVKitGUILibrary
 
         #endregion
 
-        private LookAndFeel.RALDARENGroupBox RALDARENGroupBox1;
-        public LookAndFeel.RALDARENToggleButton RALDARENToggleButtonEN;
-        public LookAndFeel.RALDARENCheckBox RALDARENCheckBoxMCLK;
-        public LookAndFeel.RALDARENCheckBox RALDARENCheckBoxDOUT;
-        public LookAndFeel.RALDARENCheckBox RALDARENCheckBoxBLRCLK;
+        private LookAndFeel.ADIGroupBox RALDARENGroupBox1;
+        public LookAndFeel.ADIToggleButton RALDARENToggleButtonEN;
+        public LookAndFeel.ADICheckBox RALDARENCheckBoxMCLK;
+        public LookAndFeel.ADICheckBox RALDARENCheckBoxDOUT;
+        public LookAndFeel.ADICheckBox RALDARENCheckBoxBLRCLK;
     }
 }

@@ -74,7 +74,7 @@ namespace EVKitGUILibrary
 
         private void RALDARENToggleButtonEN_CheckedChanged(object sender, EventArgs e)
         {
-            if ((sender as LookAndFeel.RALDARENToggleButton).Checked)
+            if ((sender as LookAndFeel.ADIToggleButton).Checked)
             {
                 // Re-applies the ticked boxes. Disabling below turns off every output but leaves
                 // the ticks in place for the next enable.

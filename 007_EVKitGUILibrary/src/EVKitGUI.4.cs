@@ -494,7 +494,7 @@ namespace EVKitGUILibrary
                 this.groupWriteModeForm.GroupAddresses.Contains(this.ActiveCommAddress))
             {
                 this.labelGroupConfig.Visible = true;
-                this.RALDARENButtonRead.Enabled = false;
+                this.ADIButtonRead.Enabled = false;
                 this.buttonReadAll.Enabled = false;
                 this.readAllToolStripMenuItem.Enabled = false;
                 this.readRevIDToolStripMenuItem.Enabled = false;
@@ -504,7 +504,7 @@ namespace EVKitGUILibrary
             {
                 this.labelGroupAddressEnabled.Visible = true;
                 this.buttonReadAll.Enabled = false;
-                this.RALDARENButtonRead.Enabled = false;
+                this.ADIButtonRead.Enabled = false;
                 this.interruptStatusForm?.SetReadEnable(false);
                 this.WriteToStatusStrip("Device Read Disabled", StatusStripMessageType.Alert);
 
@@ -517,7 +517,7 @@ namespace EVKitGUILibrary
             {
                 this.labelGroupAddressEnabled.Visible = false;
                 this.buttonReadAll.Enabled = true;
-                this.RALDARENButtonRead.Enabled = true;
+                this.ADIButtonRead.Enabled = true;
                 this.interruptStatusForm?.SetReadEnable(true);
                 this.WriteToStatusStrip("Device Read Enabled", StatusStripMessageType.Alert);
 
@@ -552,7 +552,7 @@ namespace EVKitGUILibrary
         {
             // The progress bar's value is saved here and restored at the end, so this read leaves
             // the section progress bar as it found it.
-            ToolStripProgressBar progressBar = RALDARENStatusStrip1.SectionProgressBar;
+            ToolStripProgressBar progressBar = ADIStatusStrip1.SectionProgressBar;
             int tmpProgressBarValue = progressBar.Value;
             int tmpProgressBarMaximum = progressBar.Maximum;
 

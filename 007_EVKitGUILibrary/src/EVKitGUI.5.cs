@@ -25,7 +25,7 @@ namespace EVKitGUILibrary
         //  This function writes all writable registers from low address to high address.
         private void buttonWriteAll_Click(object sender, EventArgs e)
         {
-            ToolStripProgressBar TSPB = RALDARENStatusStrip1.SectionProgressBar;
+            ToolStripProgressBar TSPB = ADIStatusStrip1.SectionProgressBar;
 
             // The progress bar shows fixed milestones rather than real progress: 30% here, 60%
             // once filtering starts, then back to the minimum at the end.
@@ -142,7 +142,7 @@ namespace EVKitGUILibrary
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void RALDARENButtonReset_Click(object sender, EventArgs e)
+        private void ADIButtonReset_Click(object sender, EventArgs e)
         {
             pictureBoxDevTestModeState.Image = EVKitGUILibrary.Properties.Resources.GreyStatus_15px;
             // Both test-mode flags for the active device are cleared before the reset. A device
@@ -274,7 +274,7 @@ namespace EVKitGUILibrary
         /// </summary>
         private void saveSettingsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ToolStripProgressBar TSPB = RALDARENStatusStrip1.SectionProgressBar;
+            ToolStripProgressBar TSPB = ADIStatusStrip1.SectionProgressBar;
 
             WriteToStatusStrip("File Save In Progress", StatusStripMessageType.Alert);
 
@@ -624,7 +624,7 @@ namespace EVKitGUILibrary
 
         private void loadSettingsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ToolStripProgressBar TSPB = RALDARENStatusStrip1.SectionProgressBar;
+            ToolStripProgressBar TSPB = ADIStatusStrip1.SectionProgressBar;
 
             WriteToStatusStrip("File Load In Progress", StatusStripMessageType.Alert);
 
@@ -680,7 +680,7 @@ namespace EVKitGUILibrary
 
         public bool LoadConfigFile(Stream configFile)
         {
-            ToolStripProgressBar TSPB = RALDARENStatusStrip1.SectionProgressBar;
+            ToolStripProgressBar TSPB = ADIStatusStrip1.SectionProgressBar;
 
             WriteToStatusStrip("Processing File...", StatusStripMessageType.Alert);
             Application.DoEvents();

@@ -212,10 +212,10 @@ namespace EVKitGUILibrary
             if (registerMapForms != null)
                 registerMapForms.ForEach(x => x.TestMode = true);
 
-            RALDARENButtonEnterTestMode.Visible = true;
-            RALDARENButtonExitTestMode.Visible = true;
+            ADIButtonEnterTestMode.Visible = true;
+            ADIButtonExitTestMode.Visible = true;
             this.labelDevTestModeStatus.Visible = true;
-            RALDARENButtonHideTest.Visible = true;
+            ADIButtonHideTest.Visible = true;
             readDevIDToolStripMenuItem.Visible = true;
             internalLinksToolStripMenuItem.Visible = true;
             pictureBoxDevTestModeState.Visible = true;
@@ -241,7 +241,7 @@ namespace EVKitGUILibrary
             foreach (TabPage tabPage in testModeTabPages)
             {
                 // Test tabs are removed from the tab control outright rather than hidden.
-                RALDARENTabControlMain.Controls.Remove(tabPage);
+                ADITabControlMain.Controls.Remove(tabPage);
             }
             saveCtrlAndTest.Visible = false;
             exportRegMapFileToolStripMenuItem.Visible = false;
@@ -268,10 +268,10 @@ namespace EVKitGUILibrary
                 this.writeAllToolStripMenuItem.Enabled = false;
             }
 
-            RALDARENButtonEnterTestMode.Visible = false;
-            RALDARENButtonExitTestMode.Visible = false;
+            ADIButtonEnterTestMode.Visible = false;
+            ADIButtonExitTestMode.Visible = false;
             this.labelDevTestModeStatus.Visible = false;
-            RALDARENButtonHideTest.Visible = false;
+            ADIButtonHideTest.Visible = false;
             if(DevIDsAreExcluded)
                 readDevIDToolStripMenuItem.Visible = false;
             internalLinksToolStripMenuItem.Visible = false;

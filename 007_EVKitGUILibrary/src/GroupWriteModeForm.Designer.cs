@@ -31,13 +31,13 @@ namespace EVKitGUILibrary
         /// </summary>
         private void InitializeComponent()
         {
-            this.RALDARENGroupBoxDevices = new LookAndFeel.RALDARENGroupBox();
-            this.RALDARENButtonClearAll = new LookAndFeel.RALDARENButton();
-            this.RALDARENButtonSelectAll = new LookAndFeel.RALDARENButton();
+            this.RALDARENGroupBoxDevices = new LookAndFeel.ADIGroupBox();
+            this.RALDARENButtonClearAll = new LookAndFeel.ADIButton();
+            this.RALDARENButtonSelectAll = new LookAndFeel.ADIButton();
             this.label3 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
-            this.buttonOk = new LookAndFeel.RALDARENButton();
-            this.RALDARENToggleButtonEN = new LookAndFeel.RALDARENToggleButton();
+            this.buttonOk = new LookAndFeel.ADIButton();
+            this.RALDARENToggleButtonEN = new LookAndFeel.ADIToggleButton();
             this.label1 = new System.Windows.Forms.Label();
             this.RALDARENGroupBoxDevices.SuspendLayout();
             this.SuspendLayout();
@@ -153,13 +153,13 @@ namespace EVKitGUILibrary
 
         #endregion
 
-        public LookAndFeel.RALDARENGroupBox RALDARENGroupBoxDevices;
-        public LookAndFeel.RALDARENButton buttonOk;
+        public LookAndFeel.ADIGroupBox RALDARENGroupBoxDevices;
+        public LookAndFeel.ADIButton buttonOk;
         public Label label2;
-        private LookAndFeel.RALDARENToggleButton RALDARENToggleButtonEN;
+        private LookAndFeel.ADIToggleButton RALDARENToggleButtonEN;
         public Label label1;
         public Label label3;
-        public LookAndFeel.RALDARENButton RALDARENButtonSelectAll;
-        public LookAndFeel.RALDARENButton RALDARENButtonClearAll;
+        public LookAndFeel.ADIButton RALDARENButtonSelectAll;
+        public LookAndFeel.ADIButton RALDARENButtonClearAll;
     } // end class GroupWriteModeForm
 }

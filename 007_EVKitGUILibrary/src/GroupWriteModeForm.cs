@@ -23,7 +23,7 @@ namespace EVKitGUILibrary
 
         #region Public Properties
 
-        public System.Collections.Generic.List<LookAndFeel.RALDARENCheckBox> chkBox_Array;
+        public System.Collections.Generic.List<LookAndFeel.ADICheckBox> chkBox_Array;
         public bool GroupModeEnabled { get; set; } = false;
 
         public List<byte> GroupAddresses
@@ -60,7 +60,7 @@ namespace EVKitGUILibrary
         /// <param name="activeAddress">Address of the active device</param>
         public void SetAddresses(List<byte> addressesOnBus, byte activeAddress)
         {
-            chkBox_Array = addressesOnBus.Select(x => new LookAndFeel.RALDARENCheckBox() { Text = x.ToString() }).ToList();
+            chkBox_Array = addressesOnBus.Select(x => new LookAndFeel.ADICheckBox() { Text = x.ToString() }).ToList();
 
             // set device checkboxes
             int vert_spacing = 21;
@@ -69,8 +69,8 @@ namespace EVKitGUILibrary
             // column 1, at (11 + 57, 28 + 42) = (68, 70).
             for (int x = 0; x < addressesOnBus.Count; x++)
             {
-                // create LookAndFeel.RALDARENCheckBox, name is RALDARENCheckBox0xXX, XX is hex address
-                chkBox_Array[x] = new LookAndFeel.RALDARENCheckBox();
+                // create LookAndFeel.ADICheckBox, name is RALDARENCheckBox0xXX, XX is hex address
+                chkBox_Array[x] = new LookAndFeel.ADICheckBox();
                 chkBox_Array[x].Text = string.Format("0x{0:X2}", addressesOnBus[x]);
                 chkBox_Array[x].AutoSize = true;
                 chkBox_Array[x].Tag = "Device Address: 0x" + chkBox_Array[x].Text;
@@ -129,7 +129,7 @@ namespace EVKitGUILibrary
         /// RALDARENToggleButtonEN checked changed event handler
         /// Enable/disable group write mode
         /// </summary>
-        /// <param name="sender">LookAndFeel.RALDARENToggleButton</param>
+        /// <param name="sender">LookAndFeel.ADIToggleButton</param>
         /// <param name="e">unused</param>
         private void RALDARENToggleButtonEN_CheckedChanged(object sender, EventArgs e)
         {
@@ -154,16 +154,16 @@ namespace EVKitGUILibrary
         /// RALDARENCheckBox  checked changed event handler
         /// Add/remove device addresses from list.
         /// </summary>
-        /// <param name="sender">LookAndFeel.RALDARENCheckBox</param>
+        /// <param name="sender">LookAndFeel.ADICheckBox</param>
         /// <param name="e">unused</param>
         private void RALDARENCheckBoxDevice_CheckedChanged(object sender, EventArgs e)
         {
-            foreach (LookAndFeel.RALDARENCheckBox chkBox in chkBox_Array)
+            foreach (LookAndFeel.ADICheckBox chkBox in chkBox_Array)
             {
-                if (chkBox.Name == ((LookAndFeel.RALDARENCheckBox)sender).Name)
+                if (chkBox.Name == ((LookAndFeel.ADICheckBox)sender).Name)
                 {
                     // sync form control and list state
-                    chkBox.Checked = ((LookAndFeel.RALDARENCheckBox)sender).Checked;
+                    chkBox.Checked = ((LookAndFeel.ADICheckBox)sender).Checked;
                     
                     if (chkBox.Checked)
                     {
@@ -181,17 +181,17 @@ namespace EVKitGUILibrary
 
         private void RALDARENButtonSelectAll_Click(object sender, EventArgs e)
         {
-            foreach (LookAndFeel.RALDARENCheckBox chkBox in RALDARENGroupBoxDevices.Controls.OfType<LookAndFeel.RALDARENCheckBox>())
+            foreach (LookAndFeel.ADICheckBox chkBox in RALDARENGroupBoxDevices.Controls.OfType<LookAndFeel.ADICheckBox>())
                 chkBox.Checked = true;
-            foreach (LookAndFeel.RALDARENCheckBox chkBox in chkBox_Array)
+            foreach (LookAndFeel.ADICheckBox chkBox in chkBox_Array)
                 chkBox.Checked = true;
         }
 
         private void RALDARENButtonClearAll_Click(object sender, EventArgs e)
         {
-            foreach (LookAndFeel.RALDARENCheckBox chkBox in RALDARENGroupBoxDevices.Controls.OfType<LookAndFeel.RALDARENCheckBox>())
+            foreach (LookAndFeel.ADICheckBox chkBox in RALDARENGroupBoxDevices.Controls.OfType<LookAndFeel.ADICheckBox>())
                 chkBox.Checked = false;
-            foreach (LookAndFeel.RALDARENCheckBox chkBox in chkBox_Array)
+            foreach (LookAndFeel.ADICheckBox chkBox in chkBox_Array)
                 chkBox.Checked = false;
         }
     } // end class GroupWriteModeForm

@@ -32,7 +32,7 @@ namespace EVKitGUILibrary
         /// The box is listed while SelectedIndex is set. Its index-changed handlers can then call
         /// IndexChangedEventIsDisabled and ignore this programmatic change.
         /// </summary>
-        public static void SetSelectedIndex(this RALDARENComboBox comboBox, int index)
+        public static void SetSelectedIndex(this ADIComboBox comboBox, int index)
         {
             if (!IndexChangedDisabled.Contains(comboBox))
                 IndexChangedDisabled.Add(comboBox);
@@ -43,7 +43,7 @@ namespace EVKitGUILibrary
                 IndexChangedDisabled.Remove(comboBox);
         }
 
-        public static bool IndexChangedEventIsDisabled(this RALDARENComboBox comboBox)
+        public static bool IndexChangedEventIsDisabled(this ADIComboBox comboBox)
         {
             return IndexChangedDisabled.Contains(comboBox);
         }

@@ -29,8 +29,8 @@ namespace EVKitGUILibrary
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SplashScreenForm));
-            this.btn_OK = new LookAndFeel.RALDARENButton();
-            this.RALDARENSplashScreen = new LookAndFeel.RALDARENSplashScreen();
+            this.btn_OK = new LookAndFeel.ADIButton();
+            this.ADISplashScreen = new LookAndFeel.ADISplashScreen();
             this.SuspendLayout();
             // 
             // btn_OK
@@ -45,24 +45,24 @@ namespace EVKitGUILibrary
             this.btn_OK.Visible = false;
             this.btn_OK.Click += new System.EventHandler(this.btn_OK_Click);
             // 
-            // RALDARENSplashScreen
+            // ADISplashScreen
             // 
-            this.RALDARENSplashScreen.AutoSize = true;
-            this.RALDARENSplashScreen.BackColor = System.Drawing.Color.Transparent;
-            this.RALDARENSplashScreen.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("RALDARENSplashScreen.BackgroundImage")));
-            this.RALDARENSplashScreen.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            this.RALDARENSplashScreen.CheckBoxVisible = true;
-            this.RALDARENSplashScreen.Checked = false;
-            this.RALDARENSplashScreen.CopyrightString = "© Northwind Instruments, Inc.";
-            this.RALDARENSplashScreen.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.RALDARENSplashScreen.Font = new System.Drawing.Font("Arial", 11F);
-            this.RALDARENSplashScreen.Location = new System.Drawing.Point(0, 0);
-            this.RALDARENSplashScreen.Margin = new System.Windows.Forms.Padding(4);
-            this.RALDARENSplashScreen.Name = "RALDARENSplashScreen";
-            this.RALDARENSplashScreen.NonRALDARENCopyrightHeight = -1;
-            this.RALDARENSplashScreen.NonRALDARENCopyrightString = "non-RALDAREN Copyright";
-            this.RALDARENSplashScreen.Size = new System.Drawing.Size(400, 320);
-            this.RALDARENSplashScreen.TabIndex = 3;
+            this.ADISplashScreen.AutoSize = true;
+            this.ADISplashScreen.BackColor = System.Drawing.Color.Transparent;
+            this.ADISplashScreen.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("RALDARENSplashScreen.BackgroundImage")));
+            this.ADISplashScreen.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.ADISplashScreen.CheckBoxVisible = true;
+            this.ADISplashScreen.Checked = false;
+            this.ADISplashScreen.CopyrightString = "© Northwind Instruments, Inc.";
+            this.ADISplashScreen.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ADISplashScreen.Font = new System.Drawing.Font("Arial", 11F);
+            this.ADISplashScreen.Location = new System.Drawing.Point(0, 0);
+            this.ADISplashScreen.Margin = new System.Windows.Forms.Padding(4);
+            this.ADISplashScreen.Name = "RALDARENSplashScreen";
+            this.ADISplashScreen.NonRALDARENCopyrightHeight = -1;
+            this.ADISplashScreen.NonRALDARENCopyrightString = "non-RALDAREN Copyright";
+            this.ADISplashScreen.Size = new System.Drawing.Size(400, 320);
+            this.ADISplashScreen.TabIndex = 3;
             // 
             // SplashScreenForm
             // 
@@ -72,7 +72,7 @@ namespace EVKitGUILibrary
             this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
             this.ClientSize = new System.Drawing.Size(400, 320);
             this.Controls.Add(this.btn_OK);
-            this.Controls.Add(this.RALDARENSplashScreen);
+            this.Controls.Add(this.ADISplashScreen);
             this.Font = new System.Drawing.Font("Arial Narrow", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.ForeColor = System.Drawing.Color.Black;
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
@@ -89,7 +89,7 @@ namespace EVKitGUILibrary
 
         #endregion
 
-        public LookAndFeel.RALDARENButton btn_OK;
-        public LookAndFeel.RALDARENSplashScreen RALDARENSplashScreen;
+        public LookAndFeel.ADIButton btn_OK;
+        public LookAndFeel.ADISplashScreen ADISplashScreen;
     }
 }

@@ -15,9 +15,9 @@ namespace EVKitGUILibrary
         {
             InitializeComponent();
 
-            RALDARENSplashScreen.ConfigureTimer(timer, new EventHandler(timer_Tick));
+            ADISplashScreen.ConfigureTimer(timer, new EventHandler(timer_Tick));
             timer.Enabled = false;
-            RALDARENSplashScreen.LinkClicked += new LinkLabelLinkClickedEventHandler(LinkClicked);
+            ADISplashScreen.LinkClicked += new LinkLabelLinkClickedEventHandler(LinkClicked);
         }
 
         public bool EnableTimer = true;
