@@ -179,7 +179,8 @@ namespace AUDINT4Comms
                         break;
 
                     case 0x81:  // Clocking changes
-                        ClockingChangeEventArgs args81 = new ClockingChangeEventArgs(rx.data);
+                        // The PLL frequency arrives as a 4-byte float starting at report byte 5, in host byte order.
+                        ClockingChangeEventArgs args81 = new ClockingChangeEventArgs(BitConverter.ToSingle(rx.data, 5));
                         ClockChanged?.Invoke(this, args81);
                         break;
 

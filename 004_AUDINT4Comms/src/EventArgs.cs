@@ -5,7 +5,8 @@ namespace AUDINT4Comms
 #region ClockingChange
     public class ClockingChangeEventArgs : EventArgs
     {
-        public double PllFrequency { get; set; }
+        public int PllFrequency { get; set; }
+        public byte ReferenceSource { get; set; }
 
         public ClockingChangeEventArgs() 
         {
@@ -14,9 +15,16 @@ namespace AUDINT4Comms
 
         public ClockingChangeEventArgs(byte[] usbRxBuf)
         {
-            // The PLL frequency arrives as a 4-byte float starting at report byte 5, in host byte
-            // order.
-            PllFrequency = BitConverter.ToSingle(usbRxBuf, 5);
+            // AUDINT2/AUDINT3 reports: byte 4 is the reference source, bytes 5-8 the PLL
+            // frequency in whole hertz, low byte first.
+            ReferenceSource = usbRxBuf[4];
+            PllFrequency = usbRxBuf[5] | usbRxBuf[6] << 8 | usbRxBuf[7] << 16 | usbRxBuf[8] << 24;
+        }
+
+        public ClockingChangeEventArgs(float pllFrequency)
+        {
+            // AUDINT4 reports the PLL frequency as a float (see AI4COM); it is kept in whole hertz.
+            PllFrequency = (int)Math.Round(pllFrequency);
         }
     }
 #endregion
