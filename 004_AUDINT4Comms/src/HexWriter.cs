@@ -76,8 +76,9 @@ namespace AUDINT4Comms
                 //if the current address is 64k above the current segment address, write a new segment address
                 if((memTuple.Item1 - curSegmentAddress) > 65535)
                 {
-                    // The segment record goes out before any pending data is flushed, so bytes
-                    // still buffered from the old window are written after it.
+                    // Pending data of the old window is flushed before the segment record.
+                    WriteDataRecord(currentStartAddress, currentData, currentByteCount);
+                    currentByteCount = 0;
                     WriteSegmentAddress(memTuple.Item1);
                 }
 

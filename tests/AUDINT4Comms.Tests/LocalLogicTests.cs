@@ -1,0 +1,41 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using AUDINT4Comms;
+using Xunit;
+
+public class LocalLogicTests
+{
+    [Fact]
+    public void PllSettingsReachTheAskedFrequency()
+    {
+        var pll = new AudioPLLCalcs(12.288e6);
+        Assert.InRange(pll.DIV_SELECT, 27, 54);
+        Assert.Equal(12.288e6, pll.ActualFrequency, 0);
+
+        Assert.Throws<ArgumentOutOfRangeException>(() => new AudioPLLCalcs(1000));
+        Assert.Throws<ArgumentOutOfRangeException>(() => new AudioPLLCalcs(400e6));
+    }
+
+    [Fact]
+    public void HexFileWrittenIsReadBack()
+    {
+        string path = Path.GetTempFileName();
+        var data = new List<Tuple<uint, byte>>();
+        for (uint a = 0; a < 40; a++) data.Add(Tuple.Create(0x1000 + a, (byte)(a * 3)));
+        for (uint a = 0; a < 5; a++) data.Add(Tuple.Create(0x12000 + a, (byte)(0xA0 + a)));
+
+        Assert.True(new HexWriter().WriteHexFile(data, path));
+        var reader = new HexReader();
+        Assert.True(reader.ReadFile(path));
+
+        Assert.Equal(2, reader.memRegions.Count);
+        Assert.Equal(0x1000u, reader.lowestAddress);
+        Assert.Equal(data.OrderBy(t => t.Item1).Select(t => t.Item2), reader.binFile.OrderBy(t => t.Item1).Select(t => t.Item2));
+
+        File.WriteAllLines(path, new[] { ":0100000001FF" }); // bad checksum
+        Assert.False(new HexReader().ReadFile(path));
+        File.Delete(path);
+    }
+}
