@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
+using AUDINT4Interface;
 
 namespace AUDINT3Interface {
 	public partial class MainForm : System.Windows.Forms.Form {
