@@ -262,7 +262,7 @@ namespace AUDINT3Interface
                         }
 
 
-                        AUDINT3Comms.BoardSupplies sup = new AUDINT3Comms.BoardSupplies();
+                        AUDINT4Comms.BoardSupplies sup = new AUDINT4Comms.BoardSupplies();
 
                         sup = board.ActiveBoard.SupplyVoltages;
 

@@ -9,7 +9,7 @@ namespace AUDINT3Interface
         /// Can be called from any thread. disableCallback stays set while the controls are loaded,
         /// so setting the checkboxes does not send the same settings straight back to the board.
         /// </summary>
-        private void SetSupplyControls(AUDINT3Comms.BoardSupplies settings)
+        private void SetSupplyControls(AUDINT4Comms.BoardSupplies settings)
         {
             if (chkBoardConfigSupplyAuto.InvokeRequired)
             {
@@ -105,7 +105,7 @@ namespace AUDINT3Interface
             double d = GetVoltageFromString(tb.Text);
             if (d < 0)
                 return false;  // invalid value
-            AUDINT3Comms.BoardSupplies settings = new AUDINT3Comms.BoardSupplies();
+            AUDINT4Comms.BoardSupplies settings = new AUDINT4Comms.BoardSupplies();
             settings = board.ActiveBoard.SupplyVoltages;
             switch (str)
             {
@@ -186,7 +186,7 @@ namespace AUDINT3Interface
         {
             if (disableCallback)
                 return;
-            AUDINT3Comms.BoardSupplies newConfig = new AUDINT3Comms.BoardSupplies();
+            AUDINT4Comms.BoardSupplies newConfig = new AUDINT4Comms.BoardSupplies();
             newConfig = board.ActiveBoard.SupplyVoltages;
             newConfig.EN_AVDD = chkBoardConfigEnSupplyAVDD.Checked;
             newConfig.EN_DVDD = chkBoardConfigEnSupplyDVDD.Checked;

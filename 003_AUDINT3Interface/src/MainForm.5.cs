@@ -43,8 +43,8 @@ namespace AUDINT3Interface
             }
             else
                 EnableMclkControls(false);
-            AUDINT3Comms.DAIChannelMap channels = new AUDINT3Comms.DAIChannelMap();
-            AUDINT3Comms.DAIChannelMap loopbackChannels = new AUDINT3Comms.DAIChannelMap();
+            AUDINT4Comms.DAIChannelMap channels = new AUDINT4Comms.DAIChannelMap();
+            AUDINT4Comms.DAIChannelMap loopbackChannels = new AUDINT4Comms.DAIChannelMap();
             if (board.GetDAIChannelMaps(ref channels, ref loopbackChannels))
             {
                 SetDaiChannelMapGrid(channels, loopbackChannels);
@@ -61,7 +61,7 @@ namespace AUDINT3Interface
         /// </summary>
         private void UpdateGpioDatagrid()
         {
-            AUDINT3Comms.GpioInfo gInfo = new AUDINT3Comms.GpioInfo();
+            AUDINT4Comms.GpioInfo gInfo = new AUDINT4Comms.GpioInfo();
             if (!board.GPIOGetInfo(ref gInfo))
             {
                 grpBoardConfigGPIO.Enabled = false;
@@ -304,7 +304,7 @@ namespace AUDINT3Interface
             if (MessageBox.Show("Current settings will be saved as board defaults. Continue?",
                     "Save Defaults", MessageBoxButtons.YesNo) == DialogResult.Yes) 
             {
-                if (board.SaveDefaults((AUDINT3Comms.USBMode)cmbBoardConfigUsbMode.SelectedIndex))
+                if (board.SaveDefaults((AUDINT4Comms.USBMode)cmbBoardConfigUsbMode.SelectedIndex))
                 {
                     DisplayStatusStripAlert("USB Mode Updated. Please Reset Board.");
                 }

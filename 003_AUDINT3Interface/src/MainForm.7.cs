@@ -3,6 +3,7 @@ using System;
 using System.Windows.Forms;
 using System.IO;
 using AUDINT3Comms;
+using AUDINT4Comms;
 using System.Drawing;
 using System.Collections.Generic;
 using LookAndFeel;
@@ -17,7 +18,7 @@ namespace AUDINT3Interface
         /////////////////////////////
 
         //delegate to allow cross-thread handling of Channel Map
-        void SetDaiChannelMapGrid(AUDINT3Comms.DAIChannelMap pbMap, AUDINT3Comms.DAIChannelMap recMap)
+        void SetDaiChannelMapGrid(AUDINT4Comms.DAIChannelMap pbMap, AUDINT4Comms.DAIChannelMap recMap)
         {
             // Invoke blocks the calling thread until the UI thread has run the call. The same
             // pattern is used in every delegate-based setter below.

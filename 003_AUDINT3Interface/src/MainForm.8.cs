@@ -13,7 +13,7 @@ namespace AUDINT3Interface
     public partial class MainForm : Form
     {
         #region Delegates
-        private delegate void ProgressCallbackDelegate(object sender, AUDINT3Comms.ProgressEventArgs e);
+        private delegate void ProgressCallbackDelegate(object sender, AUDINT4Comms.ProgressEventArgs e);
         private delegate void BooleanDelegate(bool val);
         private delegate void TSItemDelegate(ToolStripMenuItem item);
         private delegate void StringDelegate(string str);
@@ -21,9 +21,9 @@ namespace AUDINT3Interface
         private delegate void DAIModeDelegate(AUDINT3Comms.AI3COM.DAI_MODE mode, byte enables, AUDINT3Comms.AI3COM.DAI_PB_SOURCE src,bool bclkInv);
         private delegate void IntAndByteDelegate(int val1, byte val2);
         private delegate void IntegerDelegate(int val);
-        private delegate void BoardSuppliesDelegate(AUDINT3Comms.BoardSupplies data);
+        private delegate void BoardSuppliesDelegate(AUDINT4Comms.BoardSupplies data);
         private delegate void VoidDelegate();
-        private delegate void DAIChannelMapDelegate(AUDINT3Comms.DAIChannelMap ch1, AUDINT3Comms.DAIChannelMap ch2);
+        private delegate void DAIChannelMapDelegate(AUDINT4Comms.DAIChannelMap ch1, AUDINT4Comms.DAIChannelMap ch2);
         private delegate void SigGenDataDelegate(SigGenData data);
 
         #endregion

@@ -18,11 +18,11 @@ namespace AUDINT3Interface {
 		private SigGenData sgData;
 		private int mclkFreq;
 		private byte dutGpioOutputs, extGpioOutputs;
-		public AUDINT3Comms.SupplyLimits supplyLimits;
-		private AUDINT3Comms.NVMSequence[] sequences;
-		private AUDINT3Comms.NVMPacket[] packets;
+		public AUDINT4Comms.SupplyLimits supplyLimits;
+		private AUDINT4Comms.NVMSequence[] sequences;
+		private AUDINT4Comms.NVMPacket[] packets;
 		private MovingAverage idPinFilter;
-		private AUDINT3Comms.AutoIrqService irqServiceObject;
+		private AUDINT4Comms.AutoIrqService irqServiceObject;
 		private int irqCounter;
 		private LogForm _logForm;
 		private FirmwareUtility _fuForm;
@@ -192,9 +192,9 @@ namespace AUDINT3Interface {
 		private LookAndFeel.ADIButton btnAutoReadSingle;
 
 		//constructors, copy constructors, destructor
-		public MainForm(AUDINT3Comms.AI3COM _brd = null, AUDINT3Comms.SupplyLimits _lmts = null, bool hideSequencesTab = false) {
+		public MainForm(AUDINT3Comms.AI3COM _brd = null, AUDINT4Comms.SupplyLimits _lmts = null, bool hideSequencesTab = false) {
 			board = _brd ?? new AUDINT3Comms.AI3COM();
-			supplyLimits = _lmts ?? new AUDINT3Comms.SupplyLimits();
+			supplyLimits = _lmts ?? new AUDINT4Comms.SupplyLimits();
 
 			InitializeApplication(hideSequencesTab);
 		}
@@ -232,7 +232,7 @@ namespace AUDINT3Interface {
 			statusStripTimer.AutoReset = false;
 			statusStripTimer.Elapsed += statusStripTimer_Elapsed;
 
-			irqServiceObject = new AUDINT3Comms.AutoIrqService();
+			irqServiceObject = new AUDINT4Comms.AutoIrqService();
 
 			cmbDaiConfig.Items.Clear();
 			cmbDaiConfig.Items.Add("2 Channel 32-bit LJ");
@@ -344,7 +344,7 @@ namespace AUDINT3Interface {
 			InterfaceBoardConnected(board.Connect());
 			PopulateInterfaceBoardList();
 		}
-		private void ClockChangeEventHandler(object sender, AUDINT3Comms.ClockingChangeEventArgs e) {
+		private void ClockChangeEventHandler(object sender, AUDINT4Comms.ClockingChangeEventArgs e) {
 			SetMclkControls(e.PllFrequency, e.ReferenceSource);
 			mclkFreq = e.PllFrequency;
 
@@ -352,12 +352,12 @@ namespace AUDINT3Interface {
 			// 24576000 Hz clock gives 48000 Hz.
 			sgData.SetSamplingFrequency(e.PllFrequency / 512.0);
 		}
-		private void BoardChangeEventHandler(object sender, AUDINT3Comms.BoardChangeEventArgs e) {
+		private void BoardChangeEventHandler(object sender, AUDINT4Comms.BoardChangeEventArgs e) {
 			appendOutputText("Board change detected;" +
 							 " board ID = 0x" + e.ConnectedBoard.ToString("X2") +
 							 "; ID Pin resistance = " + e.GetIDPinResistance().ToString("F0") + "Ω");
 		}
-		private void SupplyChangeEventHandler(object sender, AUDINT3Comms.SupplyChangeEventArgs e) {
+		private void SupplyChangeEventHandler(object sender, AUDINT4Comms.SupplyChangeEventArgs e) {
 			// A supply change raised while this form is applying supplies itself is swallowed once
 			// and the flag cleared, so the controls are not rewritten with the values just sent.
 			if (settingSupplies) {
@@ -432,8 +432,8 @@ namespace AUDINT3Interface {
 				else
 					EnableMclkControls(false);
 
-				AUDINT3Comms.DAIChannelMap playbackMap = new AUDINT3Comms.DAIChannelMap();
-				AUDINT3Comms.DAIChannelMap recordMap = new AUDINT3Comms.DAIChannelMap();
+				AUDINT4Comms.DAIChannelMap playbackMap = new AUDINT4Comms.DAIChannelMap();
+				AUDINT4Comms.DAIChannelMap recordMap = new AUDINT4Comms.DAIChannelMap();
 				if (board.GetDAIChannelMaps(ref playbackMap, ref recordMap)) {
 					SetDaiChannelMapGrid(playbackMap, recordMap);
 					EnableDGVChannelMap(true);

@@ -298,7 +298,7 @@ namespace EVKitGUILibrary
 		/// </summary>
 		public List<int> OTPRemapRegisters;
 
-		public AUDINT3Comms.SupplyLimits AI3SupplyLimits { get; set; } = new AUDINT3Comms.SupplyLimits();
+		public AUDINT4Comms.SupplyLimits AI3SupplyLimits { get; set; } = new AUDINT4Comms.SupplyLimits();
 
 		public AUDINT4Comms.SupplyLimits AI4SupplyLimits { get; set; } = new AUDINT4Comms.SupplyLimits();
 
