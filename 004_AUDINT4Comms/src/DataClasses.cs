@@ -47,6 +47,7 @@ namespace AUDINT4Comms
 
         // Version number: e.g. 1.04 0x0104
         public short FWVersion { get; set; }
+        public short FpgaVersion { get; set; }
         public UInt64 MCUSerial { get; set; } 
 
         // device name reported by the MCU

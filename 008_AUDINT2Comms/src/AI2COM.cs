@@ -2087,7 +2087,7 @@ namespace AUDINT2Comms
                 for (int i = 0; i < seqsInRow; i++)
                 {
                     sequences[index] = new NVMSequence(nvmInfo.SequenceSize);
-                    sequences[index].StoreData(ref rxRowBuf, (i * nvmInfo.SequenceSize), 0, nvmInfo.SequenceSize);
+                    sequences[index].StoreData(rxRowBuf, (i * nvmInfo.SequenceSize), 0, nvmInfo.SequenceSize);
                     index++;
                 }
                 progressEvent.Value = ++progress;
@@ -2103,7 +2103,7 @@ namespace AUDINT2Comms
                 for (int i = 0; i < pktsInRow; i++)
                 {
                     packets[index] = new NVMPacket(nvmInfo.PacketSize);
-                    packets[index].StoreData(ref rxRowBuf, i * nvmInfo.PacketSize, 0, nvmInfo.PacketSize);
+                    packets[index].StoreData(rxRowBuf, i * nvmInfo.PacketSize, 0, nvmInfo.PacketSize);
                     index++;
                 }
                 progressEvent.Value = ++progress;
@@ -2155,7 +2155,7 @@ namespace AUDINT2Comms
             {
                 for (int i = 0; i < seqsInRow; i++)
                 {
-                    sequences[index].LoadData(ref txRowBuf, i * nvmInfo.SequenceSize, 0, sequences[index].SequenceLength);
+                    sequences[index].LoadData(txRowBuf, i * nvmInfo.SequenceSize, 0, sequences[index].SequenceLength);
                     index++;
                 }
                 // The whole RowSize is written even when a sequence's length is shorter than its
@@ -2174,7 +2174,7 @@ namespace AUDINT2Comms
             {
                 for (int i = 0; i < pktsInRow; i++)
                 {
-                    packets[index].LoadData(ref txRowBuf, i * nvmInfo.PacketSize, 0, packets[index].PacketLength);
+                    packets[index].LoadData(txRowBuf, i * nvmInfo.PacketSize, 0, packets[index].PacketLength);
                     index++;
                 }
                 if (!NVMWriteRow(ref txRowBuf, (byte)(row), nvmInfo.RowSize)) return false;
