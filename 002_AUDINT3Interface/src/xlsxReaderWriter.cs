@@ -1,4 +1,5 @@
 using AUDINT3Comms;
+using AUDINT4Comms;
 using OfficeOpenXml.Drawing;
 using OfficeOpenXml.Style;
 using OfficeOpenXml;
@@ -15,7 +16,7 @@ namespace AUDINT3Interface
     /// sheets of a workbook. Import fills arrays the caller has already sized; export writes one
     /// row or column pair per element.
     /// </summary>
-    class xlsxReaderWriter
+    public class xlsxReaderWriter
     {
         public xlsxReaderWriter() { }
 

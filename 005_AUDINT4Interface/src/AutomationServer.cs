@@ -5,6 +5,7 @@ using System.Net.Sockets;
 using System.Text;
 
 using AUDINT4Comms;
+using AUDINT3Interface;
 
 namespace AUDINT4Interface
 {
@@ -98,7 +99,7 @@ namespace AUDINT4Interface
 
         private Byte[] ParseTcpMessage(Byte[] msg, int length)
         {
-            byte number;
+            byte number = 0;
             byte[] txdata = new byte[60];
 
             if(length >= 1)
@@ -137,7 +138,7 @@ namespace AUDINT4Interface
                             return (echo); // Return TCP message
                         }
                     case 0x02: // DUT - I2C - Device Search
-                        if(board.DutI2CDeviceSearch(out number, ref txdata) == true)
+                        if(board.DutI2CDeviceSearch(ref number, ref txdata) == true)
                         {
                             byte[] echo = new byte[number + 3];
                             echo[0] = msg[0];
@@ -187,7 +188,7 @@ namespace AUDINT4Interface
                             return (echo); // Return TCP message
                         }
                     case 0x04: // LOCAL - I2C - Device Search
-                        if (board.LocI2CDeviceSearch(out number, ref txdata) == true)
+                        if (board.LocI2CDeviceSearch(ref number, ref txdata) == true)
                         {
                             byte[] echo = new byte[number + 3];
                             echo[0] = msg[0];
@@ -237,7 +238,7 @@ namespace AUDINT4Interface
                             return (echo); // Return TCP message
                         }
                     case 0x06: // FPGA - I2C - Device Search
-                        if (board.FPGAI2CDeviceSearch(out number, ref txdata) == true)
+                        if (board.FPGAI2CDeviceSearch(ref number, ref txdata) == true)
                         {
                             byte[] echo = new byte[number + 3];
                             echo[0] = msg[0];
@@ -451,9 +452,9 @@ namespace AUDINT4Interface
                                 DAIinfo[1] = 0; // Return code
                         }
 
-                        AI4COM.DAI_MODE mode = AI4COM.DAI_MODE.STANDBY;
+                        AI4COM.DAI_MODE mode = 0;
                         byte enable = 0;
-                        AI4COM.DAI_PB_SOURCE source = AI4COM.DAI_PB_SOURCE.MUTE;
+                        AI4COM.DAI_PB_SOURCE source = AI4COM.DAI_PB_SOURCE.NONE;
                         double mclk = (double)0;
 
                         board.GetDAIInfo(ref mode, ref enable, ref source);

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Timers;
 using System.Windows.Forms;
 using AUDINT4Comms;
+using AUDINT3Interface;
 using LookAndFeel;
 using LookAndFeel.Common.Helpers;
 
@@ -306,15 +307,15 @@ namespace AUDINT4Interface
             }
             else
             {
-                if (e.Action == ProgressEventArgs.ActionType.MinimumChange)
+                if (e.Action == ProgressEventArgs.ActionType.SetMinimum)
                 {
                     prgMainProgress.Minimum = e.Value;
                 }
-                else if (e.Action == ProgressEventArgs.ActionType.MaximumChange)
+                else if (e.Action == ProgressEventArgs.ActionType.SetMaximum)
                 {
                     prgMainProgress.Maximum = e.Value;
                 }
-                else if (e.Action == ProgressEventArgs.ActionType.ValueChange)
+                else if (e.Action == ProgressEventArgs.ActionType.SetValue)
                 {
                     prgMainProgress.Value = e.Value;
                 }
@@ -2194,15 +2195,15 @@ namespace AUDINT4Interface
             }
             else
             {
-                if (e.Action == ProgressEventArgs.ActionType.MinimumChange)
+                if (e.Action == ProgressEventArgs.ActionType.SetMinimum)
                 {
                     prgSequences.Minimum = e.Value;
                 }
-                else if (e.Action == ProgressEventArgs.ActionType.MaximumChange)
+                else if (e.Action == ProgressEventArgs.ActionType.SetMaximum)
                 {
                     prgSequences.Maximum = e.Value;
                 }
-                else if (e.Action == ProgressEventArgs.ActionType.ValueChange)
+                else if (e.Action == ProgressEventArgs.ActionType.SetValue)
                 {
                     // A value above the current maximum is shown as a full bar instead of being
                     // assigned out of range.
