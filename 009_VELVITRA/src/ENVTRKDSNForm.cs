@@ -109,15 +109,15 @@ namespace VELVITRA
             {
                 case "ET_LVL_STEPSIZE":
                     value = maximHTrackBarLSTEP.Value;
-                    RaiseBitFieldChanged(bfName, value, CommManager.RegisterSpace.MAIN1);
+                    RaiseBitFieldChanged(bfName, value, CommManager.RegisterSpace.DUT);
                     break;
                 case "ET_PVDD_STEPSIZE":
                     value = maximHTrackBarPSTEP.Value;
-                    RaiseBitFieldChanged(bfName, value, CommManager.RegisterSpace.MAIN1);
+                    RaiseBitFieldChanged(bfName, value, CommManager.RegisterSpace.DUT);
                     break;
                 case "Min_PVDD_Lvl":
                     value = maximHTrackBarMINPVDD.Value;
-                    RaiseBitFieldChanged(bfName, value, CommManager.RegisterSpace.MAIN1);
+                    RaiseBitFieldChanged(bfName, value, CommManager.RegisterSpace.DUT);
                     break;
                 default:
                     value = 0;

@@ -57,7 +57,7 @@ namespace VELVITRA
 
             // Add any custom bitfields with their handlers
             // (the delay choices depend on the sample rate)
-            AddCustomBitField("PCM_SR", RegisterSpace.NVM, SRHandler);
+            AddCustomBitField("PCM_SR", RegisterSpace.DUT, SRHandler);
         }
 
         /// <summary>
@@ -260,19 +260,19 @@ namespace VELVITRA
             {
                 case "ET_LVL_STEPSIZE":
                     value = maximHTrackBarLSTEP.Value;
-                    RaiseBitFieldChanged(bfName, value, RegisterSpace.NVM);
+                    RaiseBitFieldChanged(bfName, value, RegisterSpace.DUT);
                     break;
                 case "ET_PVDD_STEPSIZE":
                     value = maximHTrackBarPSTEP.Value;
-                    RaiseBitFieldChanged(bfName, value, RegisterSpace.NVM);
+                    RaiseBitFieldChanged(bfName, value, RegisterSpace.DUT);
                     break;
                 case "ET_MAXDUTYCYC":
                     value = maximHTrackBarMAXDUTY.Value;
-                    RaiseBitFieldChanged(bfName, value, RegisterSpace.NVM);
+                    RaiseBitFieldChanged(bfName, value, RegisterSpace.DUT);
                     break;
                 case "Min_PVDD_Lvl":
                     value = maximHTrackBarMINPVDD.Value;
-                    RaiseBitFieldChanged(bfName, value, RegisterSpace.NVM);
+                    RaiseBitFieldChanged(bfName, value, RegisterSpace.DUT);
                     break;
                 default:
                     value = 0;

@@ -677,11 +677,11 @@ namespace VELVITRA
             {
                 if (sender == dict_FormName_to_FormObject["BPEForm"])
                 {
-                    dict_FormName_to_FormObject["MEASADCForm"].UpdateBitField(bfName, CommManager.RegisterSpace.Base);
+                    dict_FormName_to_FormObject["MEASADCForm"].UpdateBitField(bfName, CommManager.RegisterSpace.DUT);
                 }
                 else if (sender == dict_FormName_to_FormObject["MEASADCForm"])
                 {
-                    dict_FormName_to_FormObject["BPEForm"].UpdateBitField(bfName, CommManager.RegisterSpace.Base);
+                    dict_FormName_to_FormObject["BPEForm"].UpdateBitField(bfName, CommManager.RegisterSpace.DUT);
                 }
             }
 
@@ -690,7 +690,7 @@ namespace VELVITRA
             {
                 if (sender == dict_FormName_to_FormObject["PCMForm"])
                 {
-                    dict_FormName_to_FormObject["ENVTRKForm"].UpdateBitField(bfName, CommManager.RegisterSpace.Base);
+                    dict_FormName_to_FormObject["ENVTRKForm"].UpdateBitField(bfName, CommManager.RegisterSpace.DUT);
                 }
             }
 		}
@@ -714,7 +714,7 @@ namespace VELVITRA
 			pictureBoxGPIO.Image = ImagesInteractive.GPIO_InteractiveEnabled;
 
             //Get device ID
-            RaiseRequestBitFieldRead("DEVICE_ID_LSB", out devid, CommManager.RegisterSpace.Base);
+            RaiseRequestBitFieldRead("DEVICE_ID_LSB", out devid, CommManager.RegisterSpace.DUT);
 
 			//IV ADC A/B blocks
 			updateIVADCBlockImage("", 0);

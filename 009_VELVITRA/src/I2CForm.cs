@@ -175,7 +175,7 @@ namespace VELVITRA
                     // The bit field holds the address halved, so 0x2A (42) is stored as 21. Only
                     // even entries are listed, so the division never drops a bit.
                     value = Convert.ToInt32(hexValue, 16) / 2;
-                    RaiseBitFieldChanged(bfName, value, RegisterSpace.DeviceConfig);
+                    RaiseBitFieldChanged(bfName, value, RegisterSpace.DUT);
                     this.textBoxGRPWR.Text = "Successfully programmed 0x" + hexValue.ToUpper();
                 }
                 else

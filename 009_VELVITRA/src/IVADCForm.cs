@@ -29,7 +29,7 @@ namespace VELVITRA
        /// control dictionary, true if the control is found and updated</returns>
        protected override bool customUpdateControl(string bfName, int value)
        {
-           if (bfName == "IVADC_SR")
+           if (bfName == "IVFB_SR")
            {
                // The list holds 13 rates at indexes 0 to 12, so 12 is the highest index the value
                // may select.
@@ -53,9 +53,9 @@ namespace VELVITRA
        {
            if (restrictionBitFieldName == "EN")
            {
-               if (bfName == "IV_ADC_SR")
+               if (bfName == "IVFB_SR")
                {
-                   // Only IV_ADC_SR against EN counts as restricted; every other pairing returns
+                   // Only IVFB_SR against EN counts as restricted; every other pairing returns
                    // false.
                    return true;
                }

@@ -64,12 +64,12 @@ namespace VELVITRA
                         updateADIComboBox_MaxValue_ClearSel(maximComboBoxTONEAMP, value, (int)Enum_TONE_AMPLITUDE.TONE_AMPLITUDE_0DBFS);
                         break;
                     }
-                case "MUTE_THRESH":
+                case "NG_MUTE_THRESH":
                     {
                         updateADIComboBox_MaxValue_ClearSel(maximComboBoxMUTETHRESH, value, (int)Enum_MUTE_THRESH.MUTE_THRESH_10LSBS);
                         break;
                     }
-                case "UNMUTE_THRESH":
+                case "NG_UNMUTE_THRESH":
                     {
                         updateADIComboBox_MaxValue_ClearSel(maximComboBoxUNMUTETHRESH, value, (int)Enum_UNMUTE_THRESH.UNMUTE_THRESH_10LSBS);
                         break;
@@ -392,12 +392,12 @@ namespace VELVITRA
                         if (volts > OutputFullScale)
                         {
                             volts = OutputFullScale;
-                            RaiseBitFieldChanged(bfName, 0x7FFFFF, CommManager.RegisterSpace.Device);
+                            RaiseBitFieldChanged(bfName, 0x7FFFFF, CommManager.RegisterSpace.DUT);
                         }
                         else if (volts < -OutputFullScale)
                         {
                             volts = -OutputFullScale;
-                            RaiseBitFieldChanged(bfName, 0x800000, CommManager.RegisterSpace.Device);
+                            RaiseBitFieldChanged(bfName, 0x800000, CommManager.RegisterSpace.DUT);
                         }
                         else
                         {
@@ -405,7 +405,7 @@ namespace VELVITRA
                             // zero by the cast. For example, 4.72 V at 9.44 V full scale gives 0.5
                             // * 8388607 = 4194303.5, which is written as 4194303.
                             value = (int)((volts / OutputFullScale) * (Math.Pow(2, 23) - 1));
-                            RaiseBitFieldChanged(bfName, value, CommManager.RegisterSpace.Device);
+                            RaiseBitFieldChanged(bfName, value, CommManager.RegisterSpace.DUT);
                         }
 
                         // The box is rewritten in canonical form with two decimals and a "V"

@@ -38,7 +38,7 @@ namespace VELVITRA
             #endregion
             #region GUI config
             EVKitGUI gui = new EVKitGUI();
-            gui.AddRegMapFile(Properties.Resources.hz32_08_15_24_ipxact, RegMapFileType.IPXACT_1_4, CommManager.RegisterSpace.DUT1, regResources, testRegisters);
+            gui.AddRegMapFile(Properties.Resources.hz32_08_15_24_ipxact, RegMapFileType.PDP, CommManager.RegisterSpace.DUT, regResources, testRegisters);
             gui.RevIDAddress = 0x3FFF;
             gui.DevIDAddresses = new int[] { 0x3FFE, 0x3FFD };
             gui.TestModeRegister = 0x3FFF;
@@ -71,8 +71,8 @@ namespace VELVITRA
             // Gives 0x3FFD through 0x3FFF, the device and revision ID addresses. These lie above
             // the test range, which ends at 0x3FEB, so no register appears in both tabs.
             controlRegisters.AddRange(Enumerable.Range(0x3FFD, 3));
-            gui.AddRegisterMapTab("Control Registers", CommManager.RegisterSpace.DUT1, false, controlRegisters);
-            gui.AddRegisterMapTab("Test Registers", CommManager.RegisterSpace.DUT1, true, testRegisters);
+            gui.AddRegisterMapTab("Control Registers", CommManager.RegisterSpace.DUT, false, controlRegisters);
+            gui.AddRegisterMapTab("Test Registers", CommManager.RegisterSpace.DUT, true, testRegisters);
 
             // Release notes
             gui.ReleaseNotesFileName = "RevisionHistory_VELVITRA.txt";
@@ -109,7 +109,7 @@ namespace VELVITRA
         {
             // The out parameter is assigned once up front, because every branch returns the same
             // file type.
-            fileType = RegMapFileType.IPXACT_1_4;
+            fileType = RegMapFileType.PDP;
 
             if (arg == 0x40) // HZ32 support
             {

@@ -22,12 +22,12 @@ namespace VELVITRA
                 if (adiCheckBoxMUTEA.Checked)
                 {
                     maximHTrackBarDVOL.Enabled = false;
-                    RaiseBitFieldChanged("AMPA_SPK_VOL", 255, RegisterSpace.MAX98920);
+                    RaiseBitFieldChanged("AMPA_SPK_VOL", 255, RegisterSpace.DUT);
                 }
                 else
                 {
                     maximHTrackBarDVOL.Enabled = true;
-                    RaiseBitFieldChanged("AMPA_SPK_VOL", 180 - maximHTrackBarDVOL.Value, RegisterSpace.MAX98920);
+                    RaiseBitFieldChanged("AMPA_SPK_VOL", 180 - maximHTrackBarDVOL.Value, RegisterSpace.DUT);
                 }
             });
 
@@ -35,12 +35,12 @@ namespace VELVITRA
                 if (adiCheckBoxMUTEB.Checked)
                 {
                     maximHTrackBarDVOLB.Enabled = false;
-                    RaiseBitFieldChanged("AMPB_SPK_VOL", 255, RegisterSpace.MAX98920);
+                    RaiseBitFieldChanged("AMPB_SPK_VOL", 255, RegisterSpace.DUT);
                 }
                 else
                 {
                     maximHTrackBarDVOLB.Enabled = true;
-                    RaiseBitFieldChanged("AMPB_SPK_VOL", 180 - maximHTrackBarDVOLB.Value, RegisterSpace.MAX98920);
+                    RaiseBitFieldChanged("AMPB_SPK_VOL", 180 - maximHTrackBarDVOLB.Value, RegisterSpace.DUT);
                 }
             });
 
@@ -112,11 +112,11 @@ namespace VELVITRA
                     // The slider runs the other way from the register. With Maximum 180, slider
                     // 140 sends 40, which is -20 dB, and slider 180 sends 0, which is 0 dB.
                     value = 180 - maximHTrackBarDVOL.Value;
-                    RaiseBitFieldChanged(bfName, value, RegisterSpace.MAX98920);
+                    RaiseBitFieldChanged(bfName, value, RegisterSpace.DUT);
                     break;
                 case "AMPB_SPK_VOL":
                     value = 180 - maximHTrackBarDVOLB.Value;
-                    RaiseBitFieldChanged(bfName, value, RegisterSpace.MAX98920);
+                    RaiseBitFieldChanged(bfName, value, RegisterSpace.DUT);
                     break;
                 default:
                     value = 0;
@@ -167,7 +167,7 @@ namespace VELVITRA
         {
             // The button's Tag names the bit field. A click writes 1 to it.
             string bfname = ((ADIButton)sender).Tag.ToString();
-            RaiseBitFieldChanged(bfname, 1, RegisterSpace.MAX98920);
+            RaiseBitFieldChanged(bfname, 1, RegisterSpace.DUT);
         }
 
         public override byte DisplayedRevID
