@@ -43,7 +43,12 @@ namespace A3p0Comms
             foreach (Tuple<UInt32, byte> mem in memoryList)
             {
                 if (mem.Item1 - curSegmentAddress > 65535u)
+                {
+                    // Pending data of the old window is flushed before the segment record.
+                    WriteDataRecord(startAddress, dataBytes, len);
+                    len = 0;
                     WriteSegmentAddress(mem.Item1);
+                }
 
                 // A gap in addresses ends the current record. A flush with len 0 writes nothing,
                 // because WriteDataRecord rejects lengths below 1.

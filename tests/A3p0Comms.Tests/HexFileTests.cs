@@ -1,0 +1,45 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using A3p0Comms;
+using Xunit;
+
+public class HexFileTests
+{
+    [Fact]
+    public void HexFileIsWrittenReadAndEdited()
+    {
+        string path = Path.GetTempFileName();
+        // One run that crosses the 64 KiB window at 0x10000, and a 16-byte region at 0x20000.
+        var data = new List<Tuple<uint, byte>>();
+        for (uint a = 0xFFF8; a < 0x10008; a++) data.Add(Tuple.Create(a, (byte)a));
+        for (uint a = 0x20000; a < 0x20010; a++) data.Add(Tuple.Create(a, (byte)0xEE));
+
+        Assert.True(new HexWriter().WriteHexFile(data, path));
+        var reader = new HexReader(path);
+        Assert.Equal(2, reader.memRegions.Count);
+        Assert.Equal(data.Select(t => t.Item1), reader.binFile.Select(t => t.Item1));
+        Assert.Equal(data.Select(t => t.Item2), reader.binFile.Select(t => t.Item2));
+
+        // Put a serial number in the middle of the second region and write the regions back.
+        var editor = new HexEditor();
+        MemoryRegion serial = editor.GetRegionAtAddress(reader.memRegions, 0x20004, 8);
+        Assert.True(editor.WriteStringToRegion(serial, "SN42"));
+        Assert.False(editor.WriteStringToRegion(serial, "TOO LONG!"));
+        Assert.True(new HexWriter().WriteHexFile(reader.memRegions, path));
+
+        var edited = new HexReader(path);
+        Assert.Equal(0xFFF8u, edited.lowestAddress);
+        Assert.Equal(0x2000Fu, edited.highestAddress);
+        byte[] mem = edited.memArray;
+        Assert.Equal("SN42    ", Encoding.ASCII.GetString(mem, 0x20004 - 0xFFF8, 8));
+        Assert.Equal(0xEE, mem[0x20003 - 0xFFF8]);
+        Assert.Equal(0x07, mem[0x10007 - 0xFFF8]);
+
+        File.WriteAllLines(path, new[] { ":0100000001FF" }); // bad checksum
+        Assert.False(new HexReader().ReadFile(path));
+        File.Delete(path);
+    }
+}
