@@ -50,8 +50,8 @@ namespace A3p0Comms
         }
 
         /// <summary>
-        /// Byte 4 of a SUPPLY_COMMAND report: which settings the board applies. With no bit set
-        /// the board only measures (GET_SUPPLY_MEASUREMENT).
+        /// Byte 4 of a SUPPLY_COMMAND report: which settings the board applies or returns.
+        /// GET_SUPPLY_MEASUREMENT, the same command byte (IDevice), sends no bit.
         /// </summary>
         [Flags]
         public enum ConfigMask : byte
