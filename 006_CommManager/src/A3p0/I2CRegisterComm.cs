@@ -24,7 +24,7 @@ namespace A3p0
         }
         public bool WriteRegister(CommManager.RegisterSpace registerSpace, int regAddress, byte data, AddressWidth addressLength, byte slaveAddress = 0xFF)
         {
-            if (addressLength == AddressWidth.SixTeen)
+            if (addressLength == AddressWidth.TwoBytes)
             {
                 byte[] writeBuffer = new byte[3];
                 // Address is sent big-endian: 0x1234 goes out as 0x12 then 0x34.
@@ -45,7 +45,7 @@ namespace A3p0
         }
         public bool WriteRegisterSequence(CommManager.RegisterSpace registerSpace, int regAddress, List<byte> data, AddressWidth addressLength, byte slaveAddress = 0xFF)
         {
-            if (addressLength == AddressWidth.SixTeen)
+            if (addressLength == AddressWidth.TwoBytes)
             {
                 // The length is a byte, so data longer than 253 bytes (16-bit) or 254 bytes
                 // (8-bit) would wrap the length.
@@ -68,7 +68,7 @@ namespace A3p0
 
         public bool ReadRegister(CommManager.RegisterSpace registerSpace, int regAddress, out byte data, AddressWidth addressLength, byte slaveAddress = 0xFF)
         {
-            if (addressLength == AddressWidth.SixTeen)
+            if (addressLength == AddressWidth.TwoBytes)
             {
                 byte[] writeBuffer = new byte[2];
                 writeBuffer[0] = (byte)((regAddress & 0xFF00) >> 8);
@@ -89,7 +89,7 @@ namespace A3p0
         }
         public bool ReadRegisterSequence(CommManager.RegisterSpace registerSpace, int regAddress, byte count, out List<byte> data, AddressWidth addressLength, byte slaveAddress = 0xFF)
         {
-            if (addressLength == AddressWidth.SixTeen)
+            if (addressLength == AddressWidth.TwoBytes)
             {
                 byte[] writeBuffer = new byte[2];
                 writeBuffer[0] = (byte)((regAddress & 0xFF00) >> 8);

@@ -1,4 +1,5 @@
 using AUDINT2Comms;
+using AUDINT4Comms;
 using CommManager;
 using System;
 using System.Collections.Generic;
@@ -14,10 +15,6 @@ namespace AUDINT2
     /// </summary>
     public class AUDINT2Manager : ICommDriver, IHasFPGA
     {
-        /// <summary>
-        /// Never assigned in this class, so every place that falls back to virtual comms sets
-        /// ActiveInterface to null.
-        /// </summary>
         private readonly VirtualComm virtualComm;   
         public readonly AI2COM AI2;
         private Dictionary<string, int> serial_to_index;
@@ -40,6 +37,7 @@ namespace AUDINT2
         /// </remarks>
         public AUDINT2Manager()
         {
+            virtualComm = new VirtualComm();
             // The connection-change callback is handed to AI2COM at construction, so it can fire
             // from the first library call onward, including the calls below.
             AI2 = new AI2COM(AI2_cbConnectionChange);
@@ -144,7 +142,7 @@ namespace AUDINT2
         
         /// <summary>
         /// Defaults to the first Protocol value, so the first selection always builds an interface
-        /// because ActiveInterface is null then.
+        /// because ActiveInterface is the virtual one then.
         /// </summary>
         public Protocol ActiveProtocol { get; private set; }
 
@@ -154,10 +152,11 @@ namespace AUDINT2
 
         public bool SelectActiveInterface(string serialNumber, Protocol protocol)
         {
-            // A new register-comm object is built only when the protocol changes or none exists;
+            // A new register-comm object is built only when the protocol changes or none but the
+            // virtual one exists;
             // switching boards on the same protocol reuses it, since it holds only the shared AI2
             // object.
-            if (protocol != ActiveProtocol || ActiveInterface == null)
+            if (protocol != ActiveProtocol || ActiveInterface == null || ActiveInterface == virtualComm)
             {
                 switch (protocol)
                 {

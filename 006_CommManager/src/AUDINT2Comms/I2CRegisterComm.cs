@@ -144,10 +144,10 @@ namespace AUDINT2Comms
                 case RegisterSpace.DUT:
                     switch (addressLength)
                     {
-                        case AddressWidth._8_Bit:
+                        case AddressWidth.OneByte:
                             success = ai2.DutI2CReadSingleRegister_8bit(slaveAddress, (byte)regAddress, ref data);
                             break;
-                        case AddressWidth._16_Bit:
+                        case AddressWidth.TwoBytes:
                             success = ai2.DutI2CReadSingleRegister_16bit(slaveAddress, (ushort)regAddress, ref data);
                             break;
                         default:
@@ -199,14 +199,14 @@ namespace AUDINT2Comms
                 case RegisterSpace.DUT:
                     switch (addressLength)
                     {
-                        case AddressWidth._8_Bit:
+                        case AddressWidth.OneByte:
                             // The buffer is sized to count before the call, so count 0 gives an
                             // empty list.
                             byteArr = new byte[count];
                             success = ai2.DutI2CReadMultipleRegisters_8bit(slaveAddress, (byte)regAddress, count, ref byteArr);
                             data = byteArr.ToList();
                             return success;
-                        case AddressWidth._16_Bit:
+                        case AddressWidth.TwoBytes:
                             byteArr = new byte[count];
                             success = ai2.DutI2CReadMultipleRegisters_16bit(slaveAddress, (ushort)regAddress, count, ref byteArr);
                             data = byteArr.ToList();
@@ -257,9 +257,9 @@ namespace AUDINT2Comms
                 case RegisterSpace.DUT:
                     switch (addressLength)
                     {
-                        case AddressWidth._8_Bit:
+                        case AddressWidth.OneByte:
                             return ai2.DutI2CWriteSingleRegister_8bit(slaveAddress, (byte)regAddress, data);
-                        case AddressWidth._16_Bit:
+                        case AddressWidth.TwoBytes:
                             return ai2.DutI2CWriteSingleRegister_16bit(slaveAddress, (ushort)regAddress, data);
                         default:
                             return false;
@@ -297,11 +297,11 @@ namespace AUDINT2Comms
                 case RegisterSpace.DUT:
                     switch (addressLength)
                     {
-                        case AddressWidth._8_Bit:
+                        case AddressWidth.OneByte:
                             // The length is cast to byte, so lists longer than 255 are sent with a
                             // wrapped count.
                             return ai2.DutI2CWriteMultipleRegisters_8bit(slaveAddress, (byte)regAddress, (byte)data.Count, data.ToArray());
-                        case AddressWidth._16_Bit:
+                        case AddressWidth.TwoBytes:
                             return ai2.DutI2CWriteMultipleRegisters_16bit(slaveAddress, (ushort)regAddress, (byte)data.Count, data.ToArray());
                         default:
                             return false;

@@ -26,6 +26,7 @@ namespace AUDINT3
 
         public AUDINT3Manager()
         {
+            virtualComm = new VirtualComm();
             AI3 = new AI3COM();
             AI3.ConnectedBoardsChanged += AI3_cbConnectionChange;
             // Connection and the board list are set up before the firmware query, so fw refers to
@@ -36,8 +37,6 @@ namespace AUDINT3
 
             fw = 0;
             AI3.GetFirmwareVersion(ref fw);
-
-            virtualComm = new VirtualComm();
         }
 
         private void AI3_cbConnectionChange(object sender, EventArgs e)
@@ -75,8 +74,8 @@ namespace AUDINT3
         public IEnumerable<CommInterfaceInfo> ConnectedInterfaces => _connectedInterfaces;
 
         /// <summary>
-        /// Stays null until a board is selected or the board list empties, so register calls made
-        /// before then fail.
+        /// Stays null until a board is selected or the board list is found empty, so register calls
+        /// made before then fail.
         /// </summary>
         public IRegisterComms ActiveInterface { get; private set; }
 
@@ -125,7 +124,7 @@ namespace AUDINT3
 
         public bool WriteRegister(RegisterSpace registerSpace, int regAddress, byte data, AddressWidth addressLength, byte slaveAddress = 0xFF)
         {
-            if (addressLength == AddressWidth._2byte)
+            if (addressLength == AddressWidth.TwoBytes)
             {
                 return ai3.DutI2CWriteSingleRegister_16bit(slaveAddress, (UInt16)regAddress, (byte)data);
             }
@@ -141,7 +140,7 @@ namespace AUDINT3
         /// </summary>
         public bool WriteRegisterSequence(RegisterSpace registerSpace, int regAddress, List<byte> data, AddressWidth addressLength, byte slaveAddress = 0xFF)
         {
-            if (addressLength == AddressWidth._2byte)
+            if (addressLength == AddressWidth.TwoBytes)
             {
                 return ai3.DutI2CWriteMultipleRegisters_16bit(slaveAddress, (UInt16)regAddress, (byte)(data.Count), data.ToArray());
             }
@@ -154,7 +153,7 @@ namespace AUDINT3
         public bool ReadRegister(RegisterSpace registerSpace, int regAddress, out byte data, AddressWidth addressLength, byte slaveAddress = 0xFF)
         {
             data = 0;
-            if (addressLength == AddressWidth._2byte)
+            if (addressLength == AddressWidth.TwoBytes)
             {
                 return ai3.DutI2CReadSingleRegister_16bit(slaveAddress, (UInt16)regAddress, ref data);
             }
@@ -168,7 +167,7 @@ namespace AUDINT3
         {
             byte[] rawData = new byte[count];
             bool returnValue;
-            if (addressLength == AddressWidth._2byte)
+            if (addressLength == AddressWidth.TwoBytes)
             {
                 returnValue = ai3.DutI2CReadMultipleRegisters_16bit(slaveAddress, (UInt16)regAddress, count, ref rawData);
             }

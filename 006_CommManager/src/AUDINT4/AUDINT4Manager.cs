@@ -25,6 +25,8 @@ namespace AUDINT4
 
         public AUDINT4Manager()
         {
+            //Preload Virtual Comms
+            virtualComm = new VirtualComm();
 
             AI4 = new AI4COM();
             AI4.ConnectedBoardsChanged += AI4_ConnectedBoardsChanged;
@@ -42,10 +44,6 @@ namespace AUDINT4
 
             //Get notification if MCLK freq is changed
             AI4.MCLKChanged += AI4_MCLKChanged;
-
-            //Preload Virtual Comms
-            virtualComm = new VirtualComm();
-
         }
 
         private void EnableSWManager()
@@ -55,8 +53,8 @@ namespace AUDINT4
             if(ActiveProtocol == Protocol.SoundWire)
             {
                 // The read result is ignored; on failure ctrlReg is 0 and only bit 0 is written.
-                ActiveInterface.ReadRegister(RegisterSpace.AUDINT, 0x05, out byte ctrlReg, AddressWidth._8_Bit);
-                ActiveInterface.WriteRegister(RegisterSpace.AUDINT, 0x05, (byte)(ctrlReg | 0x01), AddressWidth._8_Bit);
+                ActiveInterface.ReadRegister(RegisterSpace.AUDINT, 0x05, out byte ctrlReg, AddressWidth.OneByte);
+                ActiveInterface.WriteRegister(RegisterSpace.AUDINT, 0x05, (byte)(ctrlReg | 0x01), AddressWidth.OneByte);
             }
         }
 
@@ -105,7 +103,7 @@ namespace AUDINT4
 
         public bool SelectActiveInterface(string serialNumber, Protocol protocol)
         {
-            if (protocol != ActiveProtocol || ActiveInterface == null)
+            if (protocol != ActiveProtocol || ActiveInterface == null || ActiveInterface == virtualComm)
             {
                 switch (protocol)
                 {

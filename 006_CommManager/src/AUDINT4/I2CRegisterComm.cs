@@ -134,9 +134,9 @@ namespace AUDINT4
                 case RegisterSpace.DUT:
                     switch (addressLength)
                     {
-                        case AddressWidth._8_Bit:
+                        case AddressWidth.OneByte:
                             return AI4.DutI2CReadSingleRegister_8bit(slaveAddress, (byte)regAddress, ref data);
-                        case AddressWidth._16_Bit:
+                        case AddressWidth.TwoBytes:
                             return AI4.DutI2CReadSingleRegister_16bit(slaveAddress, (ushort)regAddress, ref data);
                         default:
                             break;
@@ -188,7 +188,7 @@ namespace AUDINT4
             bool success;
             // Address bytes for the SWMaster path: one byte for 8-bit width, otherwise two bytes
             // high first.
-            byte[] tempData = addressLength == AddressWidth._8_Bit ? new byte[] { (byte)(regAddress) } : new byte[] { (byte)(regAddress >> 8), (byte)(regAddress) };
+            byte[] tempData = addressLength == AddressWidth.OneByte ? new byte[] { (byte)(regAddress) } : new byte[] { (byte)(regAddress >> 8), (byte)(regAddress) };
             var outputData = new byte[count];
 
             switch (registerSpace)
@@ -196,12 +196,12 @@ namespace AUDINT4
                 case RegisterSpace.DUT:
                     switch (addressLength)
                     {
-                        case AddressWidth._8_Bit:
+                        case AddressWidth.OneByte:
                             byteArr = new byte[count];
                             success = AI4.DutI2CReadMultipleRegisters_8bit(slaveAddress, (byte)regAddress, count, ref byteArr);
                             data = byteArr.ToList();
                             return success;
-                        case AddressWidth._16_Bit:
+                        case AddressWidth.TwoBytes:
                             byteArr = new byte[count];
                             success = AI4.DutI2CReadMultipleRegisters_16bit(slaveAddress, (ushort)regAddress, count, ref byteArr);
                             data = byteArr.ToList();
@@ -250,9 +250,9 @@ namespace AUDINT4
                 case RegisterSpace.DUT:
                     switch (addressLength)
                     {
-                        case AddressWidth._8_Bit:
+                        case AddressWidth.OneByte:
                             return AI4.DutI2CWriteSingleRegister_8bit(slaveAddress, (byte)regAddress, data);
-                        case AddressWidth._16_Bit:
+                        case AddressWidth.TwoBytes:
                             return AI4.DutI2CWriteSingleRegister_16bit(slaveAddress, (ushort)regAddress, data);
                         default:
                             break;
@@ -261,7 +261,7 @@ namespace AUDINT4
                 case RegisterSpace.SWMaster:
                     // Address bytes follow addressLength here, but the multi-register write always
                     // sends two address bytes.
-                    var regBytes = addressLength == AddressWidth._8_Bit ? new byte[] { (byte)(regAddress), data } : new byte[] { (byte)(regAddress >> 8), (byte)(regAddress), data };
+                    var regBytes = addressLength == AddressWidth.OneByte ? new byte[] { (byte)(regAddress), data } : new byte[] { (byte)(regAddress >> 8), (byte)(regAddress), data };
                     var dataBytes = new byte[0] { };
 
                     return AI4.FPGAI2CWriteAndRead(SWMasterI2CAddress, ref regBytes, ref dataBytes, (byte)regBytes.Length, (byte)dataBytes.Length);
@@ -298,9 +298,9 @@ namespace AUDINT4
                 case RegisterSpace.DUT:
                     switch (addressLength)
                     {
-                        case AddressWidth._8_Bit:
+                        case AddressWidth.OneByte:
                             return AI4.DutI2CWriteMultipleRegisters_8bit(slaveAddress, (byte)regAddress, (byte)data.Count, data.ToArray());
-                        case AddressWidth._16_Bit:
+                        case AddressWidth.TwoBytes:
                             return AI4.DutI2CWriteMultipleRegisters_16bit(slaveAddress, (ushort)regAddress, (byte)data.Count, data.ToArray());
                         default:
                             break;

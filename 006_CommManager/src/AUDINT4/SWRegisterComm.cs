@@ -166,7 +166,7 @@ namespace AUDINT4
                 case CommManager.RegisterSpace.SWMaster:
                     byte[] writeCommand;
 
-                    if (addressLength == RegisterMapTypes.AddressWidth.Eight)
+                    if (addressLength == RegisterMapTypes.AddressWidth.OneByte)
                     {
                         // For 8-bit addresses, regAddress is truncated to its low byte.
                         writeCommand = new byte[2] { (byte)regAddress, (byte)data };
@@ -377,7 +377,7 @@ namespace AUDINT4
                     return true;
 
                 case CommManager.RegisterSpace.SWMaster:
-                    // This path always uses a 16-bit address, even when addressLength is Eight.
+                    // This path always uses a 16-bit address, even when addressLength is OneByte.
                     bool status = AI4.FPGAI2CWriteAndRead(SWMasterI2CAddress, ref writeCommand, ref readResult, (byte)writeCommand.Length, (byte)readResult.Length);
                     data = readResult.ToList();
 

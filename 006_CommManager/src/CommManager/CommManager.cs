@@ -104,7 +104,7 @@ namespace CommManager
                     else
                     {
                         if (regmapFile == null) throw new InvalidOperationException("ActiveFPGAImage does not have a linked regmap file.");
-                        return new RegMap(regmapFile, RegMapFileType.Embedded);
+                        return new RegMap(regmapFile, RegMapFileType.Yoda);
                     }
                 }
                 else
@@ -136,7 +136,7 @@ namespace CommManager
                         SWRegmapResources.RegistersToSkipInBatchWrite.AddRange(Enumerable.Range(0x320, 6).Union(Enumerable.Range(0x327, 7)));
                         SWRegmapResources.RegistersToSkipInBatchWrite.Add(0x105);
                         SWRegmapResources.RegistersToSkipInBatchWrite.Add(0x205);
-                        this._activeSWMasterRegMap = new RegMap(Resources.SW_Master_11_29_22, RegMapFileType.Embedded, true, SWRegmapResources);
+                        this._activeSWMasterRegMap = new RegMap(Resources.SW_Master_11_29_22, RegMapFileType.Yoda, true, SWRegmapResources);
                     }
                     return this._activeSWMasterRegMap;
                 }
@@ -180,9 +180,9 @@ namespace CommManager
             activeDriver = VirtualDriver;
 
             RegMapAddressWidth = new Dictionary<RegisterSpace, AddressWidth>();
-            RegMapAddressWidth.Add(RegisterSpace.DUT, AddressWidth._2byte);
-            RegMapAddressWidth.Add(RegisterSpace.AUDINT, AddressWidth._2byte);
-            RegMapAddressWidth.Add(RegisterSpace.SWMaster, AddressWidth._2byte);
+            RegMapAddressWidth.Add(RegisterSpace.DUT, AddressWidth.TwoBytes);
+            RegMapAddressWidth.Add(RegisterSpace.AUDINT, AddressWidth.TwoBytes);
+            RegMapAddressWidth.Add(RegisterSpace.SWMaster, AddressWidth.TwoBytes);
 
             foreach (var driver in commDrivers)
                 driver.BoardsChanged += CommDrivers_BoardsChanged;
@@ -223,7 +223,7 @@ namespace CommManager
         /// call throws. The result of the driver's own selection is discarded and this always
         /// returns true. Types with no case leave the active driver as it was.
         /// </summary>
-        public bool SelectActiveInterface(CommInterfaceType commInterface, string serialNumber, Protocol protocol, byte DUTAddress = 0xFF, AddressWidth addressWidth = AddressWidth._2byte)
+        public bool SelectActiveInterface(CommInterfaceType commInterface, string serialNumber, Protocol protocol, byte DUTAddress = 0xFF, AddressWidth addressWidth = AddressWidth.TwoBytes)
         {
             ActiveInterfaceType = commInterface;
             ActiveInterfaceSerialNumber = serialNumber;
@@ -243,8 +243,8 @@ namespace CommManager
 
                 case CommInterfaceType.AUDINT2:
                     AUDINT2Driver.SelectActiveInterface(serialNumber, protocol);
-                    RegMapAddressWidth[RegisterSpace.AUDINT] = AddressWidth._2byte;
-                    RegMapAddressWidth[RegisterSpace.SWMaster] = AddressWidth._2byte;
+                    RegMapAddressWidth[RegisterSpace.AUDINT] = AddressWidth.TwoBytes;
+                    RegMapAddressWidth[RegisterSpace.SWMaster] = AddressWidth.TwoBytes;
                     activeDriver = AUDINT2Driver;
                     break;
 
@@ -256,8 +256,8 @@ namespace CommManager
                 case CommInterfaceType.AUDINT4:
                     AUDINT4Driver.SelectActiveInterface(serialNumber, protocol);
                     // AUDINT4 uses one-byte FPGA register addresses; AUDINT2 uses two-byte ones.
-                    RegMapAddressWidth[RegisterSpace.AUDINT] = AddressWidth._1byte;
-                    RegMapAddressWidth[RegisterSpace.SWMaster] = AddressWidth._2byte;
+                    RegMapAddressWidth[RegisterSpace.AUDINT] = AddressWidth.OneByte;
+                    RegMapAddressWidth[RegisterSpace.SWMaster] = AddressWidth.TwoBytes;
                     activeDriver = AUDINT4Driver;
                     break;
 
