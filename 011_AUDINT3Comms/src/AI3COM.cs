@@ -49,11 +49,12 @@ namespace AUDINT3Comms
         private byte[] rxBuf = new byte[65];
 
         /// <summary>
-        /// A snapshot: the connection timer changes the list underneath on its own thread.
+        /// A snapshot of the AUDINT3 boards found. The AUDINT2 boards that share the USB ids are
+        /// kept out; the connection timer changes the list underneath on its own thread.
         /// </summary>
         public List<DeviceInfo> BoardList
         {
-            get { return _BoardList.ToList(); }
+            get { return _BoardList.Where(x => x.DeviceType == DeviceTypes.AUDINT003).ToList(); }
         }
 
         public DeviceInfo ActiveBoard
@@ -285,7 +286,7 @@ namespace AUDINT3Comms
 
         /// <summary>
         /// Command 0x01 returns the identity block. With no reply, or a name that is not an
-        /// AUDINT3's, the device is UNSUPPORTED and every command refuses it.
+        /// AUDINT3's, the device is UNSUPPORTED: it stays out of BoardList and every command refuses it.
         /// </summary>
         private void GetInfoFromDevice(ref DeviceInfo device)
         {

@@ -40,7 +40,7 @@ public class ReportTests
         AI3COM.ReadDeviceInfo(dev, IdentityReply("AUDINT003", 0x01, 0x05, 2));
         Assert.Equal(USBMode.NOAUDIO, dev.UsbMode);
 
-        // Another board on the same ids is listed but refused.
+        // Another board on the same ids is no AUDINT3.
         dev = new DeviceInfo();
         AI3COM.ReadDeviceInfo(dev, IdentityReply("AUDINT002", 0x01, 0x18, 2));
         Assert.Equal(DeviceTypes.UNSUPPORTED, dev.DeviceType);
