@@ -484,13 +484,13 @@ namespace AUDINT3Interface
 
             switch (e.Action)
             {
-                case ProgressEventArgs.ActionType.SET_MIN_VALUE:
+                case ProgressEventArgs.ActionType.SetMinimum:
                     prgSequences.Minimum = (int)e.Value;
                     break;
-                case ProgressEventArgs.ActionType.SET_MAX_VALUE:
+                case ProgressEventArgs.ActionType.SetMaximum:
                     prgSequences.Maximum = (int)e.Value;
                     break;
-                case ProgressEventArgs.ActionType.SET_CUR_VALUE:
+                case ProgressEventArgs.ActionType.SetValue:
                     // Value is capped at Maximum because ProgressBar rejects a Value above
                     // Maximum.
                     if (e.Value <= prgSequences.Maximum)

@@ -1331,6 +1331,7 @@ namespace AUDINT3Interface
             dataGridViewCellStyle2.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle2.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
             dataGridViewCellStyle2.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
+            this.dgvDSPBiquadCoefficients.AllowUserToAddRows = false;
             this.dgvDSPBiquadCoefficients.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle2;
             this.dgvDSPBiquadCoefficients.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
             this.dgvDSPBiquadCoefficients.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
@@ -1525,7 +1526,8 @@ namespace AUDINT3Interface
             "USB",
             "Signal Generator",
             "Loopback",
-            "Loopback Filter"});
+            "Loopback Filter",
+            "File"});
             this.cmbDaiControlPlaybackSource.Location = new System.Drawing.Point(6, 84);
             this.cmbDaiControlPlaybackSource.Name = "cmbDaiControlPlaybackSource";
             this.cmbDaiControlPlaybackSource.Size = new System.Drawing.Size(188, 23);
