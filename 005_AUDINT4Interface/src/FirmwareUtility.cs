@@ -21,6 +21,7 @@ namespace AUDINT4Interface
 
         private FirmwareUpdate fu;
         private AI4COM _comms;
+        private AUDINT3Comms.AI3COM _comms3;
         private bool _connected;
 
         /// <summary>
@@ -54,6 +55,25 @@ namespace AUDINT4Interface
             statusStripTimer.Elapsed += statusStripTimer_Elapsed;
 
         } // FirmwareUtility()
+
+        /// <summary>
+        /// Initializes FirmwareUtility for the AudInt3.
+        /// </summary>
+        /// <param name="com">AUDINT3 handled by AUDINT3Interface.</param>
+        public FirmwareUtility(AUDINT3Comms.AI3COM com) : this((AI4COM)null)
+        {
+            _comms3 = com;
+        }
+
+        /// <summary>
+        /// Told by the AUDINT3 window when its board, running the application, connects or
+        /// disconnects; entering update mode resets that board.
+        /// </summary>
+        /// <param name="connected">Updated connection state of the board</param>
+        public void HostConnectionStatusChange(bool connected)
+        {
+            AppendOutputTextWithTimestamp(connected ? "Interface board connected" : "Interface board disconnected");
+        }
 
         /// <summary>
         /// Called after the status strip timer ellapses.
@@ -315,6 +335,10 @@ namespace AUDINT4Interface
             if (_connected)
             {
                 fu.JumpToApp();
+            }
+            else if (_comms3 != null)
+            {
+                _comms3.ResetBoard();
             }
             else
             {

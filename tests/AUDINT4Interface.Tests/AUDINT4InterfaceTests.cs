@@ -6,6 +6,7 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using AUDINT4Comms;
 using AUDINT4Interface;
@@ -50,7 +51,11 @@ namespace AUDINT4Interface.Tests
             Assert.Equal(new[] { "tpI2C", "tpBoardCtrl", "tpAudioControl" },
                          Field<TabControl>(form, "tcTabs").TabPages.Cast<TabPage>().Select(p => p.Name));
             Assert.Equal("Interface Board Disconnected", Field<StatusStrip>(form, "ssStatus").Items[2].Text);
-            ExchangeWithAutomationServer(new byte[] { (byte)'x' });
+            // A text message to the automation server is echoed and shown in the output box (through the UI thread).
+            var echo = Task.Run(() => ExchangeWithAutomationServer(Encoding.ASCII.GetBytes("ping")));
+            while (!echo.IsCompleted) Application.DoEvents();
+            Assert.Equal("PING", Encoding.ASCII.GetString(echo.Result));
+            Assert.EndsWith("ping", Field<RichTextBox>(form, "txtOutput").Text.TrimEnd());
             form.Close();
             Assert.True(form.IsDisposed);
         }
@@ -61,6 +66,7 @@ namespace AUDINT4Interface.Tests
             var form = new MainForm();
             try
             {
+                form.Show();
                 Call(form, "btnIDPinStatClear_Click", null, EventArgs.Empty);
                 Field<LookAndFeel.ADINumericUpDown>(form, "numIDPinReferenceOffset").Value = 100;
                 Call(form, "WriteIDPinTextBoxes", 32868);
@@ -78,7 +84,6 @@ namespace AUDINT4Interface.Tests
             finally
             {
                 form.Close();
-                form.Dispose();
             }
         }
 
