@@ -187,7 +187,7 @@ namespace EVKitGUILibrary
             }
         }
 
-        public void UpdateBitFields(List<string> bfNames, RegisterSpace registerSpace = RegisterSpace.Primary)
+        public void UpdateBitFields(List<string> bfNames, RegisterSpace registerSpace = RegisterSpace.DUT)
         {
             foreach (var s in bfNames)
             {
@@ -195,7 +195,7 @@ namespace EVKitGUILibrary
             }
         }
 
-        public void UpdateBitField(string bfName, RegisterSpace registerSpace = RegisterSpace.Primary)
+        public void UpdateBitField(string bfName, RegisterSpace registerSpace = RegisterSpace.DUT)
         {
             updateBlockImageFromBFC(bfName);
             foreach (BlockForm blockForm in dict_FormName_to_FormObject.Values)
@@ -260,7 +260,7 @@ namespace EVKitGUILibrary
         /// <summary>
         /// place holder function to be overridden by child classes
         /// </summary>
-        protected virtual void updateOtherDialogs(object sender, string bfName, int value, RegisterSpace register = RegisterSpace.Primary)
+        protected virtual void updateOtherDialogs(object sender, string bfName, int value, RegisterSpace register = RegisterSpace.DUT)
         { }
 
         /// <summary>

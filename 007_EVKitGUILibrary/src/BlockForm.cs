@@ -12,13 +12,6 @@ using static EVKitGUILibrary.BitFieldControlMap;
 namespace EVKitGUILibrary
 {
     /// <summary>
-    /// Callers that omit the register space get the default bank.
-    /// </summary>
-    public delegate void BitFieldChangedHandler(object sender, string bfName, int value, RegisterSpace registerSpace = RegisterSpace.ADI_AD5940_REGS);
-    public delegate bool RequestBitFieldReadHandler(object sender, string bfName, out int value, RegisterSpace registerSpace = RegisterSpace.ADI_AD5940_REGS);
-    public delegate void MCLKChangedEventHandler(object sender, double frequency);
-
-    /// <summary>
     /// The base window that links tagged or mapped controls to register bit fields in both
     /// directions.
     /// </summary>
@@ -52,7 +45,7 @@ namespace EVKitGUILibrary
             {
                 // Fields found by tag always belong to the default register space. The unions drop
                 // duplicates, and the list is rebuilt on every read.
-                List<(string, RegisterSpace)> bfs = controls_Dict.Keys.Select(x => (x, RegisterSpace.ADI_AD5940_REGS)).ToList();
+                List<(string, RegisterSpace)> bfs = controls_Dict.Keys.Select(x => (x, RegisterSpace.DUT)).ToList();
                 bfs = genericMap.BitFields.Union(customBitFieldHandlers.Keys).Union(bfs).ToList();
 
                 bfs.RemoveAll(x => { return hiddenBitFields.Contains(x); });
@@ -387,16 +380,16 @@ namespace EVKitGUILibrary
                 if (temp == "")
                 {
                     (string bfName, RegisterSpace registerSpace) = genericMap[(Control)sender];
-                    hint.Active = registerSpace == RegisterSpace.ADI_AD5940_REGS || EVKitGUI.GUITestMode;
+                    hint.Active = registerSpace == RegisterSpace.DUT || EVKitGUI.GUITestMode;
                     if (bfName == "") return;
                     string bank = "";
 
                     switch (registerSpace)
                     {
-                        case RegisterSpace.ADI_DATAPATH_REGS:
+                        case RegisterSpace.SWMaster:
                             bank = " [SW Manager]";
                             break;
-                        case RegisterSpace.MX_AUDINT_REGS:
+                        case RegisterSpace.AUDINT:
                             bank = " [AUDINT]";
                             break;
 
@@ -436,7 +429,7 @@ namespace EVKitGUILibrary
         /// changes, the generic map comes first, then the custom handler, and the name-based update
         /// runs only if neither exists. Dependencies are always refreshed.
         /// </summary>
-        public virtual void UpdateBitField(string bfName, RegisterSpace registerSpace = RegisterSpace.ADI_AD5940_REGS)
+        public virtual void UpdateBitField(string bfName, RegisterSpace registerSpace = RegisterSpace.DUT)
         {
             if (!BitFields.Contains((bfName, registerSpace)))
                 return; // exit if the bitfield isn't one that the block has a control for
@@ -666,7 +659,7 @@ namespace EVKitGUILibrary
             }
         }
         // - FUNCTIONS FOR RAISING EVENTS -
-        protected void RaiseBitFieldChanged(string bfName, int value, RegisterSpace registerSpace = RegisterSpace.ADI_AD5940_REGS)
+        protected void RaiseBitFieldChanged(string bfName, int value, RegisterSpace registerSpace = RegisterSpace.DUT)
         {
             if (BitFieldChanged != null)
                 BitFieldChanged(this, bfName, value, registerSpace);
@@ -675,7 +668,7 @@ namespace EVKitGUILibrary
         /// With no subscriber, the result is false with value 0. With several subscribers, the last
         /// one's result is returned.
         /// </summary>
-        protected bool RaiseRequestBitFieldRead(string bfName, out int value, RegisterSpace registerSpace = RegisterSpace.ADI_AD5940_REGS)
+        protected bool RaiseRequestBitFieldRead(string bfName, out int value, RegisterSpace registerSpace = RegisterSpace.DUT)
         {
             if (RequestBitFieldRead != null)
                 return RequestBitFieldRead(this, bfName, out value, registerSpace);
@@ -689,7 +682,7 @@ namespace EVKitGUILibrary
         }
 
         // - SPECIFIC EVENT HANDLER CALLERS -
-        protected bool genericEventHandler(Object sender, string bfName, out int value, RegisterSpace registerSpace = RegisterSpace.ADI_AD5940_REGS)
+        protected bool genericEventHandler(Object sender, string bfName, out int value, RegisterSpace registerSpace = RegisterSpace.DUT)
         {
             if (sender is ADICheckBox)
             {

@@ -71,7 +71,7 @@ namespace EVKitGUILibrary
 
             foreach (var DUTAddressInGroupMode in ValidDUTAddresses)
             {
-                if (commManager.DevicePresent(RegisterSpace.Global, DUTAddressInGroupMode))
+                if (commManager.DevicePresent(RegisterSpace.DUT, DUTAddressInGroupMode))
                     comboBoxActiveDeviceAddress.Items.Add($"0x{DUTAddressInGroupMode:X2}");
             }
 
@@ -344,7 +344,7 @@ namespace EVKitGUILibrary
                         // Test mode is checked again here for each device, and the result is
                         // stored per address. If no handler is attached, the device is recorded as
                         // not in test mode.
-                        var args = new CheckDeviceTestModeActiveArgs(ReadDUTByteAndLog);
+                        var args = new CheckDeviceTestModeActiveArgs(Comm_ReadByte);
                         DevAddr_to_TestMode[DUTAddress] = CheckDeviceTestModeActive?.Invoke(this, args) == true;
                     }
 
@@ -386,8 +386,8 @@ namespace EVKitGUILibrary
         private bool ConnectToUSB()
         {
             UpdateInterfaceMenu();
-            RedrawRegMap(RegisterSpace.Event);
-            RedrawRegMap(RegisterSpace.Device);
+            RedrawRegMap(RegisterSpace.AUDINT);
+            RedrawRegMap(RegisterSpace.SWMaster);
             var connectedInterfaces = commManager.ConnectedInterfaces;
             if (connectedInterfaces.Count() == 0)
             {
@@ -426,7 +426,7 @@ namespace EVKitGUILibrary
             deviceFound = false;
             foreach (byte DeviceAddress in ValidDUTAddresses)
             {
-                if (commManager.DevicePresent(RegisterSpace.Global, DeviceAddress))
+                if (commManager.DevicePresent(RegisterSpace.DUT, DeviceAddress))
                 {
                     EnterEvalMode();
                     Application.DoEvents();
@@ -436,7 +436,7 @@ namespace EVKitGUILibrary
                         DUTAddressesOnBus.Add(DeviceAddress);
                         if (CheckDeviceTestModeActive != null)
                         {
-                            var args = new CheckDeviceTestModeActiveArgs(ReadByteAndLog);
+                            var args = new CheckDeviceTestModeActiveArgs(Comm_ReadByte);
                             CheckDeviceTestModeActive.Invoke(this, args);
                         }
                         else
@@ -478,7 +478,7 @@ namespace EVKitGUILibrary
                     case CommInterfaceType.AUDINT3:
                         // AUDINT3 boards are left out of the menu entirely while the ADI1 protocol
                         // is active.
-                        if (ActiveCommProtocol == Protocol.ADI1)
+                        if (ActiveCommProtocol == Protocol.SoundWire)
                             continue;
                         audioInterface3AdvancedUsersToolStripMenuItem.Visible = true;
                         break;
@@ -492,7 +492,7 @@ namespace EVKitGUILibrary
                 var toolStripMenuItem = new ToolStripMenuItem();
                 toolStripMenuItem.Name = "Board" + num.ToString();
                 toolStripMenuItem.Text = connectedInterface.Type.ToString() +
-                                         (connectedInterface.Type == CommInterfaceType.AUDINT4_FPGA ? " HW" : "") +
+                                         (connectedInterface.Type == CommInterfaceType.AUDINT4 ? " HW" : "") +
                                          ", S/N:" + connectedInterface.SerialNumber;
                 toolStripMenuItem.Checked = commManager.ActiveInterfaceSerialNumber == connectedInterface.SerialNumber;
                 toolStripMenuItem.Click += MenuInterfaceBoardList_Click;

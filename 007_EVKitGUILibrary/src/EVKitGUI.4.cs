@@ -377,7 +377,7 @@ namespace EVKitGUILibrary
         {
             // Test mode shows the internal release notes; otherwise the public ones are shown.
             // Both are embedded resources named after the product.
-            string releaseNotesPath = this.GUITestMode ? this.ReleaseNotesInternalFileName : this.ReleaseNotesFileName;
+            string releaseNotesPath = GUITestMode ? this.ReleaseNotesInternalFileName : this.ReleaseNotesFileName;
             ReleaseNotesForm releaseNotesForm = new ReleaseNotesForm(
                 Assembly.GetEntryAssembly().GetManifestResourceStream(Application.ProductName + "." + releaseNotesPath)
             );
@@ -405,17 +405,17 @@ namespace EVKitGUILibrary
             // The register map is updated first, and the whole register holding the bit is written
             // afterwards. The other bits in that byte are sent as the map currently holds them.
             DUTRegMap.BitFields.TryGetValue(this.ENBitName, out IBitField ENBitField);
-            this.DUTRegMap.SetBitField(this.ENBitName, 0);//Sets the SW EN bit to disable HW ENABLE pin
-            IRegister reg = this.DUTRegMap.Registers[((BitField)ENBitField).RegisterAddress]; ;
+            DUTRegMap.SetBitField(this.ENBitName, 0);//Sets the SW EN bit to disable HW ENABLE pin
+            IRegister reg = DUTRegMap.Registers[((BitField)ENBitField).RegisterAddress]; ;
 
             //Update the single register map form that conatins the sw enable bit
             registerMapForms?
-                .Where(x => x.RegisterSpace == RegisterSpace.MAIN)
+                .Where(x => x.RegisterSpace == RegisterSpace.DUT)
                 .ToList().ForEach(x => x.UpdateRegisterValue(reg.Address));
 
             // The full register byte from the map is written, not just the bit.
-            this.Comm_WriteByteAndLog(RegisterSpace.MAIN, reg.Address, reg.Value);
-            blockDiagramForm?.UpdateBitField(ENBitName, RegisterSpace.MAIN);
+            this.Comm_WriteByteAndLog(RegisterSpace.DUT, reg.Address, reg.Value);
+            blockDiagramForm?.UpdateBitField(ENBitName, RegisterSpace.DUT);
             UpdateGUIENState();
         }
 
@@ -424,16 +424,16 @@ namespace EVKitGUILibrary
             DUTRegMap.BitFields.TryGetValue(this.ENBitName, out IBitField ENBitField);
             // This sets the same bit as the handler above, but to 1. The order of update, refresh
             // and write is the same.
-            this.DUTRegMap.SetBitField(this.ENBitName, 1);//Sets the SW EN bit to disable HW ENABLE pin
-            IRegister reg = this.DUTRegMap.Registers[((BitField)ENBitField).RegisterAddress];
+            DUTRegMap.SetBitField(this.ENBitName, 1);//Sets the SW EN bit to disable HW ENABLE pin
+            IRegister reg = DUTRegMap.Registers[((BitField)ENBitField).RegisterAddress];
 
             //Update the single register map form that conatins the sw enable bit
             registerMapForms?
-                .Where(x => x.RegisterSpace == RegisterSpace.MAIN)
+                .Where(x => x.RegisterSpace == RegisterSpace.DUT)
                 .ToList().ForEach(x => x.UpdateRegisterValue(reg.Address));
 
-            this.Comm_WriteByteAndLog(RegisterSpace.MAIN, reg.Address, reg.Value);
-            blockDiagramForm?.UpdateBitField(ENBitName, RegisterSpace.MAIN);
+            this.Comm_WriteByteAndLog(RegisterSpace.DUT, reg.Address, reg.Value);
+            blockDiagramForm?.UpdateBitField(ENBitName, RegisterSpace.DUT);
             UpdateGUIENState();
         }
         #endregion
@@ -576,59 +576,59 @@ namespace EVKitGUILibrary
             progressBar.Value = 0;
             Application.DoEvents();
 
-                    if (RegMaps.ContainsKey(RegisterSpace.AFE))
+                    if (RegMaps.ContainsKey(RegisterSpace.AUDINT))
                     {
-                        var afeAddresses = RegMaps[RegisterSpace.AFE].AllRegisterAddresses.ToList();
+                        var afeAddresses = RegMaps[RegisterSpace.AUDINT].AllRegisterAddresses.ToList();
                         // Excluded registers are only read in test mode.
-                        if (!GUITestMode) afeAddresses = afeAddresses.Where(x => !RegMaps[RegisterSpace.AFE].ExcludedRegisters.Contains(x)).ToList();
+                        if (!GUITestMode) afeAddresses = afeAddresses.Where(x => !RegMaps[RegisterSpace.AUDINT].ExcludedRegisters.Contains(x)).ToList();
 
                         // The &= makes any single failed read mark the whole Read All as failed.
-                        ReadSuccessful &= this.Comm_ReadBytesAndLog(RegisterSpace.AFE, afeAddresses, out List<(int, byte)> afeValues);
+                        ReadSuccessful &= this.Comm_ReadBytesAndLog(RegisterSpace.AUDINT, afeAddresses, out List<(int, byte)> afeValues);
                         foreach ((int address, byte value) in afeValues)
-                            RegMaps[RegisterSpace.AFE].SetRegister(address, value);
+                            RegMaps[RegisterSpace.AUDINT].SetRegister(address, value);
                     }
 
                     //Reading DIGITAL
-                    if (RegMaps.ContainsKey(RegisterSpace.DIGITAL_ISO))
+                    if (RegMaps.ContainsKey(RegisterSpace.SWMaster))
                     {
-                        var digitalIsoAddresses = RegMaps[RegisterSpace.DIGITAL_ISO].AllRegisterAddresses.ToList();
+                        var digitalIsoAddresses = RegMaps[RegisterSpace.SWMaster].AllRegisterAddresses.ToList();
 
-                        if (!GUITestMode) digitalIsoAddresses = digitalIsoAddresses.Where(x => !RegMaps[RegisterSpace.DIGITAL_ISO].ExcludedRegisters.Contains(x)).ToList();
+                        if (!GUITestMode) digitalIsoAddresses = digitalIsoAddresses.Where(x => !RegMaps[RegisterSpace.SWMaster].ExcludedRegisters.Contains(x)).ToList();
 
                         ReadSuccessful &= this.Comm_ReadBytesAndLog(
-                            RegisterSpace.DIGITAL_ISO, digitalIsoAddresses, out List<(int, byte)> digitalIsoValues,
+                            RegisterSpace.SWMaster, digitalIsoAddresses, out List<(int, byte)> digitalIsoValues,
                             0x6A);
 
                         foreach ((int address, byte value) in digitalIsoValues)
-                            RegMaps[RegisterSpace.DIGITAL_ISO].SetRegister(address, value);
+                            RegMaps[RegisterSpace.SWMaster].SetRegister(address, value);
                     }
 
-                    if (RegMaps.ContainsKey(RegisterSpace.MAIN))
+                    if (RegMaps.ContainsKey(RegisterSpace.DUT))
                     {
                         IEnumerable<int> digitalAddresses;
                         if (GUITestMode)
                         {
-                            // The revision ID and device ID registers are left out of the MAIN
+                            // The revision ID and device ID registers are left out of the DUT
                             // read. Test mode reads all registers; otherwise only non-test
                             // registers are read.
-                            if (this.DevIDAddresses.Count() > 0) digitalAddresses = this.DUTRegMap.AllRegisterAddresses.Where(x => x != RevIDAddress && !this.DevIDAddresses.Contains((int)x));
-                            else digitalAddresses = this.DUTRegMap.AllRegisterAddresses.Where(x => x != RevIDAddress);
+                            if (this.DevIDAddresses.Count() > 0) digitalAddresses = DUTRegMap.AllRegisterAddresses.Where(x => x != RevIDAddress && !this.DevIDAddresses.Contains((int)x));
+                            else digitalAddresses = DUTRegMap.AllRegisterAddresses.Where(x => x != RevIDAddress);
                         }
                         else
                         {
-                            if (this.DevIDAddresses.Count() > 0) digitalAddresses = this.DUTRegMap.NonTestRegisterAddresses.Where(x => x != RevIDAddress && !this.DevIDAddresses.Contains((int)x));
-                            else digitalAddresses = this.DUTRegMap.NonTestRegisterAddresses.Where(x => x != RevIDAddress);
+                            if (this.DevIDAddresses.Count() > 0) digitalAddresses = DUTRegMap.NonTestRegisterAddresses.Where(x => x != RevIDAddress && !this.DevIDAddresses.Contains((int)x));
+                            else digitalAddresses = DUTRegMap.NonTestRegisterAddresses.Where(x => x != RevIDAddress);
                         }
 
 
-                        if (!GUITestMode) digitalAddresses = digitalAddresses.Where(x => !RegMaps[RegisterSpace.MAIN].ExcludedRegisters.Contains(x)).ToList();
+                        if (!GUITestMode) digitalAddresses = digitalAddresses.Where(x => !RegMaps[RegisterSpace.DUT].ExcludedRegisters.Contains(x)).ToList();
 
                         // The addresses are split into sets, each with the register writes it
                         // needs before reading. writesPerformed holds the values to write back
                         // once all sets are read.
                         var registerSets =
                             this.AddReadConditions(
-                                RegisterSpace.MAIN,
+                                RegisterSpace.DUT,
                                 digitalAddresses,
                                 out List<(int, byte)> writesPerformed);
 
@@ -643,15 +643,15 @@ namespace EVKitGUILibrary
                                 // The conditions are written to the device and mirrored in the map
                                 // before the set is read, so both agree on the state during the
                                 // read.
-                                this.Comm_WriteByteAndLog(RegisterSpace.MAIN, address, value);
-                                this.DUTRegMap.SetRegister(address, value);
+                                this.Comm_WriteByteAndLog(RegisterSpace.DUT, address, value);
+                                DUTRegMap.SetRegister(address, value);
                             }
 
                             this.UpdateGUIENState();
 
 
                             //Reads the Main Digitally
-                            ReadSuccessful &= this.Comm_ReadBytesAndLog(RegisterSpace.MAIN,
+                            ReadSuccessful &= this.Comm_ReadBytesAndLog(RegisterSpace.DUT,
                                 set.Registers.Select(x => x.Item1).ToList(),
                                 out List<(int, byte)> valuesRead);
 
@@ -660,15 +660,15 @@ namespace EVKitGUILibrary
                         // Read values are applied only after all sets are done. A later condition
                         // write therefore does not overwrite a value already read.
                         foreach ((int address, byte value) in digitalValues)
-                            this.DUTRegMap.SetRegister(address, value);
+                            DUTRegMap.SetRegister(address, value);
 
                         // The registers changed for read conditions are written back, after the
                         // read values are applied, so the device and the map end in the same state
                         // as before.
                         foreach ((int address, byte value) in writesPerformed)
                         {
-                            this.Comm_WriteByteAndLog(RegisterSpace.MAIN, address, value);
-                            this.DUTRegMap.SetRegister(address, value);
+                            this.Comm_WriteByteAndLog(RegisterSpace.DUT, address, value);
+                            DUTRegMap.SetRegister(address, value);
                         }
                     }
 

@@ -10,8 +10,6 @@ using CommManager;
 
 using LookAndFeel;
 
-using static EVKitGUILibrary.Utility;
-
 using RegisterMapTypes;
 
 namespace EVKitGUILibrary
@@ -39,13 +37,13 @@ namespace EVKitGUILibrary
 
             #endregion
 
-            // Register spaces are written in list order: USER, then PAGE_4, then PAGE_C. A space
+            // Register spaces are written in list order: AUDINT, then SWMaster, then DUT. A space
             // with no loaded map in RegMaps is skipped without error.
             List<RegisterSpace> workspace_addresses = new List<RegisterSpace>
             {
-                RegisterSpace.USER,
-                RegisterSpace.PAGE_4,
-                RegisterSpace.PAGE_C
+                RegisterSpace.AUDINT,
+                RegisterSpace.SWMaster,
+                RegisterSpace.DUT
             };
 
             foreach (RegisterSpace registerSpace in workspace_addresses)
@@ -72,7 +70,7 @@ namespace EVKitGUILibrary
                     TSPB.Value = (int)(TSPB.Maximum * 0.6);
 
                     //if Page 0 (Control Registers), filter out non-writable Dev/RevID and I2C factory-programmable and reserved register values from this batch write command
-                    if (registerSpace == RegisterSpace.PAGE_C)
+                    if (registerSpace == RegisterSpace.DUT)
                     {
                         if (DevIDAddresses.Count() > 0)
                         { WritableToEnumBtw = WritableToEnumBtw.Where(x => !DevIDAddresses.Contains(x.Item1)); }  // Strip out all Dev ID Registers
@@ -98,7 +96,7 @@ namespace EVKitGUILibrary
                         // these single writes are not added to the result.
                         foreach ((int addr, byte data) RegWithCondition in item.Conditions)
                         {
-                            Comm_WriteByteAndLog(registerSpace, RegWithCondition.addr, RegWithCondition.data, byteLogOverride: 255);
+                            Comm_WriteByteAndLog(registerSpace, RegWithCondition.addr, RegWithCondition.data, devAddress: 255);
                             RegMaps[registerSpace].SetRegister(RegWithCondition.addr, RegWithCondition.data);
                         }
                         
@@ -109,14 +107,14 @@ namespace EVKitGUILibrary
                         // In spite of its name, "fails" holds the success flag. It starts true and
                         // is ANDed with each batch write result, so one failed batch reports
                         // "Write All Fail".
-                        fails &= Comm_WriteBytesAndLog(registerSpace, item.Registers.Select(x => new ValueTuple<int, byte>(x.addr, x.data)).ToList(), byteLogOverride: 255);
+                        fails &= Comm_WriteBytesAndLog(registerSpace, item.Registers.Select(x => new ValueTuple<int, byte>(x.Item1, x.Item2)).ToList(), devAddress: 255);
                     }
 
                     // MCConfigRegs are written last for each space. They are mirrored into the map
                     // in the same way as the condition registers.
                     foreach ((int addr, byte data) RegWithCondition in MCConfigRegs)
                     {
-                        Comm_WriteByteAndLog(registerSpace, RegWithCondition.addr, RegWithCondition.data, byteLogOverride: 255);
+                        Comm_WriteByteAndLog(registerSpace, RegWithCondition.addr, RegWithCondition.data, devAddress: 255);
                         RegMaps[registerSpace].SetRegister(RegWithCondition.addr, RegWithCondition.data);
                     }
                 }
@@ -178,11 +176,11 @@ namespace EVKitGUILibrary
 
                 IRegister RSTReg = DUTRegMap.Registers[((BitField)RSTBitField).RegisterAddress];
 
-                // Only register-map views for PAGE_C are refreshed, and only for the reset
+                // Only register-map views for DUT are refreshed, and only for the reset
                 // register's address.
-                registerMapForms?.Where(x => x.RegisterSpace == RegisterSpace.PAGE_C).ToList().ForEach(x => x.UpdateRegisterValue(RSTReg.Address));
+                registerMapForms?.Where(x => x.RegisterSpace == RegisterSpace.DUT).ToList().ForEach(x => x.UpdateRegisterValue(RSTReg.Address));
 
-                Comm_WriteByteAndLog(RegisterSpace.PAGE_C, RSTReg.Address, RSTReg.Value, 255);
+                Comm_WriteByteAndLog(RegisterSpace.DUT, RSTReg.Address, RSTReg.Value, 255);
             }
 
             UpdateGUIENState();
@@ -253,10 +251,10 @@ namespace EVKitGUILibrary
         #endregion
         private void buttonReadTemp_Click(object sender, EventArgs e)
         {
-            // Two bytes are read from PAGE_C addresses 0x00 and 0x01, with 0x90 passed as the log
+            // Two bytes are read from DUT addresses 0x00 and 0x01, with 0x90 passed as the log
             // argument. The result is not checked, so a failed read that returns fewer than two
             // entries makes the indexing below throw.
-            Comm_ReadBytesAndLog(RegisterSpace.PAGE_C, new List<int> { 0x00, 0x01 }, out List<(int addr, byte data)> temperature, 0x90);
+            Comm_ReadBytesAndLog(RegisterSpace.DUT, new List<int> { 0x00, 0x01 }, out List<(int addr, byte data)> temperature, 0x90);
             float temp_float;
 
             // The first byte is read as a signed whole number of degrees and the second as a
@@ -365,8 +363,8 @@ namespace EVKitGUILibrary
         }
 
         /// <summary>
-        /// Fills configData with the USER and PAGE_4 maps, then one entry per device for PAGE_C.
-        /// Returns false if any bus read failed. Returns true at once when there is no PAGE_C map,
+        /// Fills configData with the AUDINT and SWMaster maps, then one entry per device for DUT.
+        /// Returns false if any bus read failed. Returns true at once when there is no DUT map,
         /// so no device entries are added in that case.
         /// </summary>
         private bool gatherSaveData(out ConfigData configData, bool includeTestRegisters = false)
@@ -381,19 +379,19 @@ namespace EVKitGUILibrary
 
             #region Exctract Non-AlignPage registers into configData
 
-            if (RegMaps.ContainsKey(RegisterSpace.USER))
+            if (RegMaps.ContainsKey(RegisterSpace.AUDINT))
             {
-                configData.AddAUDINTRegisters(RegMaps[RegisterSpace.USER].Registers.Select(x => new ValueTuple<int, byte>(x.Key, x.Value.Value)).ToList());
+                configData.AddAUDINTRegisters(RegMaps[RegisterSpace.AUDINT].Registers.Select(x => new ValueTuple<int, byte>(x.Key, x.Value.Value)).ToList());
             }
-            if (RegMaps.ContainsKey(RegisterSpace.PAGE_4))
+            if (RegMaps.ContainsKey(RegisterSpace.SWMaster))
             {
-                configData.AddSWMstRegisters(RegMaps[RegisterSpace.PAGE_4].Registers.Select(x => new ValueTuple<int, byte>(x.Key, x.Value.Value)).ToList());
+                configData.AddSWMstRegisters(RegMaps[RegisterSpace.SWMaster].Registers.Select(x => new ValueTuple<int, byte>(x.Key, x.Value.Value)).ToList());
             }
 
 
             #region Device loop
 
-            if (!RegMaps.ContainsKey(RegisterSpace.PAGE_C))
+            if (!RegMaps.ContainsKey(RegisterSpace.DUT))
             {
                 return true;
             }
@@ -505,11 +503,12 @@ namespace EVKitGUILibrary
                         RevIDKey = dict_I2C_ADDR_TO_REVID[CommKey];
                     }
 
-                    foreach (RegistersWithConditions readQueue in AddReadConditions(RegisterSpace.PAGE_C, Dict_RevID_to_ControlRegisterList[RevIDKey], out List<(int, byte)> MCConfigRegs))
+                    List<(int, byte)> MCConfigRegs;
+                    foreach (RegistersWithConditions readQueue in AddReadConditions(RegisterSpace.DUT, Dict_RevID_to_ControlRegisterList[RevIDKey], out MCConfigRegs))
                     {
                         foreach ((int addr, byte data) rConfig in readQueue.Conditions)
                         {
-                            Comm_WriteByteAndLog(RegisterSpace.PAGE_C, rConfig.addr, rConfig.data, 255);
+                            Comm_WriteByteAndLog(RegisterSpace.DUT, rConfig.addr, rConfig.data, 255);
                             DUTRegMap.SetRegister(rConfig.addr, rConfig.data);
 
                             // Only the device that was originally active updates the on-screen
@@ -518,13 +517,13 @@ namespace EVKitGUILibrary
                                 UpdateGUIENState();
                         }
 
-                        testValue &= Comm_ReadBytesAndLog(RegisterSpace.PAGE_C, readQueue.Registers.Select(x => x.addr).ToList(), out List<(int addr, byte value)> ControlValues, 255);
+                        testValue &= Comm_ReadBytesAndLog(RegisterSpace.DUT, readQueue.Registers.Select(x => x.Item1).ToList(), out List<(int addr, byte value)> ControlValues, 255);
                         workingControlRegisterList.AddRange(ControlValues);
                     }
 
                     foreach ((int addr, byte data) rConfig_SL in MCConfigRegs)
                     {
-                        Comm_WriteByteAndLog(RegisterSpace.PAGE_C, rConfig_SL.addr, rConfig_SL.data, 255);
+                        Comm_WriteByteAndLog(RegisterSpace.DUT, rConfig_SL.addr, rConfig_SL.data, 255);
                         DUTRegMap.SetRegister(rConfig_SL.addr, rConfig_SL.data);
                     }
 
@@ -538,7 +537,7 @@ namespace EVKitGUILibrary
                         // The out parameter replaces workingTestRegisterList with a new list, so
                         // clearing it at the top of the loop affects only devices that skip this
                         // branch.
-                        testValue &= Comm_ReadBytesAndLog(RegisterSpace.PAGE_C, Dict_RevID_to_TestRegisterList[RevIDKey], out workingTestRegisterList, 0xFF);
+                        testValue &= Comm_ReadBytesAndLog(RegisterSpace.DUT, Dict_RevID_to_TestRegisterList[RevIDKey], out workingTestRegisterList, 0xFF);
 
                         if (!GUITestMode)
                         {
@@ -636,9 +635,9 @@ namespace EVKitGUILibrary
             loadForm.ShowDialog();
             Stream stream = null;
 
-            // NONE means the dialog was closed without a choice. The stream stays null for any
+            // undefined means the dialog was closed without a choice. The stream stays null for any
             // other unhandled file type and is still passed to LoadConfigFile.
-            if (loadForm.fType == LoadConfigForm.FileType.NONE)
+            if (loadForm.fType == LoadConfigForm.FileType.undefined)
             {
                 WriteToStatusStrip("File Load Canceled", StatusStripMessageType.Alert);
                 logger.LogMessage_TimeStamp("File Load Canceled - File Load Canceled By User", Logger.LogAction.logMsg);
@@ -734,6 +733,123 @@ namespace EVKitGUILibrary
             TSPB.Value = TSPB.Minimum;
 
             return true;
+        }
+
+        /// <summary>
+        /// Applies a loaded configuration to the device and the views: the MCLK frequency, the
+        /// AUDINT and SoundWire master registers, then one device's control and test registers.
+        /// The device data is the file's entry for the active address; otherwise the user picks an
+        /// entry, except in demo mode with a single entry. Nothing is written when the user skips
+        /// or the revision check refuses the file; cancel is then set. Returns false if a bus
+        /// write failed.
+        /// </summary>
+        private bool loadConfigData(ConfigData configData, out bool cancel)
+        {
+            cancel = false;
+            bool success = true;
+
+            ConfigDevice configDevice = null;
+            if (configData.deviceCount > 0 && RegMaps.ContainsKey(RegisterSpace.DUT))
+            {
+                int configAddress = ActiveCommAddress;
+                if (!configData.DUTAddresses.Contains(ActiveCommAddress))
+                {
+                    if (ActiveCommAddress == 0xFF && configData.deviceCount == 1)
+                    {
+                        configAddress = configData.DUTAddresses.First();
+                    }
+                    else
+                    {
+                        DeviceMismatchForm deviceMismatchForm = new DeviceMismatchForm(ActiveCommAddress, configData.DUTAddresses.ToList());
+                        if (deviceMismatchForm.ShowDialog(this) != DialogResult.OK)
+                        {
+                            cancel = true;
+                            return success;
+                        }
+                        configAddress = deviceMismatchForm.SelectedAddress;
+                    }
+                }
+                configDevice = configData[configAddress];
+
+                // A file without a revision is not checked.
+                if (configDevice.REVID > -1 && !RaiseRequestRevIDIsValid(displayedREVID, (byte)configDevice.REVID))
+                {
+                    if (RevIDMismatchOnConfigLoad == RevIDMismatchAction.Block)
+                    {
+                        MessageBox.Show(string.Format("The configuration file is for revision 0x{0:X2}; the device is revision 0x{1:X2}.", configDevice.REVID, displayedREVID), "Revision Mismatch");
+                    }
+                    cancel = true;
+                    return success;
+                }
+            }
+
+            if (configData.MCLKFrequency != null && commManager.ActiveInterfaceType == CommInterfaceType.AUDINT4)
+            {
+                double frequency = (double)configData.MCLKFrequency;
+                success &= commManager.AUDINT4.SetMclkFrequency(frequency, ref frequency);
+                blockDiagramForm?.UpdateMCLK(frequency);
+            }
+
+            success &= loadRegisters(RegisterSpace.AUDINT, configData.AUDINTRegisters);
+            success &= loadRegisters(RegisterSpace.SWMaster, configData.SWMstRegisters);
+
+            if (configDevice != null)
+            {
+                success &= loadRegisters(RegisterSpace.DUT, configDevice.ControlRegisters);
+
+                // Test registers are written in device test mode, which is left again unless the
+                // GUI is in test mode.
+                if (configDevice.TestRegisters.Count > 0)
+                {
+                    EnterDeviceTestMode();
+                    success &= loadRegisters(RegisterSpace.DUT, configDevice.TestRegisters);
+                    if (!GUITestMode)
+                    {
+                        ExitDeviceTestMode();
+                    }
+                }
+            }
+
+            registerMapForms?.ForEach(x => x.UpdateRegisterValues());
+            blockDiagramForm?.UpdateAllBitFields();
+            interruptStatusForm?.UpdatePanel();
+            UpdateGUIENState();
+
+            return success;
+        }
+
+        /// <summary>
+        /// Writes the registers of one space with their write conditions, as Write All does, and
+        /// mirrors them into that space's map. A space without a map is skipped.
+        /// </summary>
+        private bool loadRegisters(RegisterSpace registerSpace, IReadOnlyCollection<(int regAddress, byte value)> registers)
+        {
+            if (registers.Count == 0 || !RegMaps.ContainsKey(registerSpace))
+            {
+                return true;
+            }
+
+            bool success = true;
+            List<RegistersWithConditions> registerSets = AddWriteConditions(registerSpace, registers, out List<(int, byte)> conditionRestores);
+            foreach (RegistersWithConditions item in registerSets)
+            {
+                foreach ((int addr, byte data) in item.Conditions)
+                {
+                    Comm_WriteByteAndLog(registerSpace, addr, data);
+                    RegMaps[registerSpace].SetRegister(addr, data);
+                }
+
+                success &= Comm_WriteBytesAndLog(registerSpace, item.Registers.Select(x => new ValueTuple<int, byte>(x.Item1, x.Item2)).ToList());
+                item.Registers.ForEach(x => RegMaps[registerSpace].SetRegister(x.Item1, x.Item2));
+            }
+
+            foreach ((int addr, byte data) in conditionRestores)
+            {
+                Comm_WriteByteAndLog(registerSpace, addr, data);
+                RegMaps[registerSpace].SetRegister(addr, data);
+            }
+
+            return success;
         }
 
         #endregion

@@ -31,10 +31,10 @@ namespace EVKitGUILibrary
              && OTPRemapRegisters.Contains((byte)regAddress))
             {
                 // The remap sequence writes through this method again with
-                // RegisterSpace.CommManager. Recursion ends only if the sequence's own addresses
+                // RegisterSpace.DUT. Recursion ends only if the sequence's own addresses
                 // are not in OTPRemapRegisters.
-                I2CWriteByteAndLogMethod writeRegMethod = (regAddress1, regValue1, devAddress1) => Comm_WriteByteAndLog(RegisterSpace.CommManager, regAddress1, regValue1, devAddress1);
-                I2CReadByteAndLogMethod readRegMethod = OTPRemapReadByte;
+                I2CWriteByteAndLogMethod writeRegMethod = (regAddress1, regValue1, devAddress1) => Comm_WriteByteAndLog(RegisterSpace.DUT, regAddress1, regValue1, devAddress1);
+                I2CReadByteAndLogMethod readRegMethod = Comm_ReadByte;
                 OTPRemapSequenceArgs otpRemapSequenceArgs = new OTPRemapSequenceArgs(writeRegMethod, readRegMethod);
 
                 success = OTPRemapWrite(this, regAddress, regValue, otpRemapSequenceArgs);
@@ -157,15 +157,105 @@ namespace EVKitGUILibrary
             return success;
         }
 
+        /// <summary>
+        /// Reads one register, the twin of Comm_WriteByteAndLog. Addresses listed in
+        /// OTPRemapRegisters go through OTPRemapRead instead of a direct read, and that path logs
+        /// nothing at this level.
+        /// </summary>
+        bool Comm_ReadByteAndLog(CommManager.RegisterSpace registerSpace,
+                                 int regAddress,
+                                 out byte regValue,
+                                 byte devAddress = 0xFF)
+        {
+            bool success;
+
+            if ((OTPRemapRegisters != null)
+             && OTPRemapRegisters.Contains((byte)regAddress))
+            {
+                I2CWriteByteAndLogMethod writeRegMethod = (regAddress1, regValue1, devAddress1) => Comm_WriteByteAndLog(RegisterSpace.DUT, regAddress1, regValue1, devAddress1);
+                I2CReadByteAndLogMethod readRegMethod = Comm_ReadByte;
+                OTPRemapSequenceArgs otpRemapSequenceArgs = new OTPRemapSequenceArgs(writeRegMethod, readRegMethod);
+
+                success = OTPRemapRead(this, regAddress, out regValue, otpRemapSequenceArgs);
+            }
+            else
+            {
+                if (devAddress == 0xFF)
+                    devAddress = ActiveCommAddress;
+
+                success = commManager.ReadRegister(registerSpace, regAddress, out regValue, devAddress);
+
+                logger.LogMessage_TimeStamp("Register read from " + getOperationTypeString(registerSpace) + (success == true ? " ... Successful" : " ... Fail"), Logger.LogAction.bufMsg);
+                logger.LogMessage_AddrData(regAddress, regValue);
+            }
+
+            return success;
+        }
+
+        /// <summary>
+        /// Reads a list of registers, the twin of Comm_WriteBytesAndLog. Remapped addresses are
+        /// read one at a time and the rest in block reads, in the caller's order; the values come
+        /// back in that order.
+        /// </summary>
+        bool Comm_ReadBytesAndLog(CommManager.RegisterSpace registerSpace, List<int> regAddresses, out List<(int RegAddress, byte Value)> regData, byte devAddress = 0xFF)
+        {
+            if (devAddress == 0xFF)
+                devAddress = ActiveCommAddress;
+
+            bool success = true;
+            regData = new List<(int RegAddress, byte Value)>();
+
+            if (OTPRemapRegisters != null)
+            {
+                List<int> blockAddresses = new List<int>();
+                foreach (var regAddress in regAddresses)
+                {
+                    if (OTPRemapRegisters.Contains((short)regAddress))
+                    {
+                        // Reads the buffered addresses first, so the device sees the reads in the
+                        // caller's order.
+                        if (blockAddresses.Count > 0)
+                        {
+                            success &= commManager.ReadRegisters(registerSpace, blockAddresses, out List<(int, byte)> blockData, devAddress);
+                            regData.AddRange(blockData);
+                            blockAddresses.Clear();
+                        }
+                        success &= Comm_ReadByteAndLog(registerSpace, regAddress, out byte value);
+                        regData.Add((regAddress, value));
+                    }
+                    else
+                    {
+                        blockAddresses.Add(regAddress);
+                    }
+                }
+
+                if (blockAddresses.Count > 0)
+                {
+                    success &= commManager.ReadRegisters(registerSpace, blockAddresses, out List<(int, byte)> blockData, devAddress);
+                    regData.AddRange(blockData);
+                }
+            }
+            else
+            {
+                success = commManager.ReadRegisters(registerSpace, regAddresses, out List<(int, byte)> data, devAddress);
+                regData.AddRange(data);
+            }
+
+            logger.LogMessage_TimeStamp("Registers read from " + getOperationTypeString(registerSpace) + (success == true ? " ... Successful" : " ... Fail"), Logger.LogAction.bufMsg);
+            logger.LogMessage_ReadData_List(regData);
+
+            return success;
+        }
+
         string getOperationTypeString(CommManager.RegisterSpace registerSpace)
         {
             switch (registerSpace)
             {
-                case CommManager.RegisterSpace.CommManager:
+                case CommManager.RegisterSpace.DUT:
                     return Application.ProductName;
-                case CommManager.RegisterSpace.AUDINT3:
+                case CommManager.RegisterSpace.AUDINT:
                     return "AUDINT";
-                case CommManager.RegisterSpace.SoundWireMaster:
+                case CommManager.RegisterSpace.SWMaster:
                     return "SoundWire Master";
                 default:
                     // Spaces not listed here throw. In both write methods this happens after the
@@ -324,7 +414,7 @@ namespace EVKitGUILibrary
         {
             if (CustomEnterTestModeSequence != null)
             {
-                I2CWriteByteAndLogMethod writeRegMethod = (regAddress, regValue, devAddress) => Comm_WriteByteAndLog(RegisterSpace.CommManager, regAddress, regValue, devAddress);
+                I2CWriteByteAndLogMethod writeRegMethod = (regAddress, regValue, devAddress) => Comm_WriteByteAndLog(RegisterSpace.DUT, regAddress, regValue, devAddress);
                 CustomEnterTestModeSequence?.Invoke(this, new CustomTestModeSequenceArgs(commManager.AUDINT3, 
                                                                                          writeRegMethod, 
                                                                                          logger.LogMessage));
@@ -340,7 +430,7 @@ namespace EVKitGUILibrary
                 // Writes each code to RevIDAddress, in array order.
                 foreach (int code in TestModeCode)
                 {
-                    Comm_WriteByteAndLog(RegisterSpace.CommManager, RevIDAddress, (byte)code);
+                    Comm_WriteByteAndLog(RegisterSpace.DUT, RevIDAddress, (byte)code);
                 }
                 DevAddr_to_TestMode[ActiveCommAddress] = true;
             }
@@ -357,7 +447,7 @@ namespace EVKitGUILibrary
 
             if (CustomExitTestModeSequence != null)
             {
-                I2CWriteByteAndLogMethod writeRegMethod = (regAddress, regValue, devAddress) => Comm_WriteByteAndLog(RegisterSpace.CommManager, regAddress, regValue, devAddress);
+                I2CWriteByteAndLogMethod writeRegMethod = (regAddress, regValue, devAddress) => Comm_WriteByteAndLog(RegisterSpace.DUT, regAddress, regValue, devAddress);
                 CustomExitTestModeSequence?.Invoke(this, new CustomTestModeSequenceArgs(commManager.AUDINT3, 
                                                                                          writeRegMethod, 
                                                                                          logger.LogMessage));
@@ -397,7 +487,7 @@ namespace EVKitGUILibrary
                     return;
                 }
 
-                Comm_ReadByteAndLog(RegisterSpace.CommManager, regAddr, out _);
+                Comm_ReadByteAndLog(RegisterSpace.DUT, regAddr, out _);
             }
             catch { }
         }

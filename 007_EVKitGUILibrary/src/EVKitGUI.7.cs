@@ -21,12 +21,6 @@ namespace EVKitGUILibrary
         /// </summary>
         private static Dictionary<int, bool> DevAddr_to_TestModeUserActivated = new Dictionary<int, bool>();   // Tracks if user activated test mode
         private static Dictionary<int, bool> DevAddr_to_TestMode = new Dictionary<int, bool>();
-        public enum RevIDMismatchAction
-        {
-            Block,
-            Ask,
-            Allow
-        }
         public delegate bool RevIDValidationDelegate(byte activeRevID, byte revIDForCompare);
         public delegate List<string> DUTPDPFileNeededDelegate(byte activeRevID, out RegMapFileType fileType);
 
@@ -46,19 +40,19 @@ namespace EVKitGUILibrary
         /// </summary>
         private bool Comm_ReadByte(int regAddress, out byte regValue, byte devAddress)
         {
-            return Comm_ReadByteAndLog(RegisterSpace.Primary, regAddress, out regValue, devAddress);
+            return Comm_ReadByteAndLog(RegisterSpace.DUT, regAddress, out regValue, devAddress);
         }
         private bool Comm_ReadByte_plus_1(int regAddress, out byte regValue, byte devAddress)
         {
-            return Comm_ReadByteAndLog(RegisterSpace.Primary, regAddress, out regValue, devAddress);
+            return Comm_ReadByteAndLog(RegisterSpace.DUT, regAddress, out regValue, devAddress);
         }
         private bool Comm_ReadByte2(int regAddress1, out byte regValue1, byte devAddress1)
         {
-            return Comm_ReadByteAndLog(RegisterSpace.Primary, regAddress1, out regValue1, devAddress1);
+            return Comm_ReadByteAndLog(RegisterSpace.DUT, regAddress1, out regValue1, devAddress1);
         }
         private bool Comm_ReadByte2_plus_1(int regAddress1, out byte regValue1, byte devAddress1)
         {
-            return Comm_ReadByteAndLog(RegisterSpace.Primary, regAddress1, out regValue1, devAddress1);
+            return Comm_ReadByteAndLog(RegisterSpace.DUT, regAddress1, out regValue1, devAddress1);
         }
 
         #endregion

@@ -164,8 +164,8 @@ namespace EVKitGUILibrary
 				// SoundWire interface maps exist when SelectActiveInterface runs. Add throws if
 				// the key is already present, so this setter can be assigned only once per process
 				// because _RegMaps is static.
-				_RegMaps.Add(RegisterSpace.AUDINT_REGISTER_MAP, commManager.ActiveAUDINTRegMap);
-				_RegMaps.Add(RegisterSpace.SW_MASTER_REGISTER_MAP, commManager.ActiveSWMasterRegMap);
+				_RegMaps.Add(RegisterSpace.AUDINT, commManager.ActiveAUDINTRegMap);
+				_RegMaps.Add(RegisterSpace.SWMaster, commManager.ActiveSWMasterRegMap);
 				if (value)
 				{
 					this.ActiveCommProtocol = Protocol.SoundWire;
@@ -374,13 +374,13 @@ namespace EVKitGUILibrary
 			{
 				// Returns null until an I2C register map has been added, so callers must check for
 				// null before the first map load.
-				if (RegMaps.ContainsKey(RegisterSpace.I2C_REGISTER_MAP))
+				if (RegMaps.ContainsKey(RegisterSpace.DUT))
 				{
-					return RegMaps[RegisterSpace.I2C_REGISTER_MAP];
+					return RegMaps[RegisterSpace.DUT];
 				}
 				else return null;
 			}
-			private set { _RegMaps[RegisterSpace.I2C_REGISTER_MAP] = value; }
+			private set { _RegMaps[RegisterSpace.DUT] = value; }
 		}
 
 		#endregion
@@ -640,12 +640,12 @@ namespace EVKitGUILibrary
 			{
 				// The USB entry is the starting point, and any connected interface with a higher
 				// type value replaces it, so the highest-valued type wins.
-				CommInterfaceInfo selectedInterface = new CommInterfaceInfo(CommInterfaceType.USB, string.Empty);
+				CommInterfaceInfo selectedInterface = new CommInterfaceInfo(CommInterfaceType.Virtual, string.Empty);
 
 				foreach (var item in commManager.ConnectedInterfaces)
 				{
 					// Check that if we support I2C, so only allow SoundWire type interface (USB/USBI2C).
-					if(!this.SupportsI2C && item.Type == CommInterfaceType.USBI2C)
+					if(!this.SupportsI2C && item.Type == CommInterfaceType.AUDINT3)
 					{
 						continue;
 					}
@@ -659,7 +659,7 @@ namespace EVKitGUILibrary
 				
 				if (selectedInterface != null)
 				{
-					commManager.SelectActiveInterface(selectedInterface.Type, selectedInterface.SerialNumber);
+					commManager.SelectActiveInterface(selectedInterface.Type, selectedInterface.SerialNumber, ActiveCommProtocol);
 				}
 			}
 		}
@@ -697,7 +697,7 @@ namespace EVKitGUILibrary
 				// An existing space merges the new file into its map instead of replacing it.
 				RegMaps[registerSpace].AddRegMapFile(fileContents, fileType, UseCustomerFacingNames);
 			}
-			if (registerSpace == RegisterSpace.I2C_REGISTER_MAP)
+			if (registerSpace == RegisterSpace.DUT)
 			{
 				// Always clobber the enable field, which is now there by default.
 				var regConditionToRemove =
@@ -725,7 +725,6 @@ namespace EVKitGUILibrary
 			this.blockDiagramForm.I2CGroupAddressEnableChanged += BlockDiagramForm_I2CGroupAddressEnableChanged;
 			this.blockDiagramForm.MCLKChanged += BlockDiagramForm_MCLKChanged;
 
-			blockDiagramForm.MdiParent = this;
 			blockDiagramForm.TopLevel = false;
 			blockDiagramForm.Visible = true;
 			blockDiagramForm.WindowState = FormWindowState.Normal;
@@ -748,7 +747,6 @@ namespace EVKitGUILibrary
 			interruptsForm.RequestBitFieldRead += InterruptsForm_RequestBitFieldRead;
 			interruptsForm.RequestBitFieldsRead += InterruptsForm_RequestBitFieldsRead;
 
-			interruptsForm.MdiParent = this;
 			interruptsForm.TopLevel = false;
 			interruptsForm.Visible = true;
 			interruptsForm.WindowState = FormWindowState.Normal;
@@ -831,7 +829,6 @@ namespace EVKitGUILibrary
 
 			//Make Visual Cleaner because there is a maximize, minimize and close built in.
 			regMap.SearchBarVisible = false;
-			regMap.MdiParent = this;
 			regMap.TopLevel = false;
 			regMap.Visible = true;
 			regMap.WindowState = FormWindowState.Normal;

@@ -164,7 +164,7 @@ namespace EVKitGUILibrary
                 regAddresses = regMapStore.AllRegisterAddresses.ToList();
 
             //If we aren't in test mode; remove any exlcuded regs/TestRegs
-            if (RegisterSpace == RegisterSpace.BB && !TestMode)
+            if (RegisterSpace == RegisterSpace.DUT && !TestMode)
             {
                 regAddresses.RemoveAll(x => regMapStore.ExcludedRegisters.Contains(x));
                 regAddresses.RemoveAll(x => regMapStore.TestRegisterAddresses.Contains(x));

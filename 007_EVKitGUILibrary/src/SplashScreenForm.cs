@@ -39,7 +39,7 @@ namespace EVKitGUILibrary
         private void timer_Tick(object sender, EventArgs e)
         {
             timer.Stop();
-            Hide();
+            Close();
         }
 
         private void LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -50,7 +50,7 @@ namespace EVKitGUILibrary
 
         private void btn_OK_Click(object sender, EventArgs e)
         {
-            this.Hide();
+            this.Close();
         }
     }
 }
