@@ -134,5 +134,23 @@ namespace AUDINT4Interface.Tests
                 File.Delete(path);
             }
         }
+
+        [Fact]
+        public void FirmwareUtilityForAudint3EntersUpdateModeThroughItsDriver()
+        {
+            var form = new FirmwareUtility(new AUDINT3Comms.AI3COM());
+            try
+            {
+                form.Show();
+                form.HostConnectionStatusChange(false);
+                Assert.Contains("Interface board disconnected", Field<RichTextBox>(form, "txtOutput").Text);
+                // The reset goes to the AUDINT3 driver (which refuses it with no board), not to a missing AI4COM.
+                Call(form, "btnEnterExit_Click", null, EventArgs.Empty);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
     }
 }
