@@ -63,7 +63,7 @@ namespace AUDINT4Interface
 
                     int i;
                     
-                    while ((i = stream.Read(bytes, 0, bytes.Length)) != 0)
+                    while ((i = ReadOrTimeout(stream, bytes)) != 0)
                     {
                         Byte[] binMsg = ParseTcpMessage(bytes, i);
                         if(binMsg != null)
@@ -94,6 +94,22 @@ namespace AUDINT4Interface
             finally
             {
                 server.Stop();
+            }
+        }
+
+        /// <summary>
+        /// A client quiet for longer than the read timeout counts as closed (0), so the server drops
+        /// it and goes back to accepting rather than stopping.
+        /// </summary>
+        private static int ReadOrTimeout(NetworkStream stream, Byte[] bytes)
+        {
+            try
+            {
+                return stream.Read(bytes, 0, bytes.Length);
+            }
+            catch (System.IO.IOException)
+            {
+                return 0;
             }
         }
 

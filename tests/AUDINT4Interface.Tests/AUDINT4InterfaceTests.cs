@@ -99,6 +99,13 @@ namespace AUDINT4Interface.Tests
                 Assert.Equal(new byte[] { 0x31, 0, 0, 0, 0, 0 }, ExchangeWithAutomationServer(new byte[] { 0x31 }));
                 // DUT I2C write and read (0x01) shorter than its write count: header echoed with code 0.
                 Assert.Equal(new byte[] { 0x01, 0x3A, 0, 1 }, ExchangeWithAutomationServer(new byte[] { 0x01, 0x3A, 2, 1, 0x10 }));
+                // A client that stays quiet past the server's 100 ms read timeout is dropped; the server goes on serving.
+                using (var idle = new TcpClient())
+                {
+                    idle.Connect(IPAddress.Loopback, 6385);
+                    Thread.Sleep(300);
+                }
+                Assert.Equal("AGAIN", Encoding.ASCII.GetString(ExchangeWithAutomationServer(Encoding.ASCII.GetBytes("again"))));
             }
             finally
             {
