@@ -552,7 +552,7 @@ namespace EVKitGUILibrary
         {
             if (AI3GUI == null)
             {
-                AI3GUI = new AUDINT3Interface.MainForm(commManager.AUDINT3, AI3SupplyLimits, EVAL_GUIBoardBox: true);
+                AI3GUI = new AUDINT3Interface.MainForm(commManager.AUDINT3, AI3SupplyLimits, hideSequencesTab: true);
                 // Disposing and clearing the field on close makes the next call build a new
                 // window.
                 AI3GUI.FormClosing += delegate { AI3GUI.Dispose(); AI3GUI = null; };
