@@ -88,6 +88,28 @@ namespace AUDINT4Interface.Tests
         }
 
         [Fact]
+        public void LogWindowShowsTheDriversLog()
+        {
+            var board = new AI4COM();
+            var form = new MainForm(board);
+            try
+            {
+                form.Show();
+                Call(form, "logToolStripMenuItem_Click", null, EventArgs.Empty);
+                board._log.LogEntryStart(new DeviceInfo { DeviceString = "AUDINT4", SerialString = "0001" }, "Probe");
+                board._log.LogEntryFinish(true);
+                var log = Field<LogForm>(form, "_logForm");
+                Assert.Contains("[AUDINT4 0001] <Probe>  ...Success", log.Controls.OfType<TextBox>().Single().Text);
+                log.Close();
+                Assert.Null(Field<LogForm>(form, "_logForm"));
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void AutomationServerEchoesTextAndAnswersCommandsWithNoBoard()
         {
             var server = new AutomationServer(new AI4COM(), null);
