@@ -147,6 +147,12 @@ namespace AUDINT3Interface
         /// </summary>
         const int amplFactor = int.MaxValue;  // (2^31)-1
 
+        /// <summary>
+        /// The generator modes in the drop-down's order, with the NCO auto sweep last (the highest
+        /// mode the automation server accepts).
+        /// </summary>
+        public enum Modes { DISABLED, SINE, SQUARE, WHITE, PINK, CONSTANT, NCO_AUTO_SWEEP };
+
         public AUDINT3Comms.AI3COM.SGEN_MODE[] modeArray;
         public LookAndFeel.ADIComboBox[] cmbModeArray;
         public ComboBox[] cmbFreqArray;
