@@ -64,4 +64,15 @@ public class CommManagerTests
         comm.ReadRegister(RegisterSpace.DUT, 0x40, out byte value);
         Assert.Equal(0x5A, value);
     }
+
+    [Fact]
+    public void BoardManagersFallBackOnTheirVirtualCommWithNoBoard()
+    {
+        foreach (ICommDriver driver in new ICommDriver[] { new AUDINT2.AUDINT2Manager(), new AUDINT3.AUDINT3Manager(), new AUDINT4.AUDINT4Manager() })
+        {
+            Assert.True(driver.ActiveInterface.WriteRegister(RegisterSpace.DUT, 0x10, 0xA5, AddressWidth.TwoBytes));
+            driver.ActiveInterface.ReadRegister(RegisterSpace.DUT, 0x10, out byte value, AddressWidth.TwoBytes);
+            Assert.Equal(0xA5, value);
+        }
+    }
 }
