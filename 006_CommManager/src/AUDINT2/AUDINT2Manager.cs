@@ -153,9 +153,8 @@ namespace AUDINT2
         public bool SelectActiveInterface(string serialNumber, Protocol protocol)
         {
             // A new register-comm object is built only when the protocol changes or none but the
-            // virtual one exists;
-            // switching boards on the same protocol reuses it, since it holds only the shared AI2
-            // object.
+            // virtual one exists; switching boards on the same protocol reuses it, since it holds
+            // only the shared AI2 object.
             if (protocol != ActiveProtocol || ActiveInterface == null || ActiveInterface == virtualComm)
             {
                 switch (protocol)
