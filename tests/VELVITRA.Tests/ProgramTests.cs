@@ -10,39 +10,56 @@ using VELVITRA;
 using Xunit;
 
 /// <summary>
-/// Runs VELVITRA's Main once (the register maps are static, so once per process) on its own UI thread,
-/// on the virtual board, and closes the window after the tests.
+/// Starts VELVITRA.exe as a program in an application domain of its own (it is the entry assembly there, and its
+/// register maps are static, so once per domain), on the virtual board; the tests run their checks inside that domain
+/// on its UI thread, and the window is closed after them.
 /// </summary>
 public sealed class RunningProgram : IDisposable
 {
-    public EVKitGUI Gui { get; }
+    private readonly AppDomain domain;
     private readonly Thread uiThread;
-    private Exception failure;
 
     public RunningProgram()
     {
-        uiThread = new Thread(() =>
-        {
-            try { typeof(FormDiagramHZ32).Assembly.EntryPoint.Invoke(null, null); }
-            catch (Exception e) { failure = e; }
-        });
+        string exe = typeof(FormDiagramHZ32).Assembly.Location;
+        domain = AppDomain.CreateDomain("VELVITRA", null, AppDomain.CurrentDomain.SetupInformation);
+        uiThread = new Thread(() => domain.ExecuteAssembly(exe));
         uiThread.SetApartmentState(ApartmentState.STA);
         uiThread.Start();
-        for (int i = 0; i < 600 && failure == null && uiThread.IsAlive; i++)
+        for (int i = 0; i < 600 && uiThread.IsAlive; i++)
         {
-            Gui = Application.OpenForms.OfType<EVKitGUI>().FirstOrDefault(f => f.IsHandleCreated && f.Visible);
-            if (Gui != null && (bool)Gui.Invoke((Func<bool>)(() => Application.OpenForms.Count == 1))) break;
-            Gui = null;
+            domain.DoCallBack(FindShownWindow);
+            if ((bool)domain.GetData("shown")) return;
             Thread.Sleep(100);
         }
-        if (Gui == null) throw new InvalidOperationException("The program did not show its window.", failure);
+        throw new InvalidOperationException("The program did not show its window: " + domain.GetData("forms"));
     }
 
-    public T OnUi<T>(Func<T> f) => (T)Gui.Invoke(f);
+    /// <summary>Runs a static check inside the program's domain, on its UI thread.</summary>
+    public void OnUi(Action check)
+    {
+        domain.SetData("check", check);
+        domain.DoCallBack(RunCheck);
+    }
+
+    static EVKitGUI Gui => Application.OpenForms.OfType<EVKitGUI>().FirstOrDefault();
+
+    static void FindShownWindow()
+    {
+        var gui = Gui;
+        AppDomain.CurrentDomain.SetData("forms", string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Visible)));
+        // shown, and no dialog (the splash screen) in front of it
+        AppDomain.CurrentDomain.SetData("shown", gui != null && gui.IsHandleCreated && gui.Visible &&
+            (bool)gui.Invoke((Func<bool>)(() => !Application.OpenForms.Cast<Form>().Any(f => f != gui && f.TopLevel && f.Visible))));
+    }
+
+    static void RunCheck() => Gui.Invoke((Action)AppDomain.CurrentDomain.GetData("check"));
+
+    static void CloseWindow() => Gui.Invoke((Action)(() => Gui.Close()));
 
     public void Dispose()
     {
-        Gui.BeginInvoke((Action)(() => Gui.Close()));
+        domain.DoCallBack(CloseWindow);
         uiThread.Join(10000);
     }
 }
@@ -52,47 +69,40 @@ public class ProgramTests : IClassFixture<RunningProgram>
     private readonly RunningProgram program;
     public ProgramTests(RunningProgram program) { this.program = program; }
 
+    static EVKitGUI Gui => Application.OpenForms.OfType<EVKitGUI>().Single();
+
     static T Field<T>(object o, string name) =>
         (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
 
-    [Fact]
-    public void MainShowsTheMapTheDiagramTheInterruptPanelAndBothTabs()
-    {
-        var (tabs, diagram, panel) = program.OnUi(() =>
-        {
-            var split = Field<SplitContainer>(program.Gui, "splitContainerDiagramTab");
-            return (Field<TabControl>(program.Gui, "ADITabControlMain").TabPages.Cast<TabPage>().Select(t => t.Text).ToList(),
-                    split.Panel1.Controls.OfType<FormDiagramHZ32>().SingleOrDefault(),
-                    split.Panel2.Controls.OfType<InterruptRawStateFlagEnClrForm>().SingleOrDefault());
-        });
-
-        Assert.Contains("Control Registers", tabs);
-        Assert.NotNull(diagram);
-        Assert.NotNull(panel);
-        Assert.Equal(44, EVKitGUI.DUTRegMap.IRQBitFields.Count);
-        Assert.Equal(new[] { 0x3FFE, 0x3FFD }, program.Gui.DevIDAddresses);
-        // every interrupt's raw, state, flag, enable and clear bits are in the map
-        Assert.All(EVKitGUI.DUTRegMap.IRQBitFields.Keys, irq => Assert.All(new[] { "_RAW", "_STATE", "_FLAG", "_EN", "_CLR" },
-            s => Assert.True(EVKitGUI.DUTRegMap.BitFields.ContainsKey(irq + s), irq + s)));
-    }
+    static SplitContainer DiagramTab => Field<SplitContainer>(Gui, "splitContainerDiagramTab");
 
     [Fact]
-    public void TheIrqFormsEnableReachesTheVirtualBoardsRegister()
+    public void MainShowsTheDiagramTheInterruptPanelAndTheRegisterTabsOfTheMap() => program.OnUi(() =>
     {
+        Assert.Single(DiagramTab.Panel1.Controls.OfType<FormDiagramHZ32>());
+        Assert.Single(DiagramTab.Panel2.Controls.OfType<InterruptRawStateFlagEnClrForm>());
+        Assert.Contains("Control Registers", Field<TabControl>(Gui, "ADITabControlMain").TabPages.Cast<TabPage>().Select(t => t.Text));
+
         var map = EVKitGUI.DUTRegMap;
-        int address = map.BitFields["IRQ_EN"].RegisterAddresses.Single();
+        Assert.Equal(0x42, map.BitFields["REV_ID"].ResetValue);
+        Assert.Equal(44, map.IRQBitFields.Count);
+        // every interrupt's raw, state, flag, enable and clear bits are in the map
+        Assert.All(map.IRQBitFields.Keys, irq => Assert.All(new[] { "_RAW", "_STATE", "_FLAG", "_EN", "_CLR" },
+            bit => Assert.True(map.BitFields.ContainsKey(irq + bit), irq + bit)));
+    });
 
-        byte onBoard = program.OnUi(() =>
-        {
-            var diagram = Field<SplitContainer>(program.Gui, "splitContainerDiagramTab").Panel1.Controls.OfType<FormDiagramHZ32>().Single();
-            var irqForm = (IRQForm)Field<Dictionary<string, BlockForm>>(diagram, "dict_FormName_to_FormObject")["IRQForm"];
-            // a user's click on the Enable toggle
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(irqForm.maximToggleButtonEN, new object[] { EventArgs.Empty });
-            Field<CommManager.CommManager>(program.Gui, "commManager").ReadRegister(RegisterSpace.DUT, address, out byte value);
-            return value;
-        });
+    [Fact]
+    public void TheIrqFormsEnableReachesTheVirtualBoardsRegister() => program.OnUi(() =>
+    {
+        var diagram = DiagramTab.Panel1.Controls.OfType<FormDiagramHZ32>().Single();
+        var irqForm = (IRQForm)Field<Dictionary<string, BlockForm>>(diagram, "dict_FormName_to_FormObject")["IRQForm"];
+        var irqEn = (RegisterMapTypes.BitField)EVKitGUI.DUTRegMap.BitFields["IRQ_EN"];
 
-        Assert.Equal(1, map.BitFields["IRQ_EN"].Value);
-        Assert.Equal(1 << ((RegisterMapTypes.BitField)map.BitFields["IRQ_EN"]).Offset, onBoard & (1 << ((RegisterMapTypes.BitField)map.BitFields["IRQ_EN"]).Offset));
-    }
+        // a user's click on the Enable toggle
+        typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(irqForm.maximToggleButtonEN, new object[] { EventArgs.Empty });
+
+        Field<CommManager.CommManager>(Gui, "commManager").ReadRegister(RegisterSpace.DUT, irqEn.RegisterAddress, out byte onBoard);
+        Assert.Equal(1, irqEn.Value);
+        Assert.Equal(1 << irqEn.Offset, onBoard & (1 << irqEn.Offset));
+    });
 }
