@@ -105,4 +105,26 @@ public class ProgramTests : IClassFixture<RunningProgram>
         Assert.Equal(1, irqEn.Value);
         Assert.Equal(1 << irqEn.Offset, onBoard & (1 << irqEn.Offset));
     });
+
+    [Fact]
+    public void EachRevisionsMapCarriesEveryFieldItsFormsShow() => program.OnUi(() =>
+    {
+        var diagram = DiagramTab.Panel1.Controls.OfType<FormDiagramHZ32>().Single();
+        var showRevision = (Action<byte>)(rev =>
+        {
+            Gui.GetType().GetField("displayedREVID", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Gui, rev);
+            Gui.GetType().GetMethod("RedrawRegMap", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Gui, new object[] { RegisterSpace.DUT });
+            diagram.UpdateAllBitFields();
+        });
+        try
+        {
+            showRevision(0x40);
+            Assert.Equal(0x40, EVKitGUI.DUTRegMap.BitFields["REV_ID"].ResetValue);
+            Assert.Equal(1, EVKitGUI.DUTRegMap.BitFields["BYP_PATH_AMP_SEL"].Width);
+            Assert.False(EVKitGUI.DUTRegMap.BitFields.ContainsKey("AMPA_VOL_UPDATE"));
+            showRevision(0x41);
+            Assert.True(EVKitGUI.DUTRegMap.BitFields.ContainsKey("AMPA_VOL_UPDATE"));
+        }
+        finally { showRevision(0x42); }
+    });
 }
