@@ -52,6 +52,23 @@ namespace AUDINT3Interface.Tests
         }
 
         [Fact]
+        public void LogMenuOpensLogWindowFedByBoardLog()
+        {
+            WaitForAutomationPorts();
+            var board = new AUDINT3Comms.AI3COM();
+            var form = new MainForm(board);
+            form.Show();
+            var tools = (ToolStripMenuItem)form.MainMenuStrip.Items["fileToolStripMenuItem"];
+            tools.DropDownItems["logToolStripMenuItem"].PerformClick();
+            var log = Application.OpenForms.OfType<AUDINT4Interface.LogForm>().Single();
+            board._log.LogEntryStart(new DeviceInfo { DeviceString = "AUDINT3", SerialString = "42" }, "I2CWrite");
+            board._log.LogEntryFinish(true);
+            Assert.Contains("[AUDINT3 42] <I2CWrite>  ...Success", log.Controls.OfType<TextBox>().Single().Text);
+            log.Close();
+            form.Close();
+        }
+
+        [Fact]
         public void AutomationServerEchoesUnknownCommandInUpperCase()
         {
             WaitForAutomationPorts();
