@@ -331,7 +331,7 @@ namespace AUDINT4Interface
         private void btnEnterExit_Click(object sender, EventArgs e)
         {
             // _connected changes only in ConnectionHandler. Entering update mode goes through
-            // _comms.ResetBoard, while exiting goes through fu.
+            // the board driver's ResetBoard (_comms3 or _comms), while exiting goes through fu.
             if (_connected)
             {
                 fu.JumpToApp();
