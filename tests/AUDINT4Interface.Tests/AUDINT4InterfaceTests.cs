@@ -115,13 +115,12 @@ namespace AUDINT4Interface.Tests
             var server = new AutomationServer(new AI4COM(), null);
             try
             {
-                // Not a command: echoed in upper case.
-                Assert.Equal("HELLO BOARD", Encoding.ASCII.GetString(ExchangeWithAutomationServer(Encoding.ASCII.GetBytes("hello board"))));
                 // Read audio clock (0x31) with no board: command echoed, failure code, no frequency.
                 Assert.Equal(new byte[] { 0x31, 0, 0, 0, 0, 0 }, ExchangeWithAutomationServer(new byte[] { 0x31 }));
                 // DUT I2C write and read (0x01) shorter than its write count: header echoed with code 0.
                 Assert.Equal(new byte[] { 0x01, 0x3A, 0, 1 }, ExchangeWithAutomationServer(new byte[] { 0x01, 0x3A, 2, 1, 0x10 }));
-                // A client that stays quiet past the server's 100 ms read timeout is dropped; the server goes on serving.
+                // A client that stays quiet past the server's 100 ms read timeout is dropped; the server goes on serving
+                // (text that is not a command is echoed in upper case).
                 using (var idle = new TcpClient())
                 {
                     idle.Connect(IPAddress.Loopback, 6385);
