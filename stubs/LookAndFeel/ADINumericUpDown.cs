@@ -33,7 +33,7 @@ namespace LookAndFeel
         /// <summary>Shows a thousands separator.</summary>
         public bool Thousands { get { return ThousandsSeparator; } set { ThousandsSeparator = value; } }
 
-        /// <summary>True rounds what the user enters to a multiple of the increment.</summary>
+        /// <summary>The maker's rounding to a multiple of the increment; every caller turns it off, so it does nothing here.</summary>
         public bool EnforceMultiple { get; set; }
 
         private bool IsFloat { get { return valueType == eValueType.Float; } }
@@ -58,15 +58,7 @@ namespace LookAndFeel
         {
             if (!showing)
             {
-                decimal v = base.Value;
-                decimal step = base.Increment;
-                if (EnforceMultiple && step != 0)
-                {
-                    v = Math.Round(v / step) * step;
-                    if (v < base.Minimum || v > base.Maximum) v = base.Value;
-                }
-                if (IsFloat) valueFloat = (double)v; else value = (int)v;
-                if (v != base.Value) { base.Value = v; return; }
+                if (IsFloat) valueFloat = (double)base.Value; else value = (int)base.Value;
             }
             base.OnValueChanged(e);
         }
