@@ -46,7 +46,7 @@ namespace A3p0Comms
     public class HIDBoard
     {
         private readonly CommClass comms;
-        private readonly AUDINT4Comms.DeviceInfo device;
+        private readonly DeviceInfo device;
 
         public VidPid DeviceID => device.DeviceIDs;
         public string DevicePath => device.DevicePath;
@@ -59,7 +59,7 @@ namespace A3p0Comms
         public HIDBoard(CommClass comms, DeviceSearchResult result)
         {
             this.comms = comms;
-            var info = new AUDINT4Comms.DeviceInfo { DevicePath = result.DevicePath, DeviceIDs = result.DeviceIDs };
+            var info = new DeviceInfo { DevicePath = result.DevicePath, DeviceIDs = result.DeviceIDs };
             comms.GetFileHandles(ref info);
             device = info;
             // CommClass raises every board's reports; this board takes those read on its handle.
