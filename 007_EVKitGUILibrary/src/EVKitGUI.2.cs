@@ -101,7 +101,13 @@ namespace EVKitGUILibrary
                     ind = ind_i + 1;
                 }
             }
+            int selected = ADITabControlMain.SelectedIndex;
             ADITabControlMain.TabPages.Insert(ind, tbPage);
+            // Mono keeps the selected index when a page goes in before the selected one, so the
+            // page shown no longer matches its tab; selecting the shown page again, as Windows
+            // does, keeps them together.
+            if (ind <= selected)
+                ADITabControlMain.SelectedIndex = selected + 1;
         }
 
         private string readInterfaceFirmwareBanner()
