@@ -3,14 +3,14 @@ using EVKitGUILibrary;
 namespace VELVITRA
 {
     /// <summary>
-    /// The PBTL block of the diagram (looked up by its Name).
+    /// The PBTL block of the diagram (looked up by its Name). No bit field of this block is named by
+    /// the program, so the form holds no bit-field controls.
     /// </summary>
-    public class PBTLForm : BlockForm
+    public partial class PBTLForm : BlockForm
     {
         public PBTLForm()
         {
-            this.Name = "PBTLForm";
-            this.Text = "PBTL";
+            InitializeComponent();
             parseFormForControls();
             RegisterControlEvents();
         }

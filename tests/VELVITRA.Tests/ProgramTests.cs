@@ -64,7 +64,15 @@ public sealed class RunningProgram : IDisposable
     }
 }
 
-public class ProgramTests : IClassFixture<RunningProgram>
+/// <summary>
+/// The one running program every test class drives: a second program in the same process (another
+/// domain with its own WinForms X11 driver) crashes Mono.
+/// </summary>
+[CollectionDefinition("Program")]
+public class ProgramCollection : ICollectionFixture<RunningProgram> { }
+
+[Collection("Program")]
+public class ProgramTests
 {
     private readonly RunningProgram program;
     public ProgramTests(RunningProgram program) { this.program = program; }

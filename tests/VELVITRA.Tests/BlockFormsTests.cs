@@ -1,0 +1,104 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CommManager;
+using EVKitGUILibrary;
+using VELVITRA;
+using Xunit;
+
+/// <summary>
+/// Reaches into the running program (inside its domain) as a user would: controls by their names,
+/// clicks and key presses through the controls' own event methods, and the virtual board's registers.
+/// </summary>
+static class Gui
+{
+    public static EVKitGUI Window => Application.OpenForms.OfType<EVKitGUI>().Single();
+
+    public static T Field<T>(object o, string name) =>
+        (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+
+    public static void Raise(Control control, string onEvent, EventArgs e) =>
+        typeof(Control).GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
+
+    public static SplitContainer DiagramTab => Field<SplitContainer>(Window, "splitContainerDiagramTab");
+
+    public static FormDiagramHZ32 Diagram => DiagramTab.Panel1.Controls.OfType<FormDiagramHZ32>().Single();
+
+    public static BlockForm Block(string name) => Field<Dictionary<string, BlockForm>>(Diagram, "dict_FormName_to_FormObject")[name];
+
+    public static CommManager.CommManager Board => Field<CommManager.CommManager>(Window, "commManager");
+
+    /// <summary>
+    /// The field's value in the register map, after checking that each of its registers on the
+    /// virtual board holds what the map holds.
+    /// </summary>
+    public static long OnBoard(string bitField)
+    {
+        var map = EVKitGUI.DUTRegMap;
+        foreach (int address in map.BitFields[bitField].RegisterAddresses)
+        {
+            Board.ReadRegister(RegisterSpace.DUT, address, out byte value);
+            Assert.Equal(map.Registers[address].Value, value);
+        }
+        return map.BitFields[bitField].Value;
+    }
+}
+
+[Collection("Program")]
+public class BlockFormsTests
+{
+    private readonly RunningProgram program;
+    public BlockFormsTests(RunningProgram program) { this.program = program; }
+
+    [Fact]
+    public void EachBlockOfTheDiagramOpensItsForm() => program.OnUi(() =>
+    {
+        var shown = new[] { "pictureBoxPCM", "pictureBoxSPKA", "pictureBoxBPE", "pictureBoxADC" }.Select(box =>
+        {
+            Gui.Raise(Gui.Field<PictureBox>(Gui.Diagram, box), "OnClick", EventArgs.Empty);
+            var form = Application.OpenForms.OfType<BlockForm>().Single(f => f.Visible);
+            form.Hide();
+            return form.Name;
+        });
+
+        Assert.Equal(new[] { "PCMForm", "AMPForm", "BPEForm", "MEASADCForm" }, shown);
+    });
+
+    [Fact]
+    public void ThePcmSampleRateReachesTheBoardAndTheEnvelopeTrackingDelays() => program.OnUi(() =>
+    {
+        // a user's choice of 8kHz
+        Gui.Field<ComboBox>(Gui.Block("PCMForm"), "maximComboBoxSR").SelectedIndex = 0;
+
+        Assert.Equal(0, Gui.OnBoard("PCM_SR"));
+        Assert.Equal(33, Gui.Field<ComboBox>(Gui.Block("ENVTRKForm"), "maximComboBoxETDLY").Items.Count); // 0 to 4ms in 0.125ms steps at 8kHz
+    });
+
+    [Fact]
+    public void TheToneDcIsWrittenInVoltsOfTheAmplifiersGain() => program.OnUi(() =>
+    {
+        // 9.44V output full scale chosen in the amplifier form
+        Gui.Field<ComboBox>(Gui.Block("AMPForm"), "maximComboBoxGAINMAX").SelectedIndex = (int)Enum_AMPA_SPK_GAIN_MIN.AMPA_SPK_CLIP_0dBFS;
+        var toneDc = Gui.Field<TextBox>(Gui.Block("PlaybackForm"), "textBoxTONEDC");
+        toneDc.Text = "4.72";
+        Gui.Raise(toneDc, "OnKeyPress", new KeyPressEventArgs('\r'));
+
+        Assert.Equal(10, Gui.OnBoard("AMPA_SPK_GAIN_MAX"));
+        Assert.Equal(0x3FFFFF, Gui.OnBoard("TONE_DC")); // half of full scale: (2^23 - 1) / 2, truncated
+        Assert.Equal("4.72V", toneDc.Text);
+    });
+
+    [Fact]
+    public void APvddReadInTheBpeFormShowsInBothPvddForms() => program.OnUi(() =>
+    {
+        int address = EVKitGUI.DUTRegMap.BitFields["MEAS_ADC_PVDD_DATA"].RegisterAddresses.Single();
+        Gui.Board.WriteRegister(RegisterSpace.DUT, address, 0xA5); // the ADC's measurement
+
+        Gui.Raise(Gui.Field<Button>(Gui.Block("BPEForm"), "adiButtonPVDDRead"), "OnClick", EventArgs.Empty);
+
+        Assert.Equal("0xA5", Gui.Field<TextBox>(Gui.Block("BPEForm"), "textBoxPVDD").Text);
+        Assert.Equal("0xA5", Gui.Field<TextBox>(Gui.Block("MEASADCForm"), "textBoxPVDD").Text);
+    });
+}
