@@ -49,7 +49,7 @@ namespace VELVITRA
             // maximToggleButtonBEN
             // 
             this.maximToggleButtonBEN.AutoSize = true;
-            this.maximToggleButtonBEN.Location = new System.Drawing.Point(240, 17);
+            this.maximToggleButtonBEN.Location = new System.Drawing.Point(21, 64);
             this.maximToggleButtonBEN.Margin = new System.Windows.Forms.Padding(6, 6, 6, 6);
             this.maximToggleButtonBEN.Name = "maximToggleButtonBEN";
             this.maximToggleButtonBEN.Size = new System.Drawing.Size(190, 32);
@@ -61,7 +61,7 @@ namespace VELVITRA
             // labelGAINMAX
             // 
             this.labelGAINMAX.AutoSize = true;
-            this.labelGAINMAX.Location = new System.Drawing.Point(16, 70);
+            this.labelGAINMAX.Location = new System.Drawing.Point(16, 117);
             this.labelGAINMAX.Margin = new System.Windows.Forms.Padding(6, 0, 6, 0);
             this.labelGAINMAX.Name = "labelGAINMAX";
             this.labelGAINMAX.Size = new System.Drawing.Size(300, 24);
@@ -74,7 +74,7 @@ namespace VELVITRA
             this.maximComboBoxGAINMAX.DropDownHeight = 200;
             this.maximComboBoxGAINMAX.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.maximComboBoxGAINMAX.DropDownWidth = 221;
-            this.maximComboBoxGAINMAX.Location = new System.Drawing.Point(16, 100);
+            this.maximComboBoxGAINMAX.Location = new System.Drawing.Point(16, 147);
             this.maximComboBoxGAINMAX.Margin = new System.Windows.Forms.Padding(6);
             this.maximComboBoxGAINMAX.Name = "maximComboBoxGAINMAX";
             this.maximComboBoxGAINMAX.Size = new System.Drawing.Size(221, 41);
@@ -88,7 +88,7 @@ namespace VELVITRA
             this.AutoScaleDimensions = new System.Drawing.SizeF(13F, 26F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.White;
-            this.ClientSize = new System.Drawing.Size(451, 165);
+            this.ClientSize = new System.Drawing.Size(451, 212);
             this.Controls.Add(this.maximComboBoxGAINMAX);
             this.Controls.Add(this.labelGAINMAX);
             this.Controls.Add(this.maximToggleButtonBEN);

@@ -83,7 +83,7 @@ namespace VELVITRA
             this.tableLayoutPanelIRQ.Name = "tableLayoutPanelIRQ";
             this.tableLayoutPanelIRQ.RowCount = 1;
             this.tableLayoutPanelIRQ.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize));
-            this.tableLayoutPanelIRQ.Size = new System.Drawing.Size(456, 634);
+            this.tableLayoutPanelIRQ.Size = new System.Drawing.Size(486, 634);
             this.tableLayoutPanelIRQ.TabIndex = 2;
             // 
             // labelInterrupt
@@ -127,7 +127,7 @@ namespace VELVITRA
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 17F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.White;
-            this.ClientSize = new System.Drawing.Size(480, 700);
+            this.ClientSize = new System.Drawing.Size(510, 700);
             this.Controls.Add(this.tableLayoutPanelIRQ);
             this.Controls.Add(this.adiButtonClearAll);
             this.Controls.Add(this.adiButtonRead);

@@ -49,7 +49,7 @@ namespace VELVITRA
             // maximToggleButtonTXEN
             // 
             this.maximToggleButtonTXEN.AutoSize = true;
-            this.maximToggleButtonTXEN.Location = new System.Drawing.Point(240, 17);
+            this.maximToggleButtonTXEN.Location = new System.Drawing.Point(21, 64);
             this.maximToggleButtonTXEN.Margin = new System.Windows.Forms.Padding(6, 6, 6, 6);
             this.maximToggleButtonTXEN.Name = "maximToggleButtonTXEN";
             this.maximToggleButtonTXEN.Size = new System.Drawing.Size(190, 32);
@@ -61,7 +61,7 @@ namespace VELVITRA
             // labelSR
             // 
             this.labelSR.AutoSize = true;
-            this.labelSR.Location = new System.Drawing.Point(16, 70);
+            this.labelSR.Location = new System.Drawing.Point(16, 117);
             this.labelSR.Margin = new System.Windows.Forms.Padding(6, 0, 6, 0);
             this.labelSR.Name = "labelSR";
             this.labelSR.Size = new System.Drawing.Size(110, 24);
@@ -88,7 +88,7 @@ namespace VELVITRA
             "96kHz",
             "176.4kHz",
             "192kHz"});
-            this.maximComboBoxSR.Location = new System.Drawing.Point(16, 100);
+            this.maximComboBoxSR.Location = new System.Drawing.Point(16, 147);
             this.maximComboBoxSR.Margin = new System.Windows.Forms.Padding(6);
             this.maximComboBoxSR.Name = "maximComboBoxSR";
             this.maximComboBoxSR.Size = new System.Drawing.Size(221, 41);
@@ -102,7 +102,7 @@ namespace VELVITRA
             this.AutoScaleDimensions = new System.Drawing.SizeF(13F, 26F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.White;
-            this.ClientSize = new System.Drawing.Size(451, 165);
+            this.ClientSize = new System.Drawing.Size(451, 212);
             this.Controls.Add(this.maximComboBoxSR);
             this.Controls.Add(this.labelSR);
             this.Controls.Add(this.maximToggleButtonTXEN);
