@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using CommManager;
@@ -9,42 +10,11 @@ using EVKitGUILibrary;
 using RegisterMapTypes;
 using Xunit;
 
-[assembly: System.Reflection.AssemblyTitle("EVKitGUILibrary.Tests")]
-
 /// <summary>
-/// Runs the main window as a program joins it, in an application domain of its own whose entry
-/// assembly is this one (the window reads its title there): a DUT map added, shown on the virtual
-/// board (no board is attached, so it starts in demo mode).
+/// The main window as a program joins it: a DUT map added, shown on the virtual board (no board is
+/// attached, so it starts in demo mode).
 /// </summary>
-public sealed class WindowDomain : IDisposable
-{
-    private readonly AppDomain domain = AppDomain.CreateDomain("EVKitGUI", null, AppDomain.CurrentDomain.SetupInformation);
-
-    public WindowDomain()
-    {
-        domain.ExecuteAssembly(typeof(WindowDomain).Assembly.Location);
-    }
-
-    /// <summary>Runs a static test in the domain; a failure there comes back as text.</summary>
-    public void Run(CrossAppDomainDelegate test)
-    {
-        domain.SetData("failure", null);
-        domain.DoCallBack(test);
-        string failure = (string)domain.GetData("failure");
-        Assert.True(failure == null, failure);
-    }
-
-    public void Dispose()
-    {
-        AppDomain.Unload(domain);
-    }
-
-    static void Main()
-    {
-    }
-}
-
-public class EVKitGUITests : IClassFixture<WindowDomain>
+public class EVKitGUITests
 {
     const string Spirit = "http://www.spiritconsortium.org/XMLSchema/SPIRIT/1685-2009";
 
@@ -60,15 +30,13 @@ public class EVKitGUITests : IClassFixture<WindowDomain>
         "<spirit:baseAddress>0x2000</spirit:baseAddress>" + Register("R0", "0x00") + Register("R1", "0x01") + Register("R2", "0x02") +
         "</spirit:addressBlock></spirit:memoryMap></spirit:memoryMaps></spirit:component>";
 
-    private readonly WindowDomain window;
-    public EVKitGUITests(WindowDomain window) { this.window = window; }
-
     /// <summary>
     /// Builds and shows a window on its own UI thread and runs the test there. The register maps
     /// are static, so each window starts from a fresh DUT map.
     /// </summary>
     static void WithShownWindow(Action<EVKitGUI> test)
     {
+        ExceptionDispatchInfo failure = null;
         var ui = new Thread(() =>
         {
             try
@@ -83,11 +51,12 @@ public class EVKitGUITests : IClassFixture<WindowDomain>
                     test(gui);
                 }
             }
-            catch (Exception e) { AppDomain.CurrentDomain.SetData("failure", e.ToString()); }
+            catch (Exception e) { failure = ExceptionDispatchInfo.Capture(e); }
         });
         ui.SetApartmentState(ApartmentState.STA);
         ui.Start();
         ui.Join();
+        failure?.Throw();
     }
 
     static T Find<T>(Control gui, string name) where T : Control => (T)gui.Controls.Find(name, true).Single();
@@ -102,9 +71,7 @@ public class EVKitGUITests : IClassFixture<WindowDomain>
     }
 
     [Fact]
-    public void ConfigSavedByTheTranslatorIsLoadedOntoTheVirtualBoardAndReadBack() => window.Run(ConfigRoundTrip);
-
-    static void ConfigRoundTrip()
+    public void ConfigSavedByTheTranslatorIsLoadedOntoTheVirtualBoardAndReadBack()
     {
         WithShownWindow(gui =>
         {
@@ -140,9 +107,7 @@ public class EVKitGUITests : IClassFixture<WindowDomain>
     }
 
     [Fact]
-    public void ShownWindowIsInDemoModeAndItsMenuItemsReachTheirHandlers() => window.Run(DemoModeAndMenus);
-
-    static void DemoModeAndMenus()
+    public void ShownWindowIsInDemoModeAndItsMenuItemsReachTheirHandlers()
     {
         WithShownWindow(gui =>
         {
