@@ -17,5 +17,5 @@ for dll in tests/*/bin/Debug/net48/*.Tests.dll; do
   failed=$((failed + ${errors:-0} + ${fails:-0}))
   if [ -z "$total" ]; then failed=$((failed + 1)); echo "$dll: the runner ended without a summary"; fi
 done
-echo "tests: $passed passed, $failed failed"
+printf "\ntests: %d passed, %d failed\n" "$passed" "$failed"
 exit $status
