@@ -41,17 +41,6 @@ namespace EVKitGUILibrary
         }
 
         /// <summary>
-        /// With no subscriber, the result is false with value 0.
-        /// </summary>
-        protected bool RaiseRequestBitFieldRead(string bfName, out int value, RegisterSpace registerSpace = RegisterSpace.DUT)
-        {
-            if (RequestBitFieldRead != null)
-                return RequestBitFieldRead(this, bfName, out value, registerSpace);
-            value = 0;
-            return false;
-        }
-
-        /// <summary>
         /// With no subscriber, the result is false with no values.
         /// </summary>
         protected bool RaiseRequestBitFieldsRead(List<string> names, out List<BitFieldNameValuePair> values, RegisterSpace registerSpace = RegisterSpace.DUT)
