@@ -100,7 +100,7 @@ namespace VELVITRA
         }
 
         /// <summary>
-        /// Reads the track-bar position as the raw field value and raises the change in MAIN1. For
+        /// Reads the track-bar position as the raw field value and raises the change in DUT. For
         /// other fields it returns false with value 0, because an out parameter must always be set.
         /// </summary>
         protected override bool customEventHandler(object sender, string bfName, out int value)

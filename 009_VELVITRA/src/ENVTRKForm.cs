@@ -251,7 +251,7 @@ namespace VELVITRA
         }
 
         /// <summary>
-        /// Reads the raw bar value for the four track-bar fields and raises the change in NVM
+        /// Reads the raw bar value for the four track-bar fields and raises the change in DUT
         /// space; other fields return false with value 0 so default handling runs.
         /// </summary>
         protected override bool customEventHandler(object sender, string bfName, out int value)
