@@ -48,12 +48,18 @@ public sealed class RunningProgram : IDisposable
     {
         var gui = Gui;
         AppDomain.CurrentDomain.SetData("forms", string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Visible)));
-        // shown, and no dialog (the splash screen) in front of it
-        AppDomain.CurrentDomain.SetData("shown", gui != null && gui.IsHandleCreated && gui.Visible &&
-            (bool)gui.Invoke((Func<bool>)(() => !Application.OpenForms.Cast<Form>().Any(f => f != gui && f.TopLevel && f.Visible))));
+        // shown, its Load over (the program's message loop runs) and no dialog (the splash screen) in front of it.
+        // InvokeRequired first: until the window's handle is made, Invoke runs a check on this thread, beside the UI thread.
+        AppDomain.CurrentDomain.SetData("shown", gui != null && gui.InvokeRequired && gui.Visible &&
+            (bool)gui.Invoke((Func<bool>)(() => Application.MessageLoop && !Application.OpenForms.Cast<Form>().Any(f => f != gui && f.TopLevel && f.Visible))));
     }
 
-    static void RunCheck() => Gui.Invoke((Action)AppDomain.CurrentDomain.GetData("check"));
+    static void RunCheck()
+    {
+        try { Gui.Invoke((Action)AppDomain.CurrentDomain.GetData("check")); }
+        // as text: xunit's assertion failures cannot be serialized into the runner's domain (Mono's runner then hangs at its end)
+        catch (Exception e) { throw new Exception(e.ToString()); }
+    }
 
     static void CloseWindow() => Gui.Invoke((Action)(() => Gui.Close()));
 
