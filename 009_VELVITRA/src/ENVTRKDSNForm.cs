@@ -55,11 +55,12 @@ namespace VELVITRA
          private void InitializeControls()
         {
             double drm;
+            maximComboBoxETHDRM.Items.Add("0dB");
             for (int dh = 2; dh <= 64; dh++)
             {
                 // Headroom entries run from 2 to 64 in steps of -0.046875 dB, so 2 gives
-                // -0.09375dB and 64 gives -3dB. The list has no designer items, so list index 0 is
-                // the entry for 2.
+                // -0.09375dB and 64 gives -3dB. They follow the 0dB entry, so list index 1 is
+                // the entry for 2 (as in the ENVTRK form).
                 drm = dh * -0.046875;
                 maximComboBoxETHDRM.Items.Add(drm.ToString() + "dB");
             }
@@ -83,15 +84,15 @@ namespace VELVITRA
             {
                 case "ET_LVL_STEPSIZE":
                     maximHTrackBarLSTEP.Value = value;
-                    updateMaximTrackBarInv_MaxValue_ClearSel(maximHTrackBarLSTEP, value, (int)(maximHTrackBarLSTEP.Maximum));
+                    updateMaximTrackBar_MaxValue_ClearSel(maximHTrackBarLSTEP, value, (int)(maximHTrackBarLSTEP.Maximum));
                     break;
                 case "ET_PVDD_STEPSIZE":
                     maximHTrackBarPSTEP.Value = value;
-                    updateMaximTrackBarInv_MaxValue_ClearSel(maximHTrackBarPSTEP, value, (int)(maximHTrackBarPSTEP.Maximum));
+                    updateMaximTrackBar_MaxValue_ClearSel(maximHTrackBarPSTEP, value, (int)(maximHTrackBarPSTEP.Maximum));
                     break;
                 case "Min_PVDD_Lvl":
                     maximHTrackBarMINPVDD.Value = value;
-                    updateMaximTrackBarInv_MaxValue_ClearSel(maximHTrackBarMINPVDD, value, (int)(maximHTrackBarMINPVDD.Maximum));
+                    updateMaximTrackBar_MaxValue_ClearSel(maximHTrackBarMINPVDD, value, (int)(maximHTrackBarMINPVDD.Maximum));
                     break;
                 default:
                     return false;

@@ -20,7 +20,7 @@ static class Gui
         (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
 
     public static void Raise(Control control, string onEvent, EventArgs e) =>
-        typeof(Control).GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
+        control.GetType().GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
 
     public static SplitContainer DiagramTab => Field<SplitContainer>(Window, "splitContainerDiagramTab");
 
@@ -74,6 +74,22 @@ public class BlockFormsTests
 
         Assert.Equal(0, Gui.OnBoard("PCM_SR"));
         Assert.Equal(33, Gui.Field<ComboBox>(Gui.Block("ENVTRKForm"), "maximComboBoxETDLY").Items.Count); // 0 to 4ms in 0.125ms steps at 8kHz
+    });
+
+    [Fact]
+    public void TheEnvelopeTrackingChoicesShowTheSameInItsDesignForm() => program.OnUi(() =>
+    {
+        // a user's choice of -3dB headroom and a minimum PVDD level in the envelope tracking form
+        Gui.Field<ComboBox>(Gui.Block("ENVTRKForm"), "maximComboBoxETHDRM").SelectedIndex = 63;
+        var minPvdd = Gui.Field<TrackBar>(Gui.Block("ENVTRKForm"), "maximHTrackBarMINPVDD");
+        minPvdd.Value = 100;
+        Gui.Raise(minPvdd, "OnScroll", EventArgs.Empty);
+
+        Assert.Equal(63, Gui.OnBoard("ET_PVDD_HDRM"));
+        Assert.Equal(100, Gui.OnBoard("Min_PVDD_Lvl"));
+        Gui.Diagram.UpdateAllBitFields(); // as after a read of the board
+        Assert.Equal("-3dB", Gui.Field<ComboBox>(Gui.Block("ENVTRKDSNForm"), "maximComboBoxETHDRM").Text);
+        Assert.Equal(100, Gui.Field<TrackBar>(Gui.Block("ENVTRKDSNForm"), "maximHTrackBarMINPVDD").Value);
     });
 
     [Fact]
