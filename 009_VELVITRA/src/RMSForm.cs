@@ -51,7 +51,7 @@ namespace VELVITRA
                     break;
                 case "AMPA_RMS_LIM_TIME_CONST":
                     double SampleRateA;
-                    // PCM_SR codes 0 to 11 map to sample rates from 8 kHz to 192 kHz; any other
+                    // PCM_SR codes 0 to 12 map to sample rates from 8 kHz to 192 kHz; any other
                     // code blanks the box and still reports the field as handled.
                     switch ((int)EVKitGUILibrary.EVKitGUI.DUTRegMap.BitFields["PCM_SR"].Value)
                     {
@@ -71,24 +71,27 @@ namespace VELVITRA
                             SampleRateA = 22050; 
                             break;
                         case 5: 
-                            SampleRateA = 32000; 
+                            SampleRateA = 24000; 
                             break;
                         case 6: 
-                            SampleRateA = 44100; 
+                            SampleRateA = 32000; 
                             break;
                         case 7: 
-                            SampleRateA = 48000; 
+                            SampleRateA = 44100; 
                             break;
                         case 8: 
-                            SampleRateA = 88200; 
+                            SampleRateA = 48000; 
                             break;
                         case 9: 
-                            SampleRateA = 96000; 
+                            SampleRateA = 88200; 
                             break;
                         case 10: 
-                            SampleRateA = 176400; 
+                            SampleRateA = 96000; 
                             break;
                         case 11: 
+                            SampleRateA = 176400; 
+                            break;
+                        case 12: 
                             SampleRateA = 192000; 
                             break;
                         default: 
@@ -121,24 +124,27 @@ namespace VELVITRA
                             SampleRateB = 22050; 
                             break;
                         case 5: 
-                            SampleRateB = 32000; 
+                            SampleRateB = 24000; 
                             break;
                         case 6: 
-                            SampleRateB = 44100; 
+                            SampleRateB = 32000; 
                             break;
                         case 7: 
-                            SampleRateB = 48000; 
+                            SampleRateB = 44100; 
                             break;
                         case 8: 
-                            SampleRateB = 88200; 
+                            SampleRateB = 48000; 
                             break;
                         case 9: 
-                            SampleRateB = 96000; 
+                            SampleRateB = 88200; 
                             break;
                         case 10: 
-                            SampleRateB = 176400; 
+                            SampleRateB = 96000; 
                             break;
                         case 11: 
+                            SampleRateB = 176400; 
+                            break;
+                        case 12: 
                             SampleRateB = 192000; 
                             break;
                         default: 

@@ -77,6 +77,15 @@ public class BlockFormsTests
     });
 
     [Fact]
+    public void TheRmsLimitersTimeConstantShowsAtTheHighestSampleRate() => program.OnUi(() =>
+    {
+        Gui.Field<ComboBox>(Gui.Block("PCMForm"), "maximComboBoxSR").SelectedIndex = 12; // 192kHz
+        Gui.Block("RMSForm").UpdateBitField("AMPA_RMS_LIM_TIME_CONST");
+
+        Assert.Equal("64.00", Gui.Field<TextBox>(Gui.Block("RMSForm"), "textBoxATIME").Text);
+    });
+
+    [Fact]
     public void TheEnvelopeTrackingChoicesShowTheSameInItsDesignForm() => program.OnUi(() =>
     {
         // a user's choice of -3dB headroom and a minimum PVDD level in the envelope tracking form
