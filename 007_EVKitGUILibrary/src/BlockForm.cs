@@ -809,8 +809,8 @@ namespace EVKitGUILibrary
             }
             else if (comp is ADIComboBox comboBox)
             {
-                // A value above Items.Count clears the selection.
-                if (comboBox.Items.Count < value)
+                // A value past the last item clears the selection.
+                if (comboBox.Items.Count <= value)
                     value = -1;
                 comboBox.SetSelectedIndex(value);
             }

@@ -52,11 +52,11 @@ namespace VELVITRA
             //based on the bfName, you can update the appropriate
             switch (bfName)
             {
-                // Selections above 14 clear the combo box selection instead of indexing past the
-                // list.
+                // Codes past the last configuration clear the combo box selection instead of
+                // indexing past the list.
                 case "TONE_CONFIG":
                     {
-                        updateADIComboBox_MaxValue_ClearSel(maximComboBoxTONECFG, value, 14);
+                        updateADIComboBox_MaxValue_ClearSel(maximComboBoxTONECFG, value, (int)Enum_TONE_CONFIG.TONE_CONFIG_SINGLE_TONE_FSby6);
                         break;
                     }
                 case "TONE_AMPLITUDE":

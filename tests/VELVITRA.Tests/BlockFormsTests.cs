@@ -77,6 +77,20 @@ public class BlockFormsTests
     });
 
     [Fact]
+    public void AReservedCodeReadFromTheBoardClearsTheChoice() => program.OnUi(() =>
+    {
+        foreach (var (form, combo, bitField) in new[] { ("PlaybackForm", "maximComboBoxTONECFG", "TONE_CONFIG"), ("ABYPForm", "maximComboBoxOUTSEL", "BYP_PATH_AMP_SEL") })
+        {
+            var choice = Gui.Field<ComboBox>(Gui.Block(form), combo);
+            choice.SelectedIndex = 1;
+            EVKitGUI.DUTRegMap.SetBitField(bitField, choice.Items.Count); // the code past the last choice, as a read brings it
+            Gui.Block(form).UpdateBitField(bitField);
+
+            Assert.Equal(-1, choice.SelectedIndex);
+        }
+    });
+
+    [Fact]
     public void TheRmsLimitersTimeConstantShowsAtTheHighestSampleRate() => program.OnUi(() =>
     {
         Gui.Field<ComboBox>(Gui.Block("PCMForm"), "maximComboBoxSR").SelectedIndex = 12; // 192kHz
