@@ -120,7 +120,9 @@ namespace EVKitGUILibrary
         private void GroupWriteModeForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Cancelling and hiding keeps the instance, its toggle and its selection alive.
-            // Close() from the OK button also lands here.
+            // Close() from the OK button also lands here. A dialog (ShowDialog) is only hidden by
+            // closing anyway, and on Mono one that hides itself leaves the window behind it disabled.
+            if (Modal) return;
             this.Hide(); // hide is call to prevent the gui state from resetting
             e.Cancel = true; // prevent form from closing
         }

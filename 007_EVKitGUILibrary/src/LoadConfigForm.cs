@@ -31,10 +31,12 @@ namespace EVKitGUILibrary
 
         /// <summary>
         /// Closing is cancelled and the form is hidden instead, so the instance can be reused and
-        /// its fields stay readable after Close().
+        /// its fields stay readable after Close(). A dialog (ShowDialog) is only hidden by closing
+        /// anyway, and on Mono one that hides itself leaves the window behind it disabled.
         /// </summary>
         private void LoadConfigForm_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (Modal) return;
             this.Hide();
             e.Cancel = true;
         }

@@ -127,4 +127,27 @@ public class EVKitGUITests
             Assert.Equal(0, Cached(0x2000));
         });
     }
+
+    [Fact]
+    public void LoadSettingsDialogClosedLeavesTheWindowUsable()
+    {
+        WithShownWindow(gui =>
+        {
+            // the user closes the Load Configuration File dialog once it shows
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != gui && f.Visible && f.Text == "Load Configuration File");
+                if (dialog == null) return;
+                timer.Stop();
+                dialog.Close();
+            };
+            timer.Start();
+            MenuItem(gui, "filieToolStripMenuItem", "loadSettingsToolStripMenuItem").PerformClick();
+            timer.Dispose();
+
+            Assert.Equal("File Load Canceled", gui.ADIStatusStrip1.Items[0].Text);
+            Assert.True(gui.Enabled);
+        });
+    }
 }
