@@ -1,5 +1,6 @@
 // Stand-in for the maker's LookAndFeel horizontal track bar (not served by any registry): a
-// TrackBar that raises TrackBarScroll only when the user moves it (not when code sets Value) and
+// TrackBar that raises TrackBarScroll only when the user moves it (not when code sets Value), takes
+// a value out of its range from code (the block forms set one before marking it out of range) and
 // can hide its ticks.
 using System;
 using System.Windows.Forms;
@@ -18,6 +19,13 @@ namespace LookAndFeel
         /// the bar is drawn in its usual direction (the forms invert values themselves).
         /// </summary>
         public bool ValuesMirror { get; set; }
+
+        /// <summary>A value past either end pins the slider at that end.</summary>
+        public new int Value
+        {
+            get { return base.Value; }
+            set { base.Value = Math.Max(Minimum, Math.Min(Maximum, value)); }
+        }
 
         /// <summary>False hides the ticks (the block forms use it to mark an out-of-range value).</summary>
         public bool TicksVisible

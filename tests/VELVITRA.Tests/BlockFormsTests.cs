@@ -88,6 +88,10 @@ public class BlockFormsTests
 
             Assert.Equal(-1, choice.SelectedIndex);
         }
+
+        EVKitGUI.DUTRegMap.SetBitField("AMPA_RMS_LIM_THRESH", 100); // past the slider's 80 codes: shown as out of range
+        Gui.Block("RMSForm").UpdateBitField("AMPA_RMS_LIM_THRESH");
+        Assert.Equal(TickStyle.None, Gui.Field<TrackBar>(Gui.Block("RMSForm"), "maximHTrackBarALIMTHRESH").TickStyle);
     });
 
     [Fact]
