@@ -59,9 +59,9 @@ namespace EVKitGUILibrary
 
                     // Test and excluded registers are written only when both the GUI and the
                     // active device are in test mode. If either is off, those addresses are
-                    // filtered out. DevAddr_to_TestMode must hold an entry for ActiveCommAddress,
-                    // or the indexer throws.
-                    if (GUITestMode == false || DevAddr_to_TestMode[ActiveCommAddress] == false)
+                    // filtered out. An address with no DevAddr_to_TestMode entry counts as a
+                    // device not in test mode.
+                    if (GUITestMode == false || DevAddr_to_TestMode.TryGetValue(ActiveCommAddress, out bool devTestMode) == false || devTestMode == false)
                     {
                         WritableToEnumBtw = WritableToEnumBtw.Where(x => !RegMaps[registerSpace].TestRegisterAddresses.Contains(x.Item1));
                         WritableToEnumBtw = WritableToEnumBtw.Where(x => !RegMaps[registerSpace].ExcludedRegisters.Contains(x.Item1));
