@@ -452,7 +452,7 @@ namespace EVKitGUILibrary
                                                                                          writeRegMethod, 
                                                                                          logger.LogMessage));
             }
-            else
+            else if (!demoMode) // demo modules were never placed into test mode, and there is no device to read
             {
                 ReadRevID(ActiveCommAddress);
             }
