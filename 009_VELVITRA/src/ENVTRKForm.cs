@@ -237,16 +237,16 @@ namespace VELVITRA
                     break;
             }
             
-            // SelectedIndex is read after the list was rebuilt and after it was set to -1 above,
-            // so this re-applies whatever index the control now reports; an index past the end of
-            // the new list falls back to -1 (no selection).
-            if (this.maximComboBoxETDLY.SelectedIndex > this.maximComboBoxETDLY.Items.Count)
+            // The choice is re-applied from the value the delay field holds; a value past the end
+            // of the new list falls back to -1 (no selection).
+            int delay = (int)EVKitGUI.DUTRegMap.BitFields["ET_PB_DELAY_TIME"].Value;
+            if (delay >= this.maximComboBoxETDLY.Items.Count)
             {
                 this.maximComboBoxETDLY.SetSelectedIndex(-1);
             }
             else
             {
-                this.maximComboBoxETDLY.SetSelectedIndex(this.maximComboBoxETDLY.SelectedIndex);
+                this.maximComboBoxETDLY.SetSelectedIndex(delay);
             }
         }
 

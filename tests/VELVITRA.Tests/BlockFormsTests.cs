@@ -77,6 +77,35 @@ public class BlockFormsTests
     });
 
     [Fact]
+    public void TheEnvelopeTrackingDelayChoiceOutlivesASampleRateChange() => program.OnUi(() =>
+    {
+        var sampleRate = Gui.Field<ComboBox>(Gui.Block("PCMForm"), "maximComboBoxSR");
+        var delay = Gui.Field<ComboBox>(Gui.Block("ENVTRKForm"), "maximComboBoxETDLY");
+        sampleRate.SelectedIndex = 8; // 48kHz
+        delay.SelectedIndex = 48;
+
+        sampleRate.SelectedIndex = 10; // 96kHz: 97 delays
+
+        Assert.Equal(48, delay.SelectedIndex);
+        Assert.Equal(48, Gui.OnBoard("ET_PB_DELAY_TIME"));
+    });
+
+    [Fact]
+    public void AGpioChoiceOfThreeReachesItsOwnFieldAlone() => program.OnUi(() =>
+    {
+        var highest = Gui.Field<RadioButton>(Gui.Block("GPIOForm"), "maximRadioButton1DRV3"); // GPIO 1 drive strength
+        highest.Checked = true;
+        Gui.Raise(highest, "OnClick", EventArgs.Empty);
+
+        var map = EVKitGUI.DUTRegMap;
+        int address = ((RegisterMapTypes.BitField)map.BitFields["GPIO1_DRV"]).RegisterAddress;
+        Gui.Board.ReadRegister(RegisterSpace.DUT, address, out byte onBoard);
+        map.SetRegister(address, onBoard); // as a read of the board brings it back
+        Assert.Equal(3, map.BitFields["GPIO1_DRV"].Value);
+        Assert.Equal(0, map.BitFields["GPIO2_DRV"].Value);
+    });
+
+    [Fact]
     public void AReservedCodeReadFromTheBoardClearsTheChoice() => program.OnUi(() =>
     {
         foreach (var (form, combo, bitField) in new[] { ("PlaybackForm", "maximComboBoxTONECFG", "TONE_CONFIG"), ("ABYPForm", "maximComboBoxOUTSEL", "BYP_PATH_AMP_SEL") })
