@@ -111,9 +111,9 @@ namespace A3p0Comms
         /// <returns>True if the command was sent</returns>
         public bool GetFirmwareVersion(out short fwver)
         {
-            // Gives the caller 0 without asking the board; the version was read once in
-            // GetSiteInfo and is only logged here.
-            fwver = 0;
+            // Gives the caller the version read once in GetSiteInfo, without asking the board
+            // again.
+            fwver = FWVersion;
 
             Log.LogEntryStart("GetFirmwareVersion", "");
 
@@ -918,8 +918,8 @@ namespace A3p0Comms
                 // The board replies with the offset it expects next.
                 boardFilePointer = (uint)(boardBuffer[5] | boardBuffer[6] << 8 | boardBuffer[7] << 16);
 
-                // If the board asks for a different offset, the host's pointer follows it, but the
-                // file stream keeps reading forward.
+                // If the board asks for a different offset, the host's pointer and the file
+                // stream both follow it.
                 if (boardFilePointer == filePointer + 60)
                 {
                     filePointer += 60;
@@ -927,6 +927,7 @@ namespace A3p0Comms
                 else
                 {
                     filePointer = boardFilePointer;
+                    fs.Position = filePointer;
                 }
 
                 // The progress value counts chunks. Example: pointer 600 gives 10.
@@ -955,9 +956,9 @@ namespace A3p0Comms
 
             buffer[0] = 0x00;
             buffer[1] = (byte)USBInformation.USBCommand.MEMBLASTER_GET_FLASH_INFO_CMD;
-            buffer[2] = 0x00;
+            buffer[2] = (byte)imgNum;
 
-            // The same header query is sent whatever imgNum is.
+            // The header query names the image slot in byte 2.
             if (USBSendAndReceive(buffer, out boardBuffer) != 0)
             {
                 Log.LogEntryFinish(false, "USBSendAndReceive");
@@ -1091,7 +1092,7 @@ namespace A3p0Comms
                 return false;
             }
 
-            if (imageNum < 0 || imageNum > 2)
+            if (imageNum < 0 || imageNum > 3)
             {
                 Log.LogEntryFinish(false, "Invalid image number: " + imageNum.ToString());
                 return false;
@@ -1539,10 +1540,14 @@ namespace A3p0Comms
             string message = string.Format("supplyNum = {0} + voltage = {1}V", supplyNum, voltage);
             Log.LogEntryStart("SetSupplyVoltage(byte, double)", message);
 
-            // The same mapping as in SetSupplySettings. The result of SetSupplyDacCode is not
-            // passed on, and success is always logged.
+            // The same mapping as in SetSupplySettings. A failure of SetSupplyDacCode is passed
+            // on.
             int code = (int)((voltage - 2.5) / 6.8 * Math.Pow(2, 24));
-            SetSupplyDacCode(supplyNum, code);
+            if (!SetSupplyDacCode(supplyNum, code))
+            {
+                Log.LogEntryFinish(false, "SetSupplyDacCode");
+                return false;
+            }
 
             message = string.Format("voltage = {0}V", voltage);
             Log.LogEntryFinish(true, message);
@@ -1673,9 +1678,12 @@ namespace A3p0Comms
             string message = "supplyNum = " + supplyNum.ToString();
             Log.LogEntryStart("MeasureSupply(byte, double, double, ushort)", message);
 
-            // The result of GetSupplyAdcCodes is not checked; when it fails, the zeroed codes give
-            // 0 V and 0 A.
-            GetSupplyAdcCodes(supplyNum, out int vCode, out int iCode, out count);
+            // A failure of GetSupplyAdcCodes is passed on.
+            if (!GetSupplyAdcCodes(supplyNum, out int vCode, out int iCode, out count))
+            {
+                Log.LogEntryFinish(false, "GetSupplyAdcCodes");
+                return false;
+            }
 
             // The codes are scaled against 2^31. Example: vCode 1073741824 gives 0.5 * 5 = 2.5 V.
             voltage = vCode / 2147483648.0 * 5;                // Assuming 5V full scale
@@ -1967,7 +1975,7 @@ namespace A3p0Comms
 
         /// <summary>
         /// The same part scheme as DutI2CReadLong, but every reply is also checked for the command
-        /// echo and the status at byte 2.
+        /// echo and the status at byte 3.
         /// </summary>
         private bool LocI2CReadLong(byte slaveAddress, byte[] writeBuffer, out byte[] readBuffer, byte writeCount, byte readCount)
         {
@@ -2006,7 +2014,7 @@ namespace A3p0Comms
                 return false;
             }
 
-            if (boardBuffer[2] == 0)
+            if (boardBuffer[3] == 0)
             {
                 Log.LogEntryFinish(false, "");
                 return false;
@@ -2041,7 +2049,7 @@ namespace A3p0Comms
                     return false;
                 }
 
-                if (boardBuffer[2] == 0)
+                if (boardBuffer[3] == 0)
                 {
                     Log.LogEntryFinish(false, "");
                     return false;
