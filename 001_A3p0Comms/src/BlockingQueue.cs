@@ -38,12 +38,13 @@ namespace A3p0Comms
         }
 
         /// <summary>
-        /// On timeout with an empty queue, Queue.Dequeue throws InvalidOperationException.
+        /// On timeout, InvalidOperationException is thrown.
         /// TryDequeue reports a timeout by returning false instead.
         /// </summary>
         public T Dequeue(int millisecondsTimeout)
         {
-            _semaphore.WaitOne(millisecondsTimeout);
+            if (_semaphore.WaitOne(millisecondsTimeout) == false)
+                throw new InvalidOperationException("Queue empty.");
             lock(_queue) return _queue.Dequeue();
         }
 
