@@ -73,6 +73,12 @@ namespace A3p0Comms
 
                 memRegions = new List<MemoryRegion>();
                 binFile = new List<Tuple<UInt32, byte>>();
+                memReg = null;
+                curAddress = 0;
+                curSegAddress = 0;
+                lowestAddress = 0;
+                highestAddress = 0;
+                _memArray = null;
 
                 foreach (string hexLine in hexLines)
                 {
@@ -159,7 +165,7 @@ namespace A3p0Comms
                     break;
                 case RecordType.extSegment:
                     curSegAddress = (UInt32)recordBytes[4] << 12;
-                    curSegAddress |= (UInt32)recordBytes[5] << 8;
+                    curSegAddress |= (UInt32)recordBytes[5] << 4;
                     break;
                 case RecordType.startSegment:
 
