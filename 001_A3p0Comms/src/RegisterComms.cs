@@ -373,11 +373,10 @@ namespace A3p0Comms
 
             if (SendAndReceive(txBuffer, out byte[] rxBuffer) != 0) throw new System.IO.IOException("Communication error with Automation Board");
             actualBaud = 0;
-            // Adds the four reply bytes together, so the value is a sum of bytes rather than a
-            // reassembled 32-bit number.
+            // Reassembles the four big-endian reply bytes into the 32-bit actual baud rate.
             for (int i = 3; i < (3 + 4); i++)
             {
-                actualBaud = actualBaud + rxBuffer[i];
+                actualBaud = (actualBaud << 8) | rxBuffer[i];
             }
 
             return (rxBuffer[1] == 0x01 ? true : false);
