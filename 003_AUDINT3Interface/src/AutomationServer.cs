@@ -69,7 +69,15 @@ namespace AUDINT3Interface
                         return;
                     }
 
-                    Byte[] responseByteData = ParseTcpMessage(receivedByteData, receivedByteData.Length);
+                    Byte[] responseByteData;
+                    try
+                    {
+                        responseByteData = ParseTcpMessage(receivedByteData, receivedByteData.Length);
+                    }
+                    catch (Exception)
+                    {
+                        responseByteData = null;
+                    }
                     if (responseByteData != null)
                     {
                         //Send the response
@@ -111,6 +119,8 @@ namespace AUDINT3Interface
                 do
                 {
                     TcpClient client = _server.AcceptTcpClient();
+                    try
+                    {
 
                     NetworkStream stream = client.GetStream();
 
@@ -136,7 +146,14 @@ namespace AUDINT3Interface
                         }
                     }
 
-                    client.Close();
+                    }
+                    catch (Exception)
+                    {
+                    }
+                    finally
+                    {
+                        client.Close();
+                    }
                 } while (!exit);
 
                 // Stop listening for new clients.
@@ -173,6 +190,10 @@ namespace AUDINT3Interface
             catch
             {
                 return false;
+            }
+            finally
+            {
+                sock.Close();
             }
 
             return true;
