@@ -51,6 +51,7 @@ namespace AUDINT3Interface
             F0 = fc;
             Q = q;
             A_dB = gain;
+            filterType = typ;
 
             w0 = 2 * Math.PI * fc / sampleRate;
             A = Math.Pow(10.0, gain / 40.0);
