@@ -271,6 +271,8 @@ namespace AUDINT3Interface
                             hex += cmbI2CSlaveAddress.Text[x];
                     }
                     hex = hex.ToUpper();
+                    if (hex.Length == 0)
+                        return;
                     // Drops a typed "0x" prefix so it is not read as hex digits. A lone digit is
                     // padded, so "5" becomes "0x05".
                     if (hex.Length == 4 && hex.Substring(0, 2) == "0X")
