@@ -817,10 +817,13 @@ namespace AUDINT3Interface
                 AutoRead_StopTimer();                             //stop autoread mode
                 // Unchecking the box would otherwise re-enter chkAutoRead_CheckChanged and call
                 // AutoRead_StopTimer a second time.
-                disableCallback = true;                           //prevent callback from occurring
-                chkAutoReadEnable.Checked = false;                //disable checkbox
+                this.Invoke((MethodInvoker)delegate
+                {
+                    disableCallback = true;                       //prevent callback from occurring
+                    chkAutoReadEnable.Checked = false;            //disable checkbox
+                    disableCallback = false;
+                });
                 AutoRead_SetLabelText("Operaton failed");         //update label with failure
-                disableCallback = false;
             }
             else
                 AutoRead_SetLabelText("Operation Successful");    //otherwise updated label with success
