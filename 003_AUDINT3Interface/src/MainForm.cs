@@ -323,10 +323,12 @@ namespace AUDINT3Interface {
 		}
 		/// <summary>
 		/// Detaches every board handler and stops async reports so the board object raises no
-		/// callbacks into a closing form. The DebugMessage handler is not removed here.
+		/// callbacks into a closing form.
 		/// </summary>
 		private void MainForm_FormClosing(object sender, FormClosingEventArgs e) {
 			board.ConnectedBoardsChanged -= ConnectionEventHandler;
+			board.DebugMessage -= DebugMessageEventHandler;
+			board.Progress -= SequencesProgressEventCallback;
 			board._log.cbAppendLog -= LogEventHandler;
 			board._log.LogEnable = false;
 			board.ClockChange -= ClockChangeEventHandler;
@@ -603,8 +605,10 @@ namespace AUDINT3Interface {
 			} else if (e.KeyCode ==  Keys.Oemplus ||
 					   e.KeyCode ==  Keys.Add) {
 				e.Handled = true;
-				// No upper bound check here; the numeric control's own maximum applies.
-				numI2CReadCount.Value++;
+				// Keeps the read count from rising above the control's maximum.
+				if (numI2CReadCount.Value < numI2CReadCount.Maximum) {
+					numI2CReadCount.Value++;
+				}
 				return;
 			} else if (e.KeyCode ==  Keys.OemMinus ||
 					   e.KeyCode ==  Keys.Subtract) {
