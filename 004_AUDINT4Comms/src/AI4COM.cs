@@ -168,8 +168,8 @@ namespace AUDINT4Comms
                         {
                             // Board successfully completed initialization
                             // Find the device with this read handle and set it to initialized
-                            DeviceInfo dev = _BoardList.Where(x => x.ReadHandle == rx.handle).First();
-                            dev.Initialized = true;
+                            DeviceInfo dev = _BoardList.ToList().FirstOrDefault(x => x.ReadHandle == rx.handle);
+                            if (dev != null) dev.Initialized = true;
 
                             // The event is raised again here because BoardList filters on
                             // Initialized, so this board only now becomes visible to callers.
@@ -472,9 +472,8 @@ namespace AUDINT4Comms
                 device.SerialString = device.SerialString.Trim();
                 device.BootloaderString = device.BootloaderString.Trim();
 
-                // Byte 6 is also the top byte of the I2C rate read above, so both values come from
-                // the same byte.
-                device.Initialized = rxBuf[6] == 1;
+                // Byte 2 reports whether the board has completed initialization.
+                device.Initialized = rxBuf[2] == 1;
 
                 // These follow-up queries reuse rxBuf, so every field above must be taken from it
                 // before they run.
@@ -2334,12 +2333,11 @@ namespace AUDINT4Comms
                 return false;
             }
 
-            // The board's reply is read back from bytes 5 to 8, the playback-map position, not
-            // from the record-map position at bytes 9 to 12.
-            map.SetByte(0, rxBuf[5]);
-            map.SetByte(1, rxBuf[6]);
-            map.SetByte(2, rxBuf[7]);
-            map.SetByte(3, rxBuf[8]);
+            // The board's reply is read back from the record-map position at bytes 9 to 12.
+            map.SetByte(0, rxBuf[9]);
+            map.SetByte(1, rxBuf[10]);
+            map.SetByte(2, rxBuf[11]);
+            map.SetByte(3, rxBuf[12]);
 
             _log.LogEntryFinish(true, "Record map = 0x" + map.GetWord().ToString("X8"));
 
@@ -3276,7 +3274,7 @@ namespace AUDINT4Comms
         }
 
         /// <summary>
-        /// Sequences are read back-to-back from address 0, followed directly by the packets. This
+        /// Sequences are read back-to-back from address 0, and packets from row PacketStartRow. This
         /// layout must agree with the one NVMWriteAll writes.
         /// </summary>
         public bool NVMReadAll(out NVMSequence[] sequences, out NVMPacket[] packets)
@@ -3349,6 +3347,7 @@ namespace AUDINT4Comms
                 Progress?.Invoke(this, progressEventArgs);
             }
 
+            address = info.PacketStartRow * info.RowSize;
             for (int ndx = 0; ndx < packets.Length; ndx++)
             {
                 byte[] dataBuf = new byte[info.PacketSize];
@@ -4247,11 +4246,12 @@ namespace AUDINT4Comms
 
                 newPointer = rxBuf[5] | (UInt32)rxBuf[6] << 8 | (UInt32)rxBuf[7] << 16;
                 // The board returns the offset it expects next. When that differs from the current
-                // offset plus 60, the position is taken from the board. The stream is not
-                // repositioned, so the next chunk is still the next 60 bytes of the file.
+                // offset plus 60, the position is taken from the board. The stream is moved to
+                // that offset, so the next chunk starts there.
                 if (newPointer != filePointer + 60)
                 {
                     filePointer = newPointer;
+                    fs.Position = newPointer;
                 }
                 else
                 {
@@ -4272,8 +4272,8 @@ namespace AUDINT4Comms
 
             txBuffer[0] = 0x00;
             txBuffer[1] = 0x64;
-            // Byte 2 is always 0, so imgNum is not sent.
-            txBuffer[2] = 0x00;
+            // Byte 2 carries the image number.
+            txBuffer[2] = (byte)imgNum;
 
             // Send the write  
             if (!USBSendAndReceive(ref _ActiveBoard, txBuffer, ref rxBuf))
