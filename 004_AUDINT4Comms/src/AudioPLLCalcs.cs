@@ -88,7 +88,7 @@ namespace AUDINT4Comms
                 throw new ArgumentOutOfRangeException("frequency", "Must be < 300MHz");
             // Get minimum power of two for pll
             double reqpow2 = (fpllmin / (double)frequency);
-            // Takes the integer part of the ratio and rounds it up to a power of two.
+            // Rounds the ratio up to a power of two.
             int pow2 = NextPow2(reqpow2);
             // Compute desired outfrequency after power of two adjustment
             double fpll = frequency * pow2;
@@ -258,7 +258,7 @@ namespace AUDINT4Comms
         /// <returns>The minimum power of two that will fit the given value.</returns>
         private int NextPow2(double value)
         {
-            int ivalue = (int)value;
+            int ivalue = (int)Math.Ceiling(value);
             int power = 0;
             for (power = 0; power < 32; power++)
             {
