@@ -37,7 +37,8 @@ namespace AUDINT4Comms
         }
 
         public T Dequeue(int millisecondsTimeout) { 
-            _semaphore.WaitOne(millisecondsTimeout);
+            if (!_semaphore.WaitOne(millisecondsTimeout))
+                return default(T);
             lock (_queue) {
                 return _queue.Dequeue();
             }
