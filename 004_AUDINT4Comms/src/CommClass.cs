@@ -214,15 +214,15 @@ namespace AUDINT4Comms
                             IntPtr detailDataBuffer = IntPtr.Zero;
                             detailDataBuffer = Marshal.AllocHGlobal((int)BufferSize);
                             // cbSize must be the size of the fixed part of the structure as
-                            // SetupAPI defines it, not the allocated size. Here 6 is a 4-byte
-                            // DWORD plus one 2-byte WCHAR with no padding.
-                            deviceInterfaceDetailData.cbSize = 6;
+                            // SetupAPI defines it, not the allocated size. In a 32-bit process it is
+                            // 6, a 4-byte DWORD plus one 2-byte WCHAR; in a 64-bit process it is 8.
+                            deviceInterfaceDetailData.cbSize = (uint)(IntPtr.Size == 8 ? 8 : 6);
                             Marshal.StructureToPtr(deviceInterfaceDetailData, detailDataBuffer, false);
 
                             if (SetupDiGetDeviceInterfaceDetail(DeviceInfoSet, ref deviceInterfaceData, detailDataBuffer, BufferSize, IntPtr.Zero, IntPtr.Zero) == true)
                             {
                                 // this is the path name
-                                IntPtr pDevicePathName = new IntPtr((uint)(detailDataBuffer.ToInt32() + 4));
+                                IntPtr pDevicePathName = new IntPtr(detailDataBuffer.ToInt64() + 4);
                                 // The path string begins right after the 4-byte cbSize field.
                                 devInfo.DevicePath = Marshal.PtrToStringUni(pDevicePathName);
                                 Marshal.FreeHGlobal(detailDataBuffer);
