@@ -22,6 +22,7 @@ namespace AUDINT4Comms
 
         private List<VidPid> vidPidList;
         private System.Timers.Timer _timer;
+        private int _checking;
         private bool _connected;
         private BTLInfo _connectedDevice;
         Semaphore rxWait;                           //< Semaphore to indicate RX message received
@@ -45,7 +46,14 @@ namespace AUDINT4Comms
                 _connectedDevice.WriteHandle = deviceInfo.WriteHandle;
                 _connectedDevice.ReadHandle = deviceInfo.ReadHandle;
                 _comms.StartReadThread(_connectedDevice.ReadHandle);
-                GetInfo(_connectedDevice);
+                if (GetInfo(_connectedDevice) != 0)
+                {
+                    // Closing the read handle also ends the read thread started above.
+                    _connectedDevice.WriteHandle.Close();
+                    _connectedDevice.ReadHandle.Close();
+                    _connectedDevice = null;
+                    return;
+                }
                 _connected = true;
                 // cbConnect is raised on the timer's thread-pool thread, not on a UI thread.
                 if (cbConnect != null)
@@ -83,7 +91,16 @@ namespace AUDINT4Comms
         /// <param name="e">Event arguments</param>
         private void TimerElapsed(Object source, System.Timers.ElapsedEventArgs e)
         {
-            CheckConnection();
+            if (Interlocked.CompareExchange(ref _checking, 1, 0) != 0)
+                return;
+            try
+            {
+                CheckConnection();
+            }
+            finally
+            {
+                Interlocked.Exchange(ref _checking, 0);
+            }
         }
         #endregion
 
@@ -463,7 +480,7 @@ namespace AUDINT4Comms
             if (_connectedDevice.StartAddress != hexReader.lowestAddress)
                 return -3;
             // Erase runs before the write; VerifyErased treats erased flash as all 0xFF.
-            if (EraseRegion(_connectedDevice.StartAddress, hexReader.size) < 0)
+            if (EraseRegion(_connectedDevice.StartAddress, hexReader.size) != 0)
                 return -4;
             if (WriteData(_connectedDevice.StartAddress, hexReader.memArray) < 0)
                 return -5;
@@ -482,7 +499,7 @@ namespace AUDINT4Comms
             if (_connectedDevice.StartAddress != hexReader.lowestAddress)
                 return -3;
             // Erases only the span covered by the loaded image, not the whole flash.
-            if (EraseRegion(_connectedDevice.StartAddress, (uint)hexReader.memArray.Length) < 0)
+            if (EraseRegion(_connectedDevice.StartAddress, (uint)hexReader.memArray.Length) != 0)
                 return -4;
             return 0;
         }
