@@ -63,8 +63,8 @@ namespace AUDINT4Comms
         /// </summary>
         public byte[] memArray
         {
-            // Built once and cached. Addresses not present in the file read as 0, and re-reading a
-            // file does not clear the cache.
+            // Built once per read and cached. Addresses not present in the file read as 0, and
+            // re-reading a file clears the cache.
             get
             {
 
@@ -122,10 +122,14 @@ namespace AUDINT4Comms
                 // throws and is caught as false.
                 if (hexLines[0][0] != ':') return false;
 
-                // Fresh lists per read, but memReg and the segment base are kept from any earlier
-                // read on this instance.
+                // Fresh lists and parse state per read.
                 memRegions = new List<MemoryRegion>();
                 binFile = new List<Tuple<uint,byte>>();
+                memReg = null;
+                curSegAddress = 0;
+                curAddress = 0;
+                highestAddress = 0;
+                _memArray = null;
                 foreach (string hexLine in hexLines)
                 {
                     if (!ReadHexRecord(hexLine))
