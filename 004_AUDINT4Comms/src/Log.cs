@@ -129,9 +129,9 @@ namespace AUDINT4Comms
             int charCount = 0;
             while (sb[charCount++] != '\n' && charCount < 2000 && charCount < sb.Length);
 
-            // The scan stops at 2000, so this check at 1000 only fires when the newline is the
-            // 1000th character.
-            if (charCount == 1000)
+            // The scan stops at 2000, so this check fires only when no newline was found within
+            // that limit.
+            if (charCount == 2000 && sb[charCount - 1] != '\n')
                 throw new Exception("First line is too long");
 
             sb.Remove(0, charCount);
