@@ -58,6 +58,7 @@ namespace AUDINT4Interface
             this.F0 = fc;
             this.Q = q;
             this.A_dB = gain;
+            this.filterType = typ;
 
             w0 = (2 * Math.PI * fc / sampleRate);
             A = Math.Pow(10, (gain / 40));
