@@ -216,6 +216,9 @@ namespace AUDINT4Interface
             // Removes this form's handlers and turns off logging and async reports. The AI4COM may
             // come from the caller and keep living after the form is closed.
             board.ConnectedBoardsChanged -= ConnectionEventHandler;
+            board.DebugMessage -= DebugMessageEventHandler;
+            board.Progress -= Board_cbProgress;
+            board.Progress -= SequencesProgressEventCallback;
             board._log.cbAppendLog -= LogEventHandler;
             board._log.LogEnable = false;
             board.ClockChanged -= ClockChangeEventHandler;
@@ -235,7 +238,8 @@ namespace AUDINT4Interface
         private void ConnectionEventHandler(object sender, EventArgs e)
         {
             // board.Connect() decides whether the connect or the disconnect UI path runs.
-            InterfaceBoardConnected(board.Connect());
+            connected = board.Connect();
+            InterfaceBoardConnected(connected);
             PopulateInterfaceBoardList();
         }
 
@@ -625,7 +629,11 @@ namespace AUDINT4Interface
             else if (e.KeyCode == Keys.Oemplus || e.KeyCode == Keys.Add)
             {
                 e.Handled = true;
-                numI2CReadCount.Value += 1;
+                // Keeps the read count from rising above the control's maximum.
+                if (numI2CReadCount.Value < numI2CReadCount.Maximum)
+                {
+                    numI2CReadCount.Value += 1;
+                }
             }
             // Read Count --
             else if (e.KeyCode == Keys.OemMinus || e.KeyCode == Keys.Subtract)
@@ -2537,7 +2545,7 @@ namespace AUDINT4Interface
             {
                 try
                 {
-                    using (System.IO.FileStream fileStream = System.IO.File.OpenWrite(saveFileDialog.FileName))
+                    using (System.IO.FileStream fileStream = System.IO.File.Create(saveFileDialog.FileName))
                     {
                         // The header read above tells ReadFPGAFile what to transfer.
                         if (!board.ReadFPGAFile(fileStream, header))
