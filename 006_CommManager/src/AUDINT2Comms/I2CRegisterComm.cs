@@ -40,7 +40,7 @@ namespace AUDINT2Comms
                 case RegisterSpace.DUT:
                     return ai2.DutI2CDevicePresent(slaveAddress);
                 case RegisterSpace.SWMaster:
-                    return ai2.LocI2CDevicePresent(slaveAddress);
+                    return ai2.LocI2CDevicePresent(SWMasterI2CAddress);
                 case RegisterSpace.AUDINT:
                     // AUDINT presence means only that the FPGA version query succeeds; the version
                     // value is discarded.
