@@ -88,14 +88,14 @@ namespace AUDINT2Comms
                     // four bits cover 8 to 11.
                     for (byte i = 0; i < 8; i++)
                     {
-                        // The test is "> 1", not "!= 0", so bit 0 (device 0 in the low byte,
-                        // device 8 in the high byte) is never reported.
-                        if ((readArr[1] & (1 << i)) > 1)
+                        // Any set bit is reported, including bit 0 (device 0 in the low byte,
+                        // device 8 in the high byte).
+                        if ((readArr[1] & (1 << i)) != 0)
                             foundList.Add(i);
                     }
                     for (byte i = 0; i < 4; i++)
                     {
-                        if ((readArr[0] & (1 << i)) > 1)
+                        if ((readArr[0] & (1 << i)) != 0)
                             foundList.Add((byte)(i + 8));
                     }
                     return true;
