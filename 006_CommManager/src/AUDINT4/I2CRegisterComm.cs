@@ -40,9 +40,9 @@ namespace AUDINT4
                 case RegisterSpace.SWMaster:
                     var bytes = new byte[1] { 0x00 };
                     var readBytes = new byte[1] { 0x00 };
-                    // A zero-length write and read addressed to slaveAddress acts as a bare
+                    // A zero-length write and read addressed to the SW master acts as a bare
                     // address probe.
-                    return AI4.FPGAI2CWriteAndRead(slaveAddress, ref bytes, ref readBytes, 0, 0);
+                    return AI4.FPGAI2CWriteAndRead(SWMasterI2CAddress, ref bytes, ref readBytes, 0, 0);
                 case RegisterSpace.AUDINT:
                     ushort fpgaImage = 0;
                     return AI4.FPGAGetIDs(ref fpgaImage);
@@ -79,17 +79,16 @@ namespace AUDINT4
                     var devAddresses = new byte[0xFF];
 
                     result = AI4.DutI2CDeviceSearch(ref deviceCount, ref devAddresses);
-                    // The whole 255-byte buffer is returned, not just deviceCount entries, so
-                    // callers see trailing zero entries.
-                    foundList = devAddresses.ToList();
+                    // Only the first deviceCount entries of the buffer are returned.
+                    foundList = devAddresses.Take(deviceCount).ToList();
                     return result;
                 case RegisterSpace.SWMaster:
                     byte locDeviceCount = 0;
                     var locDevAddresses = new byte[60];
 
                     result = AI4.FPGAI2CDeviceSearch(ref locDeviceCount, ref locDevAddresses);
-                    // Likewise returns all 60 buffer bytes regardless of locDeviceCount.
-                    foundList = locDevAddresses.ToList();
+                    // Likewise returns only the first locDeviceCount entries.
+                    foundList = locDevAddresses.Take(locDeviceCount).ToList();
                     return result;
                 case RegisterSpace.AUDINT:
 
