@@ -79,9 +79,8 @@ namespace AUDINT4
                     //  Parse the returned GPIO status byte.
                     for (byte bitShift = 0; bitShift < 8; bitShift++)
                     {
-                        // The test is "> 0x01", so bit 0 of each byte never counts; a set bit 0
-                        // gives exactly 0x01.
-                        if ((readBuffer[1] & (0x01 << bitShift)) > 0x01)
+                        // Any set bit, bit 0 included, counts as a found DUT.
+                        if ((readBuffer[1] & (0x01 << bitShift)) != 0x00)
                         {
                             foundList.Add(bitShift);
 
@@ -91,7 +90,7 @@ namespace AUDINT4
                     // numbers 8 to 11.
                     for (byte bitShift = 0; bitShift < 4; bitShift++)
                     {
-                        if ((readBuffer[0] & (0x01 << bitShift)) > 0x01)
+                        if ((readBuffer[0] & (0x01 << bitShift)) != 0x00)
                         {
                             foundList.Add((byte)(bitShift + 8));
                         }
@@ -99,12 +98,11 @@ namespace AUDINT4
                     return true;
 
                 case CommManager.RegisterSpace.SWMaster:
-                    // listCount is not used to trim the result; all 60 slots are returned, so
-                    // unused zero entries show up as address 0.
+                    // listCount trims the result to the devices actually found in the 60 slots.
                     byte listCount = 0x00;
                     byte[] foundSlaves = new byte[60];
                     status = AI4.FPGAI2CDeviceSearch(ref listCount, ref foundSlaves);
-                    foundList = foundSlaves.ToList();
+                    foundList = foundSlaves.Take(listCount).ToList();
                     return status;
 
                 case CommManager.RegisterSpace.AUDINT:
