@@ -258,7 +258,14 @@ namespace EVKitGUILibrary
                                     // 0x100 throws OverflowException out of this method.
                                     int regAddr = Convert.ToInt32(regs.Groups[1].Value, 16);
                                     byte regValue = Convert.ToByte(regs.Groups[2].Value, 16);
-                                    configData[currentDevAddr].AddControlRegister(regAddr, regValue);
+                                    if (currentHeader == SectionHeaders.TESTREG)
+                                    {
+                                        configData[currentDevAddr].AddTestRegister(regAddr, regValue);
+                                    }
+                                    else
+                                    {
+                                        configData[currentDevAddr].AddControlRegister(regAddr, regValue);
+                                    }
                                     break;
 
                                 // ##### AUDINT REGISTERS #####
