@@ -88,7 +88,7 @@ namespace EVKitGUILibrary
             int dummy = ADITabControlMain.TabCount;
 
             int priority = Convert.ToInt32(tbPage.Tag);
-            int ind = priority;
+            int ind = 0;
             int tps;
             int ind_i;
             foreach (TabPage tb in ADITabControlMain.TabPages)
@@ -280,7 +280,7 @@ namespace EVKitGUILibrary
                     RegMaps[registerSpace].BitFields.TryGetValue(bfName, out IBitField bf);
                     int bfOffset = ((BitField)bf).Offset;
                     int bfMask = ~(((int)Math.Pow(2, ((BitField)bf).Width) - 1) << bfOffset);
-                    int desiredConditionVal = activeConditions.Where(x => x.BitFieldName == bfName).First().ActiveValue;
+                    int desiredConditionVal = commConditions.Where(x => x.BitFieldName == bfName).First().ActiveValue;
                     // The same mask arithmetic keeps the caller's other bits and forces the field
                     // to the condition's active value.
                     startingCommConditionValues[bfName] = (address, (byte)((data & bfMask) + (desiredConditionVal << bfOffset)));
@@ -337,11 +337,11 @@ namespace EVKitGUILibrary
 
             foreach (var readCondition in readConditions)
             {
-                DUTRegMap.BitFields.TryGetValue(readCondition.BitFieldName, out IBitField outBitField);
+                RegMaps[registerSpace].BitFields.TryGetValue(readCondition.BitFieldName, out IBitField outBitField);
                 ushort bitFieldAddress = (ushort)((BitField)outBitField).RegisterAddress;
                 int bfOffset = ((BitField)outBitField).Offset;
                 int bfMask = ~(((int)Math.Pow(2, ((BitField)outBitField).Width) - 1) << bfOffset);
-                Comm_ReadByteAndLog(RegisterSpace.DUT, bitFieldAddress, out byte readbackValue);
+                Comm_ReadByteAndLog(registerSpace, bitFieldAddress, out byte readbackValue);
 
                 startingCommConditionValues[readCondition.BitFieldName] = (bitFieldAddress, (byte)((readbackValue & bfMask) + (readCondition.ActiveValue << bfOffset)));
                 endingCommConditionValues[readCondition.BitFieldName] = (bitFieldAddress, readbackValue);
@@ -394,10 +394,10 @@ namespace EVKitGUILibrary
                         currentConditionsValues.Add(endingCommConditionValues[conditionToReverse.BitFieldName]);
                     }
                 }
-                else if (i == addressList.Count - 1)
+                if (i == addressList.Count - 1)
                 {
-                    // When the last address needs no condition change, the addresses from
-                    // startIndex through i form the final group.
+                    // At the last address, the addresses from startIndex through i form the
+                    // final group.
                     var commandList = new List<(int, byte)>();
                     foreach (var address in addressList.Where(x => addressList.IndexOf(x) >= startIndex && addressList.IndexOf(x) <= i))
                     {
@@ -408,12 +408,11 @@ namespace EVKitGUILibrary
             }
 
             conditionRestores = new List<(int, byte)>();
-            // Restores are built from the conditions attached to the last group. Each is matched
-            // by register address to its original readback.
-            foreach (var commCondition in registersWithConditions.Last().Conditions)
+            // Restores are built from the conditions still active after the last group. Each is
+            // mapped to its original readback.
+            foreach (var commCondition in currentConditions)
             {
-                int Address = commCondition.Item1;
-                conditionRestores.Add(endingCommConditionValues.Where(x => x.Value.Item1 == Address).First().Value);
+                conditionRestores.Add(endingCommConditionValues[commCondition.BitFieldName]);
             }
             conditionRestores.Reverse();
 
