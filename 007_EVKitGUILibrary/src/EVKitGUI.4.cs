@@ -165,8 +165,8 @@ namespace EVKitGUILibrary
                                 // the first row's gives a negative offset.
                                 int offset = Convert.ToInt32(regAddr, 16) - currMapAddress;
                                 currentRegister = new XElement(element_register,
-                                                        new XElement(element_name, s[1]),
-                                                        new XElement(element_displayName, s[1]),
+                                                        new XElement(element_name, s[1].Trim('"')),
+                                                        new XElement(element_displayName, s[1].Trim('"')),
                                                         new XElement(element_description, ""),
                                                         new XElement(element_addressOffset, "0x" + offset.ToString("X")),
                                                         new XElement(element_size, "8"),
@@ -207,7 +207,7 @@ namespace EVKitGUILibrary
                             // The POR column is read as hex and added to the register's reset
                             // value. For example, fields with POR 0x01 and 0x80 give a reset value
                             // of 129, stored in decimal.
-                            resetSum += Convert.ToInt32(s[5], 16);
+                            resetSum += Convert.ToInt32(s[5], 16) << Convert.ToInt32(s[4]);
 
                         }
 
