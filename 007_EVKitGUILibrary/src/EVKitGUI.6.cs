@@ -129,12 +129,13 @@ namespace EVKitGUILibrary
                     if (remainingDataSize > 0)
                     {
                         blockEndIdx = regData.FindIndex(a => a.RegAddress == BlockEndAddress);
-                        if (blockEndIdx == -1) //BlockEndAddress not found, in which we snap to the last index so we write until the end
-                            blockEndIdx = regData.Count - 1;
+                        if (blockEndIdx == -1) //BlockEndAddress not found, in which we end at the last entry below it
+                            blockEndIdx = regData.FindLastIndex(a => a.RegAddress < BlockEndAddress);
+                        if (blockEndIdx < blockStartIdx) //no data in this block
+                            continue;
 
                         // blockEndIdx - blockStartIdx + 1 is the count of entries. An end register
-                        // that is missing from the data snaps to the last index and writes the
-                        // rest in one block.
+                        // that is missing from the data ends the block at the last entry below it.
                         tempBlockData = regData.GetRange(blockStartIdx, blockEndIdx - blockStartIdx + 1); //+1 to include BlockEndRegister in range since GetRange is exclusive for End
                         success &= commManager.WriteRegisters(registerSpace, tempBlockData, devAddress);
 
