@@ -98,6 +98,8 @@ namespace EVKitGUILibrary
         private void label1_VisibleChanged(object sender, EventArgs e)
         {
             statusStripLoadForm.Items[0].Text = "";
+            if (label1.Visible)
+                fType = FileType.undefined;
         }
     }
 }
