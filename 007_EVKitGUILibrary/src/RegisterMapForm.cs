@@ -314,7 +314,7 @@ namespace EVKitGUILibrary
                                     if (TestMode || !regMapStore.RestrictedBitFields.ContainsKey(name))
                                         dgvRow.Cells[ColumnNumberFromBitPosition(subField.StartBitLeftSide - i)].Value = (subField.DisplayName + "[" + (subField.Width - i - 1).ToString() + "]");
                                     //or the field is restricted, and the bitrange/i is supposed to be highlighted...
-                                    else if (!regMapStore.RestrictedBitFields[name].Contains(i))
+                                    else if (!regMapStore.RestrictedBitFields[name].Contains(subField.Width - i - 1))
                                         dgvRow.Cells[ColumnNumberFromBitPosition(subField.StartBitLeftSide - i)].Value = (subField.DisplayName + "[" + (subField.Width - i - 1).ToString() + "]");
                                 }
                             }
