@@ -52,7 +52,7 @@ namespace AUDINT2Comms
         private System.Threading.Timer ConnectionTimer;
 
         /// <summary>
-        /// All replies share this one 65-byte buffer (report id plus 64 bytes). Results have to be
+        /// Most replies share this one 65-byte buffer (report id plus 64 bytes). Results have to be
         /// copied out before the next exchange.
         /// </summary>
         private byte[] rxBuf = new byte[65];
@@ -311,7 +311,7 @@ namespace AUDINT2Comms
         //  Like the other calls to USBSendAndReceive, but with default timeout.
         private bool USBSendAndReceive(ref DeviceInfo target, byte[] txBuffer, ref byte[] rxBuffer)
         {
-            return (USBSendAndReceive(ref target, txBuffer, ref rxBuf, 500));
+            return (USBSendAndReceive(ref target, txBuffer, ref rxBuffer, 500));
         }
 
         //  Send a packet to the target device via HID API and wait for a reply packet with the same command id.
@@ -2139,7 +2139,7 @@ namespace AUDINT2Comms
             cbProgress?.Invoke(this, progressEvent);
             //  Done with the external progress event bits.
 
-            count = (nvmInfo.SequenceSize * nvmInfo.SequenceCount + nvmInfo.PacketSize * nvmInfo.PacketCount) / nvmInfo.PageSize;  //  This is how many pages we need to erase.
+            count = (nvmInfo.SequenceSize * nvmInfo.SequenceCount + nvmInfo.PacketSize * nvmInfo.PacketCount + nvmInfo.PageSize - 1) / nvmInfo.PageSize;  //  This is how many pages we need to erase.
             // Every erase has to succeed before any row is written. A failure part way through
             // leaves the earlier pages erased and returns false.
             for (int i = 0; i < count; i++)
@@ -2521,6 +2521,7 @@ namespace AUDINT2Comms
         private void FileWriteThread(byte[] fileData, int fileLength, FileTransferCallback cb)
         {
             byte[] txBuf = new byte[65];
+            byte[] rxBuf = new byte[65];
             int count;
             int ptr = 0;
             int retryCount = 0;
