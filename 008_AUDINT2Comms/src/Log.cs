@@ -130,7 +130,8 @@ namespace AUDINT2Comms
 
         /// <summary>
         /// Removes text up to and including the first '\n', scanning at most 2000 characters. If
-        /// there is no newline, that scanned prefix is removed instead.
+        /// there is no newline within 2000 characters an exception is thrown; a shorter text with
+        /// no newline is removed whole.
         /// </summary>
         private void RemoveFirstLine(ref StringBuilder sb)
         {
@@ -141,7 +142,7 @@ namespace AUDINT2Comms
                 posIndex++;
             } while ((sb[posIndex - 1] != '\n') && (posIndex < (2000)) && (posIndex < (sb.Length)));
 
-            if (posIndex == 1000)
+            if ((posIndex == 2000) && (sb[posIndex - 1] != '\n'))
             {
                 // must have been a really long line with no line breaks
                 throw new Exception("First line is too long");
