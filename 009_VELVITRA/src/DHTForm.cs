@@ -108,8 +108,8 @@ namespace VELVITRA
                     {
                         // The limiter mode register is one bit, so a nonzero value covers both
                         // Mode 2 and Mode 3. Mode 2 is inferred from the stored threshold and
-                        // rotation-point bit fields rather than from the combo boxes. If neither
-                        // rule matches, the radio buttons are left as they were.
+                        // rotation-point bit fields rather than from the combo boxes. If the
+                        // Mode 2 rule doesn't match, Mode 3 is shown.
                         EVKitGUI.DUTRegMap.BitFields.TryGetValue(maximComboBoxLIMTHRESH.Tag.ToString(), out RegisterMapTypes.IBitField bf);
                         int ltValue = (int)bf.Value;
 
@@ -125,6 +125,13 @@ namespace VELVITRA
                             maximComboBoxHDRM.Enabled = false;
                             maximComboBoxLIMTHRESH.Enabled = true;
                             maximComboBoxROTPNT.Enabled = false;
+                        }
+                        else
+                        {
+                            maximRadioButtonDRCMode.Checked = true;
+                            maximComboBoxHDRM.Enabled = true;
+                            maximComboBoxLIMTHRESH.Enabled = false;
+                            maximComboBoxROTPNT.Enabled = true;
                         }
                     }
 
