@@ -147,7 +147,7 @@ namespace VELVITRA
                 case "Min_PVDD_Lvl":
                     {
                         // Same 0.025 V per count as the PVDD step size. The text keeps one
-                        // decimal, and ETButtonClicked reads this text back.
+                        // decimal.
                         labelMinPVDD.Text = ((double)data * 0.025).ToString("F1") + "V";
                         break;
                     }
@@ -177,15 +177,17 @@ namespace VELVITRA
 
         private void ETButtonClicked(object sender, System.EventArgs e)
         {
-            double DVDD = System.Convert.ToDouble(textBoxDVDD.Text);
-            double _VFB = System.Convert.ToDouble(textBoxVFB.Text);
-            double _R1 = System.Convert.ToDouble(textBoxR1Val.Text);
-            double _R2 = System.Convert.ToDouble(textBoxR2Val.Text);
-            double _Re = System.Convert.ToDouble(textBoxReVal.Text);
-            // Both values are parsed from the display labels, not from the register counts. They
-            // are rounded to 0.1 V, so a step of 1 count (0.025 V) is read back as 0.0.
-            double MinPVDD = System.Convert.ToDouble(labelMinPVDD.Text.Replace("V", ""));
-            double PVDD_Stepsize = System.Convert.ToDouble(labelPSTEP.Text.Replace("V", ""));
+            double DVDD, _VFB, _R1, _R2, _Re;
+            if (!double.TryParse(textBoxDVDD.Text, out DVDD) || !double.TryParse(textBoxVFB.Text, out _VFB)
+                || !double.TryParse(textBoxR1Val.Text, out _R1) || !double.TryParse(textBoxR2Val.Text, out _R2)
+                || !double.TryParse(textBoxReVal.Text, out _Re))
+            {
+                return;
+            }
+            // Both values are taken from the track-bar counts at 0.025 V per count, not from the
+            // display labels, which are rounded to 0.1 V.
+            double MinPVDD = maximHTrackBarMINPVDD.Value * 0.025;
+            double PVDD_Stepsize = maximHTrackBarPSTEP.Value * 0.025;
 
             // With double maths, a zero R1 or R2 gives Infinity or NaN instead of an exception.
             double _ReVal = ((_VFB * ((_R1 * _R2) + (_R1 * _Re) + (_R2 * _Re)) - MinPVDD * ((_R2 * _Re)))) / ((_R1 * _R2));
