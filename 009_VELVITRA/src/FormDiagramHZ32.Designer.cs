@@ -1004,6 +1004,8 @@ namespace VELVITRA
 				pictureBoxVFBA.Image = (enVfb ? ImagesInteractive.VFBA_InteractiveEnabled : ImagesInteractive.VFBA_InteractiveDisabled);
 				pictureBoxIMONA.Image = (enIsense ? ImagesInteractive.ISENSEA_InteractiveEnabled : ImagesInteractive.ISENSEA_InteractiveDisabled);
 				//add click event
+				pictureBoxVFBA.Click -= new System.EventHandler(this.pictureBoxDiag_Click);
+				pictureBoxIMONA.Click -= new System.EventHandler(this.pictureBoxDiag_Click);
 				pictureBoxVFBA.Click += new System.EventHandler(this.pictureBoxDiag_Click);
 				pictureBoxIMONA.Click += new System.EventHandler(this.pictureBoxDiag_Click);
 			}
@@ -1050,6 +1052,8 @@ namespace VELVITRA
 				pictureBoxVFBB.Image = (enVfb ? ImagesInteractive.VFBB_InteractiveEnabled : ImagesInteractive.VFBB_InteractiveDisabled);
 				pictureBoxIMONB.Image = (enIsense ? ImagesInteractive.ISENSEB_InteractiveEnabled : ImagesInteractive.ISENSEB_InteractiveDisabled);
 				//add click event
+				pictureBoxVFBB.Click -= new System.EventHandler(this.pictureBoxDiag_Click);
+				pictureBoxIMONB.Click -= new System.EventHandler(this.pictureBoxDiag_Click);
 				pictureBoxVFBB.Click += new System.EventHandler(this.pictureBoxDiag_Click);
 				pictureBoxIMONB.Click += new System.EventHandler(this.pictureBoxDiag_Click);
 			}
