@@ -42,11 +42,11 @@ namespace VELVITRA
                     // The slider runs opposite to the register: register 0 puts the thumb at 80
                     // and register 80 puts it at 0, matching the 0dBFS label on the right and the
                     // -20dBFS label on the left.
-                    maximHTrackBarALIMTHRESH.Value = 80 - value;
+                    maximHTrackBarALIMTHRESH.Value = Math.Max(0, 80 - value);
                     this.updateMaximTrackBarInv_MaxValue_ClearSel(this.maximHTrackBarALIMTHRESH, value, 80);
                     break;
                 case "AMPB_RMS_LIM_THRESH":
-                    maximHTrackBarBLIMTHRESH.Value = 80 - value;
+                    maximHTrackBarBLIMTHRESH.Value = Math.Max(0, 80 - value);
                     this.updateMaximTrackBarInv_MaxValue_ClearSel(this.maximHTrackBarBLIMTHRESH, value, 80);
                     break;
                 case "AMPA_RMS_LIM_TIME_CONST":
