@@ -26,7 +26,7 @@ namespace RegisterMapTypes
             {
                 foreach (Register reg in Registers.Values)
                 {
-                    if (reg.BitFields.All(x => ExcludedBitFields.Contains(x.Name)))
+                    if (reg.BitFields.All(x => ExcludedBitFields.Contains(x is BitFieldFragment frag ? frag.BaseName : x.Name)))
                     {
                         yield return reg.Address;
                     }
