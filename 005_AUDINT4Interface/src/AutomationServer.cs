@@ -63,23 +63,31 @@ namespace AUDINT4Interface
 
                     int i;
                     
-                    while ((i = ReadOrTimeout(stream, bytes)) != 0)
+                    // A client that drops or sends a command that fails to parse ends only its own
+                    // session; the server goes back to accepting.
+                    try
                     {
-                        Byte[] binMsg = ParseTcpMessage(bytes, i);
-                        if(binMsg != null)
-                            stream.Write(binMsg, 0, binMsg.Length);
-                        else
+                        while ((i = ReadOrTimeout(stream, bytes)) != 0)
                         {
-                            data = System.Text.Encoding.ASCII.GetString(bytes, 0, i);
+                            Byte[] binMsg = ParseTcpMessage(bytes, i);
+                            if(binMsg != null)
+                                stream.Write(binMsg, 0, binMsg.Length);
+                            else
+                            {
+                                data = System.Text.Encoding.ASCII.GetString(bytes, 0, i);
 
-                            MessageCallback?.Invoke(data);
+                                MessageCallback?.Invoke(data);
 
-                            data = data.ToUpper();
+                                data = data.ToUpper();
 
-                            byte[] msg = System.Text.Encoding.ASCII.GetBytes(data);
+                                byte[] msg = System.Text.Encoding.ASCII.GetBytes(data);
 
-                            stream.Write(msg, 0, msg.Length);
+                                stream.Write(msg, 0, msg.Length);
+                            }
                         }
+                    }
+                    catch (Exception)
+                    {
                     }
 
                     client.Close();
