@@ -1275,7 +1275,7 @@ namespace AUDINT3Comms
             ReportProgress(ProgressEventArgs.ActionType.SetMaximum, sequences.Length / seqsInRow + packets.Length / pktsInRow);
             ReportProgress(ProgressEventArgs.ActionType.SetValue, progress);
 
-            int pages = (info.SequenceSize * info.SequenceCount + info.PacketSize * info.PacketCount) / info.PageSize;
+            int pages = (info.SequenceSize * info.SequenceCount + info.PacketSize * info.PacketCount + info.PageSize - 1) / info.PageSize;
             for (int page = 0; page < pages; page++)
             {
                 // The 0xAA 0x99 0x66 0x55 pattern must accompany the erase command 0x49.
