@@ -294,7 +294,7 @@ namespace A3p0Comms
 
             // The erase length is memArray.Length, which spans from the lowest to the highest
             // address in the file, gaps included.
-            if (EraseRegion(StartAddress, (uint)hexReader.memArray.Length) < 0)
+            if (EraseRegion(StartAddress, (uint)hexReader.memArray.Length) != 0)
                 return -4;  // problem erasing
 
             // Gap bytes between hex regions are written as 0, as held in memArray.
@@ -315,7 +315,7 @@ namespace A3p0Comms
             if (StartAddress != hexReader.lowestAddress)
                 return -3;  // hex file starts at a different location that what's in the bootloader
 
-            if (EraseRegion(StartAddress, (uint)hexReader.memArray.Length) < 0)
+            if (EraseRegion(StartAddress, (uint)hexReader.memArray.Length) != 0)
                 return -4;  // problem erasing
 
             return 0; // success
