@@ -77,13 +77,20 @@ public class EVKitGUITests
         {
             string file = Path.GetTempFileName();
             var saved = new ConfigData("1.0");
-            saved.AddDevice(0xFF, -1, new List<(int, byte)> { (0x2001, 0x5A), (0x2002, 0xA5) }, null);
+            saved.AddDevice(0xFF, -1, new List<(int, byte)> { (0x2001, 0x5A), (0x2002, 0xA5) }, new List<(int, byte)> { (0x2000, 0x33) });
             using (var stream = File.Create(file))
                 Assert.True(ConfigTranslator.WriteConfigFile(stream, saved));
 
+            // The file's test registers are written in device test mode.
+            int testModeEntries = 0;
+            CustomTestModeSequenceHandler enterTestMode = (sender, args) => testModeEntries++;
+            gui.CustomEnterTestModeSequence += enterTestMode;
             using (var stream = File.OpenRead(file))
                 Assert.True(gui.LoadConfigFile(stream));
+            gui.CustomEnterTestModeSequence -= enterTestMode;
             File.Delete(file);
+            Assert.Equal(1, testModeEntries);
+            Assert.Equal(0x33, Cached(0x2000));
             Assert.Equal(0x5A, Cached(0x2001));
             Assert.Equal("File Load Complete", gui.ADIStatusStrip1.Items[0].Text);
 
