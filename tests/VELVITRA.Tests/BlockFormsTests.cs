@@ -146,6 +146,20 @@ public class BlockFormsTests
         Gui.Diagram.UpdateAllBitFields(); // as after a read of the board
         Assert.Equal("-3dB", Gui.Field<ComboBox>(Gui.Block("ENVTRKDSNForm"), "maximComboBoxETHDRM").Text);
         Assert.Equal(100, Gui.Field<TrackBar>(Gui.Block("ENVTRKDSNForm"), "maximHTrackBarMINPVDD").Value);
+
+        // Calculate pressed while the boxes still hold their prompts does nothing; with values in
+        // them, the ET level step code takes the PVDD step of one count as 0.025 V
+        var design = Gui.Block("ENVTRKDSNForm");
+        var pvddStep = Gui.Field<TrackBar>(design, "maximHTrackBarPSTEP");
+        pvddStep.Value = 1;
+        Gui.Raise(pvddStep, "OnScroll", EventArgs.Empty);
+        var calculate = Gui.Field<Button>(design, "maximButtonETCalc");
+        Gui.Raise(calculate, "OnClick", EventArgs.Empty);
+        Assert.Equal("ET Level Step Size", Gui.Field<Label>(design, "label4").Text);
+        foreach (var (box, text) in new[] { ("textBoxDVDD", "1.8"), ("textBoxVFB", "1"), ("textBoxR1Val", "1000"), ("textBoxR2Val", "1000"), ("textBoxReVal", "1000") })
+            Gui.Field<TextBox>(design, box).Text = text;
+        Gui.Raise(calculate, "OnClick", EventArgs.Empty);
+        Assert.Equal(0.025 / 1.8, double.Parse(Gui.Field<Label>(design, "label4").Text), 6);
     });
 
     [Fact]
