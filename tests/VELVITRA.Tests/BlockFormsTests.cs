@@ -121,6 +121,17 @@ public class BlockFormsTests
         EVKitGUI.DUTRegMap.SetBitField("AMPA_RMS_LIM_THRESH", 100); // past the slider's 80 codes: shown as out of range
         Gui.Block("RMSForm").UpdateBitField("AMPA_RMS_LIM_THRESH");
         Assert.Equal(TickStyle.None, Gui.Field<TrackBar>(Gui.Block("RMSForm"), "maximHTrackBarALIMTHRESH").TickStyle);
+
+        // the limiter read back in Mode 1, then in Mode 3: mode bit set, threshold 0, rotation point 3
+        var dht = Gui.Block("DHTForm");
+        EVKitGUI.DUTRegMap.SetBitField("DHT_LIM_MODE", 0);
+        dht.UpdateBitField("DHT_LIM_MODE");
+        EVKitGUI.DUTRegMap.SetBitField("DHT_LIM_THRESH", 0);
+        EVKitGUI.DUTRegMap.SetBitField("DHT_VROT_PNT", 3);
+        EVKitGUI.DUTRegMap.SetBitField("DHT_LIM_MODE", 1);
+        dht.UpdateBitField("DHT_LIM_MODE");
+        Assert.True(Gui.Field<RadioButton>(dht, "maximRadioButtonDRCMode").Checked);
+        Assert.True(Gui.Field<ComboBox>(dht, "maximComboBoxROTPNT").Enabled);
     });
 
     [Fact]
