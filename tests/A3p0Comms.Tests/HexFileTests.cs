@@ -38,6 +38,13 @@ public class HexFileTests
         Assert.Equal(0xEE, mem[0x20003 - 0xFFF8]);
         Assert.Equal(0x07, mem[0x10007 - 0xFFF8]);
 
+        // The same reader given a file whose segment 0x1230 puts its byte at 0x12300 + 4.
+        File.WriteAllLines(path, new[] { ":020000021230BA", ":01000400AB50", ":00000001FF" });
+        Assert.True(reader.ReadFile(path));
+        Assert.Single(reader.memRegions);
+        Assert.Equal(Tuple.Create(0x12304u, (byte)0xAB), reader.binFile.Single());
+        Assert.Equal(0x12304u, reader.highestAddress);
+
         File.WriteAllLines(path, new[] { ":0100000001FF" }); // bad checksum
         Assert.False(new HexReader().ReadFile(path));
         File.Delete(path);
