@@ -13,6 +13,7 @@ public class LocalLogicTests
         var pll = new AudioPLLCalcs(12.288e6);
         Assert.InRange(pll.DIV_SELECT, 27, 54);
         Assert.Equal(12.288e6, pll.ActualFrequency, 0);
+        Assert.Equal(250e6, new AudioPLLCalcs(250e6).ActualFrequency, 0); // the PLL at 4 x 250 MHz
 
         Assert.Throws<ArgumentOutOfRangeException>(() => new AudioPLLCalcs(1000));
         Assert.Throws<ArgumentOutOfRangeException>(() => new AudioPLLCalcs(400e6));
