@@ -34,7 +34,7 @@ public class EVKitGUITests
     /// Builds and shows a window on its own UI thread and runs the test there. The register maps
     /// are static, so each window starts from a fresh DUT map.
     /// </summary>
-    static void WithShownWindow(Action<EVKitGUI> test)
+    static void WithShownWindow(Action<EVKitGUI> test, RegMapResources resources = null)
     {
         ExceptionDispatchInfo failure = null;
         var ui = new Thread(() =>
@@ -44,7 +44,7 @@ public class EVKitGUITests
                 EVKitGUI._RegMaps.Clear();
                 using (var gui = new EVKitGUI())
                 {
-                    gui.AddRegMapFile(DutMap, RegMapFileType.PDP, RegisterSpace.DUT);
+                    gui.AddRegMapFile(DutMap, RegMapFileType.PDP, RegisterSpace.DUT, resources);
                     gui.AddRegisterMapTab("Registers", RegisterSpace.DUT, false);
                     gui.Show();   // Load shows the splash screen, which closes on its own timer
                     Application.DoEvents();
@@ -111,6 +111,28 @@ public class EVKitGUITests
             Assert.Equal(0x5A, Cached(0x2001));
             Assert.Equal(0xA5, Cached(0x2002));
         });
+    }
+
+    [Fact]
+    public void ReadAllReadsARegisterBehindAReadConditionAndThenRestoresTheCondition()
+    {
+        // R2 reads only while R0_F is 1, and it is the last register read
+        var resources = new RegMapResources();
+        resources.ReadRegisterConditions.Add(new List<CommAccessCondition> { new CommAccessCondition("R0_F", 1, 0) }, new[] { 0x2002 });
+        WithShownWindow(gui =>
+        {
+            var board = (CommManager.CommManager)typeof(EVKitGUI).GetField("commManager", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(gui);
+            board.WriteRegister(RegisterSpace.DUT, 0x2000, 0x10);
+            board.WriteRegister(RegisterSpace.DUT, 0x2002, 0xA5);
+
+            gui.ShowGUITestMode();
+            Find<Button>(gui, "buttonReadAll").PerformClick();
+            gui.ADIButtonHideTest.PerformClick();
+
+            Assert.Equal(0xA5, Cached(0x2002));
+            board.ReadRegister(RegisterSpace.DUT, 0x2000, out byte r0);
+            Assert.Equal(0x10, r0);
+        }, resources);
     }
 
     [Fact]
