@@ -37,6 +37,12 @@ namespace AUDINT3Interface.Tests
             Assert.Equal(new[] { "tpI2C", "tpBoardCtrl", "tpAudioControl", "tpSequences" },
                          tabs.TabPages.Cast<TabPage>().Select(p => p.Name));
             Assert.Equal("Interface Board Disconnected", form.Controls.OfType<StatusStrip>().Single().Items[2].Text);
+            // Enter in an emptied slave address box keeps the address shown
+            var address = (ComboBox)form.Controls.Find("cmbI2CSlaveAddress", true).Single();
+            string binary = form.Controls.Find("lblI2CAddressBinary", true).Single().Text;
+            address.Text = " ";
+            typeof(Control).GetMethod("OnKeyPress", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(address, new object[] { new KeyPressEventArgs('\r') });
+            Assert.Equal(binary, form.Controls.Find("lblI2CAddressBinary", true).Single().Text);
             form.Close();
             Assert.True(form.IsDisposed);
         }
