@@ -1,4 +1,4 @@
-/* Stand-in for the Windows USB host layer: the setupapi.dll calls that 004 CommClass.SearchForDevices
+/* Stand-in for the Windows USB host layer: the setupapi.dll calls that AUDINT4Comms' CommClass.SearchForDevices
  * makes to find boards. Built into libsetupapi.so, which Mono loads for "setupapi.dll" from beside
  * the assembly. No board is emulated: the device set is always empty, as on Windows with none
  * plugged in, so the search returns an empty list. */

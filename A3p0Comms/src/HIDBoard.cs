@@ -40,7 +40,7 @@ namespace A3p0Comms
     }
 
     /// <summary>
-    /// One board found by HIDComm: its handles, opened through 004's CommClass, and the reports
+    /// One board found by HIDComm: its handles, opened through AUDINT4Comms' CommClass, and the reports
     /// its read thread receives.
     /// </summary>
     public class HIDBoard

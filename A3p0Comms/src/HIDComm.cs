@@ -6,7 +6,7 @@ using System.Threading;
 namespace A3p0Comms
 {
     /// <summary>
-    /// Finds the boards with the given VID/PIDs through 004's CommClass (the HID transport), at
+    /// Finds the boards with the given VID/PIDs through AUDINT4Comms' CommClass (the HID transport), at
     /// once and then every half second, and keeps them in ConnectedBoards by device path.
     /// </summary>
     public class HIDComm
