@@ -121,31 +121,29 @@ namespace AUDINT3Interface
                     TcpClient client = _server.AcceptTcpClient();
                     try
                     {
+                        NetworkStream stream = client.GetStream();
 
-                    NetworkStream stream = client.GetStream();
+                        data = null;                                    //I do clear this for some reason unknown?
+                        stream.ReadTimeout = -1;
+                        int i;
 
-                    data = null;                                    //I do clear this for some reason unknown?
-                    stream.ReadTimeout = -1;
-                    int i;
-
-                    while ((i = stream.Read(bytes, 0, bytes.Length)) != 0)
-                    {
-                        Byte[] responseData = ParseTcpMessage(bytes, i);
-                        if (responseData != null)
+                        while ((i = stream.Read(bytes, 0, bytes.Length)) != 0)
                         {
-                            stream.Write(responseData, 0, responseData.Length);
-                        }
-                        else
-                        {
-                            data = Encoding.ASCII.GetString(bytes, 0, i);   //Interpret the message
-                            MessageCallback?.Invoke(data);
-                            data = data.ToUpper();  //We are even more intelligent than a button!
+                            Byte[] responseData = ParseTcpMessage(bytes, i);
+                            if (responseData != null)
+                            {
+                                stream.Write(responseData, 0, responseData.Length);
+                            }
+                            else
+                            {
+                                data = Encoding.ASCII.GetString(bytes, 0, i);   //Interpret the message
+                                MessageCallback?.Invoke(data);
+                                data = data.ToUpper();  //We are even more intelligent than a button!
 
-                            Byte[] sendData = Encoding.ASCII.GetBytes(data);    //Send back a response.
-                            stream.Write(sendData, 0, sendData.Length);
+                                Byte[] sendData = Encoding.ASCII.GetBytes(data);    //Send back a response.
+                                stream.Write(sendData, 0, sendData.Length);
+                            }
                         }
-                    }
-
                     }
                     catch (Exception)
                     {
