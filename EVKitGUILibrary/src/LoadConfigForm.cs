@@ -93,7 +93,7 @@ namespace EVKitGUILibrary
 
         /// <summary>
         /// label1 changes visibility with the form, so the status text is cleared each time the
-        /// form is shown or hidden.
+        /// form is shown or hidden, and the last load's file type each time it is shown again.
         /// </summary>
         private void label1_VisibleChanged(object sender, EventArgs e)
         {
