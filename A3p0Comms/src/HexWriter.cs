@@ -29,6 +29,9 @@ namespace A3p0Comms
         /// </summary>
         public bool WriteHexFile(List<Tuple<UInt32, byte>> memoryList, string fileName)
         {
+            // Output and segment state are reset first, as in the region overload.
+            outputLines.Clear();
+            curSegmentAddress = 0;
             memoryList.Sort(delegate (Tuple<UInt32, byte> x, Tuple<UInt32, byte> y) { return x.Item1.CompareTo(y.Item1); });
 
             // No address record is needed while the first address fits in 16 bits.
@@ -144,14 +147,14 @@ namespace A3p0Comms
             // software. This should take care of it.
             do
             {
-                if (startIndex + 16 < region.length)
+                if (startIndex + 16 < region.length && startAddr + 16 <= 65535u)
                 {
                     writeLen = 16;
                 }
-                else if (startAddr + 16 > 65535u)
+                else if (startAddr + 16 > 65535u && 65535u - startAddr + 1 < region.length - startIndex)
                 {
-                    // Stops the record at the window end. For example, startAddr 0xFFF8 gives
-                    // 65535 - 0xFFF8 + 1 = 8 bytes.
+                    // Stops the record at the window end when more data follows. For example,
+                    // startAddr 0xFFF8 gives 65535 - 0xFFF8 + 1 = 8 bytes.
                     writeLen = (int)(65535u - startAddr + 1);
                 }
                 else

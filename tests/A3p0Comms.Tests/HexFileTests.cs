@@ -45,6 +45,23 @@ public class HexFileTests
         Assert.Equal(Tuple.Create(0x12304u, (byte)0xAB), reader.binFile.Single());
         Assert.Equal(0x12304u, reader.highestAddress);
 
+        // Regions whose records meet a window end: 24 bytes from 0xFFF8, 4 bytes from 0x1FFF4.
+        // The same writer then writes a list to a new file, which holds that list alone.
+        var writer = new HexWriter();
+        var regions = new[] { 0xFFF8u, 0x1FFF4u }.Zip(new[] { 24, 4 }, (start, count) =>
+        {
+            var region = new MemoryRegion { startAddress = start };
+            for (int i = 0; i < count; i++) region.dataList.Add((byte)(start + i));
+            return region;
+        }).ToList();
+        Assert.True(writer.WriteHexFile(regions, path));
+        Assert.All(File.ReadAllLines(path).Where(line => line.Substring(7, 2) == "00"), record =>
+            Assert.True(Convert.ToInt32(record.Substring(3, 4), 16) + Convert.ToInt32(record.Substring(1, 2), 16) <= 0x10000, record)); // no record runs past its window
+        var crossing = new HexReader(path);
+        Assert.Equal(regions.SelectMany(r => r.dataList.Select((b, i) => Tuple.Create(r.startAddress + (uint)i, b))), crossing.binFile);
+        Assert.True(writer.WriteHexFile(new List<Tuple<uint, byte>> { Tuple.Create(0x30u, (byte)0x77) }, path));
+        Assert.Equal(new[] { ":010030007758", ":00000001FF" }, File.ReadAllLines(path));
+
         File.WriteAllLines(path, new[] { ":0100000001FF" }); // bad checksum
         Assert.False(new HexReader().ReadFile(path));
         File.Delete(path);
