@@ -232,9 +232,9 @@ namespace AUDINT4Comms
             do
             {
 
-                //write either 16 bytes, or the amount remaining if it is less
-                writeCount = (index + 16) < (int)(region.length) ? 16 : 
-                    ((startAddr + 16) > 65535) ? (65535 - startAddr + 1) : (int)(region.length - index);
+                //write either 16 bytes, or the amount remaining if it is less, ending at the 64k window end if more data follows
+                writeCount = (index + 16) < (int)(region.length) && (startAddr + 16) <= 65535 ? 16 : 
+                    ((startAddr + 16) > 65535) && (65535 - startAddr + 1) < (int)(region.length) - index ? (65535 - startAddr + 1) : (int)(region.length - index);
 
 
                 //build the 16 byte array to write for this row

@@ -35,6 +35,20 @@ public class LocalLogicTests
         Assert.Equal(0x1000u, reader.lowestAddress);
         Assert.Equal(data.OrderBy(t => t.Item1).Select(t => t.Item2), reader.binFile.OrderBy(t => t.Item1).Select(t => t.Item2));
 
+        // Regions whose records meet a window end: 24 bytes from 0xFFF8, 4 bytes from 0x1FFF4.
+        var regions = new[] { 0xFFF8u, 0x1FFF4u }.Zip(new[] { 24, 4 }, (start, count) =>
+        {
+            var region = new MemoryRegion { startAddress = start };
+            for (int i = 0; i < count; i++) region.dataList.Add((byte)(start + i));
+            return region;
+        }).ToList();
+        Assert.True(new HexWriter().WriteHexFile(regions, path));
+        Assert.All(File.ReadAllLines(path).Where(line => line.Substring(7, 2) == "00"), record =>
+            Assert.True(Convert.ToInt32(record.Substring(3, 4), 16) + Convert.ToInt32(record.Substring(1, 2), 16) <= 0x10000, record)); // no record runs past its window
+        var crossing = new HexReader();
+        Assert.True(crossing.ReadFile(path));
+        Assert.Equal(regions.SelectMany(r => r.dataList.Select((b, i) => Tuple.Create(r.startAddress + (uint)i, b))), crossing.binFile);
+
         File.WriteAllLines(path, new[] { ":0100000001FF" }); // bad checksum
         Assert.False(new HexReader().ReadFile(path));
         File.Delete(path);
