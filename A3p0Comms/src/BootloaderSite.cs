@@ -175,9 +175,12 @@ namespace A3p0Comms
                         return -1;
                     continue;
                 }
-                // A nonzero device status resends the same packet unchanged.
+                // A nonzero device status resends the same packet unchanged, and counts as a
+                // failure like a failed transfer.
                 if (rxBytes[2] != 0)
                 {
+                    if (errCount++ > 5)
+                        return -1;
                     continue;
                 }
                 // The counter resets after every accepted packet, so the limit applies to
