@@ -1135,7 +1135,7 @@ namespace A3p0Comms
             byte[] boardBuffer;
 
             hostBuffer[0] = 0x00;
-            hostBuffer[1] = (byte)USBInformation.USBCommand.MEMBLASTER_FLASH_FILE_CMD;
+            hostBuffer[1] = (byte)USBInformation.USBCommand.MEMBLASTER_ERASE_FLASH_CMD;
             hostBuffer[2] = (byte)imgNum;
 
             if (USBSendAndReceive(hostBuffer, out boardBuffer) != 0)
@@ -1143,12 +1143,13 @@ namespace A3p0Comms
                 Log.LogEntryFinish(false, "USBSendAndReceive");
                 return false;
             }
-            if (boardBuffer[1] != 0x60)
+            if (boardBuffer[1] != 0x62)
             {
                 Log.LogEntryFinish(false, "");
                 return false;
             }
-            if (boardBuffer[2] != 1)
+            // The flash image commands report success as 0, as in WriteFPGABitstream.
+            if (boardBuffer[2] != 0x00)
             {
                 Log.LogEntryFinish(false, "Board returned fail status");
                 return false;

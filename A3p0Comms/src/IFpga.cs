@@ -101,7 +101,7 @@ namespace A3p0Comms
         /// </summary>
         /// <param name="imgNum">The image number to erase</param>
         /// <returns>True if successful</returns>
-        [USBInformation(address = 0x00, command = 0x60)]
+        [USBInformation(address = 0x00, command = 0x62)]
         bool EraseFPGAImage(int imgNum);
 
         /// <summary>
