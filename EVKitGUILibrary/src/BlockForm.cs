@@ -725,11 +725,12 @@ namespace EVKitGUILibrary
                 try
                 {
                     // Base 16 accepts an optional "0x" prefix. Eight digits with the top bit set
-                    // come back negative, for example 0xFFFFFFFF gives -1.
+                    // come back negative, for example 0xFFFFFFFF gives -1. An empty box or more
+                    // than eight digits gets the same warning as other text.
                     value = Convert.ToInt32(((TextBox)sender).Text, 16);
                     RaiseBitFieldChanged(bfName, value, registerSpace);
                 }
-                catch (FormatException)
+                catch (Exception e) when (e is FormatException || e is OverflowException || e is ArgumentOutOfRangeException)
                 {
                     MessageBox.Show("Only hex numbers allowed.");
                     value = 0;
