@@ -60,6 +60,8 @@ namespace EVKitGUILibrary
         /// <param name="activeAddress">Address of the active device</param>
         public void SetAddresses(List<byte> addressesOnBus, byte activeAddress)
         {
+            // The boxes of an earlier call leave the group box, with their handlers.
+            chkBox_Array?.ForEach(chkBox => chkBox.Dispose());
             chkBox_Array = addressesOnBus.Select(x => new LookAndFeel.ADICheckBox() { Text = x.ToString() }).ToList();
 
             // set device checkboxes
