@@ -204,10 +204,9 @@ namespace EVKitGUILibrary
                 // user-activated flag is therefore set, not just the active one.
                 if(ActiveCommAddress == GroupCommAddress)
                 {
-                    // Only the values of existing keys are overwritten and no keys are added, so
-                    // the dictionary can be changed inside this foreach without invalidating the
-                    // enumeration.
-                    foreach(KeyValuePair<int, bool> kvp in DevAddr_to_TestModeUserActivated)
+                    // A copy is enumerated, since setting a value through the indexer ends an
+                    // enumeration of the dictionary itself.
+                    foreach(KeyValuePair<int, bool> kvp in DevAddr_to_TestModeUserActivated.ToList())
                     {
                         DevAddr_to_TestModeUserActivated[kvp.Key] = true;
                     }
